@@ -45,7 +45,7 @@ namespace ZENRERIX
             listView_节点列表.Clear();
             imageList_节点列表.Images.Clear();
             //先添加图片
-            imageList_节点列表.Images.Add("默认", Image.FromFile(图片目录 + "\\默认"));
+            imageList_节点列表.Images.Add("默认", Image.FromFile(Path.GetFullPath(图片目录 + "\\默认")));
 
             List<String> 节名列表 = INI文件.取所有节名(列表路径, "ANSI");
             for (int i = 1; i <= 节名列表.Count; i++)
@@ -54,7 +54,7 @@ namespace ZENRERIX
                 Image img = null;
                 if (File.Exists(图片目录 + "\\" + 节名))
                 {
-                    img = Image.FromFile(图片目录 + "\\" + 节名);
+                    img = Image.FromFile(Path.GetFullPath(图片目录 + "\\" + 节名));
                     imageList_节点列表.Images.Add(节名, img);
                 }
 
@@ -232,7 +232,7 @@ namespace ZENRERIX
                     ULine l = new ULine(new UPoint(pys[0] as Point), new UPoint(pys[1] as Point));
                     UPoint p = l.取投影(new UPoint(辅助点));
 
-                    if (l.StartPoint.取距离(p) < l.StartPoint.取距离(p))
+                    if (l.StartPoint.取距离(p) < l.EndPoint.取距离(p))
                     {
                         if (l.是否重合(p) == true)
                         {
@@ -295,6 +295,7 @@ namespace ZENRERIX
             {
                 Form_倒边 f = new Form_倒边();
                 f.Owner = Program.ZCK;
+                f.Show();
                 return true;
             }
             //    板梁转梁

@@ -611,12 +611,12 @@ namespace ZENRERIX
         private void toolStripMenuItem_闭合多段线_Click(object sender, EventArgs e)
         {
             UPointList 点s = TS模型.选择点(2);
-            if (点s.Length < 2)
+            if (点s.Count < 2)
             {
                 TS模型.置提示("创建多段线失败");
                 return;
             }
-            if (点s.Length > 2) 点s.Closed = true;
+            if (点s.Count > 2) 点s.Closed = true;
             点s.CreatInTs();
             new TSM.Model().CommitChanges();
             TS模型.置提示("成功创建多段线");
@@ -624,7 +624,7 @@ namespace ZENRERIX
         private void toolStripMenuItem_不闭合多段线_Click(object sender, EventArgs e)
         {
             UPointList 点s = TS模型.选择点(2);
-            if (点s.Length < 2)
+            if (点s.Count < 2)
             {
                 TS模型.置提示("创建多段线失败");
                 return;
@@ -857,7 +857,7 @@ namespace ZENRERIX
                 TS模型.置提示("输入的半径无效");
                 return;
             }
-            ModelObject ob1 = TS模型.选择一个对象();
+            ModelObject ob1 = TS模型.选择一个对象(0);
             if (ob1 == null)
             {
                 TS模型.置提示("未选择第一个相切线或圆");
@@ -868,7 +868,7 @@ namespace ZENRERIX
                 TS模型.置提示("选中的对象不是辅助直线或圆");
                 return;
             }
-            ModelObject ob2 = TS模型.选择一个对象();
+            ModelObject ob2 = TS模型.选择一个对象(0);
             if (ob2 == null)
             {
                 TS模型.置提示("未选择第二个相切线或圆");
@@ -907,7 +907,7 @@ namespace ZENRERIX
         }
         private void toolStripMenuItem_圆相切相切相切_Click(object sender, EventArgs e)
         {
-            ModelObject ob1 = TS模型.选择一个对象();
+            ModelObject ob1 = TS模型.选择一个对象(0);
             if (ob1 == null)
             {
                 TS模型.置提示("未选择第一个相切线");
@@ -918,7 +918,7 @@ namespace ZENRERIX
                 TS模型.置提示("选中的对象不是辅助直线");
                 return;
             }
-            ModelObject ob2 = TS模型.选择一个对象();
+            ModelObject ob2 = TS模型.选择一个对象(0);
             if (ob2 == null)
             {
                 TS模型.置提示("未选择第二个相切线");
@@ -929,7 +929,7 @@ namespace ZENRERIX
                 TS模型.置提示("选中的对象不是辅助直线");
                 return;
             }
-            ModelObject ob3 = TS模型.选择一个对象();
+            ModelObject ob3 = TS模型.选择一个对象(0);
             if (ob3 == null)
             {
                 TS模型.置提示("未选择第三个相切线");

@@ -102,7 +102,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.镜像一点2D(temp, p, b删除源)) { iTemp += 1; }
+                if (镜像一点2D(temp, p, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -126,7 +126,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.镜像一点3D(temp, p, b删除源)) { iTemp += 1; }
+                if (镜像一点3D(temp, p, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -153,7 +153,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.镜像三点(temp, plane, b删除源)) { iTemp += 1; }
+                if (镜像三点(temp, plane, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -179,7 +179,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.镜像三点(temp, plane, b删除源)) { iTemp += 1; }
+                if (镜像三点(temp, plane, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -206,7 +206,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.镜像两点3D(temp, line, b删除源)) { iTemp += 1; }
+                if (镜像两点3D(temp, line, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -233,7 +233,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.镜像三点(temp, plane, b删除源)) { iTemp += 1; }
+                if (镜像三点(temp, plane, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -257,7 +257,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.镜像三点(temp, plane, b删除源)) { iTemp += 1; }
+                if (镜像三点(temp, plane, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -283,7 +283,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.镜像两点3D(temp, line, b删除源)) { iTemp += 1; }
+                if (镜像两点3D(temp, line, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -412,7 +412,7 @@ namespace ZENRERIX
                 ModelObject model = TS模型.选择一个对象(types, false, "【偏移】 选择一个对象 对象类型可为：板、梁、辅助直线、辅助圆。");
                 if (model == null) { return; }
 
-                if (this.偏移(model, dTemp, b删除原对象)) { new Model().CommitChanges(); }
+                if (偏移(model, dTemp, b删除原对象)) { new Model().CommitChanges(); }
             }
         }
         #endregion
@@ -435,7 +435,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.旋转一点2D(temp, p, d角度, b删除源)) { iTemp += 1; }
+                if (旋转一点2D(temp, p, d角度, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功旋转{1}个对象。{2}个对象旋转失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -458,7 +458,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.旋转辅助线3D(temp, line, d角度, b删除源)) { iTemp += 1; }
+                if (旋转辅助线3D(temp, line, d角度, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功旋转{1}个对象。{2}个对象旋转失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -482,7 +482,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.旋转辅助线3D(temp, line, d角度, b删除源)) { iTemp += 1; }
+                if (旋转辅助线3D(temp, line, d角度, b删除源)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功旋转{1}个对象。{2}个对象旋转失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -502,7 +502,7 @@ namespace ZENRERIX
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (this.清理顶点(temp)) { iTemp += 1; }
+                if (清理顶点(temp)) { iTemp += 1; }
             }
             TS模型.置提示(string.Format("共选择{0}个对象。成功清理{1}个对象。{2}个对象清理失败。", al.Count, iTemp, al.Count - iTemp));
             if (iTemp != 0) { new Model().CommitChanges(); }
@@ -529,7 +529,7 @@ namespace ZENRERIX
             {
                 UPoint p = TS模型.选择一个点("指定点添加位置。");
                 if (p == null) { TS模型.置提示("未指定点添加位置！"); return; }
-                model = this.添加顶点(model, p) as ModelObject;
+                model = 添加顶点(model, p) as ModelObject;
                 new Model().CommitChanges();
                 TS模型.选中对象(model);
             }

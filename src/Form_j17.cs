@@ -14,6 +14,10 @@ namespace ZENRERIX
 {
     public partial class Form_j17:Form
     {
+        public Form_j17()
+        {
+            InitializeComponent();
+        }
         private static bool 镜像三点(object 当前对象, UPlane 镜像面, bool 删除源对象)
         {
             if (当前对象 is ContourPlate)
@@ -767,6 +771,124 @@ namespace ZENRERIX
                 }
             }
             else return false;
+        }
+        /// <summary>
+        /// 创建与两条辅助线都相切、半径为指定值的圆（两线所夹的四个角内各一个）。
+        /// </summary>
+        private static bool 创建圆相切相切半径(ControlLine 直线1, ControlLine 直线2, double 半径)
+        {
+            ULine l1 = new ULine(直线1);
+            ULine l2 = new ULine(直线2);
+            if (l1.Direction.是否广义共线(l2.Direction)) return false;
+            UVector n = l1.Direction.Cross(l2.Direction);
+            UVector v1 = n.Cross(l1.Direction); v1.Length = 半径;
+            UVector v2 = n.Cross(l2.Direction); v2.Length = 半径;
+            List<UPoint> 圆心s = new List<UPoint>();
+            foreach (int s1 in new[] { 1, -1 })
+            {
+                foreach (int s2 in new[] { 1, -1 })
+                {
+                    ULine 偏移线1 = new ULine(l1.StartPoint + s1 * v1, l1.EndPoint + s1 * v1);
+                    ULine 偏移线2 = new ULine(l2.StartPoint + s2 * v2, l2.EndPoint + s2 * v2);
+                    UPoint 圆心 = 偏移线1.取直线交点(偏移线2);
+                    if (圆心 != null) 圆心s.Add(圆心);
+                }
+            }
+            return 创建圆(圆心s, 半径, n);
+        }
+        /// <summary>
+        /// 创建与两个辅助圆都外切、半径为指定值的圆。
+        /// </summary>
+        private static bool 创建圆相切相切半径(ControlCircle 圆1, ControlCircle 圆2, double 半径)
+        {
+            UArc a1 = new UArc(圆1);
+            UArc a2 = new UArc(圆2);
+            if (!a1.uPlane.是否重合(a2.uPlane) || a1.圆心.是否相等(a2.圆心)) return false;
+            UVector n = a1.Normal;
+            List<UPoint> 圆心s = new UArc(a1.圆心, a1.半径 + 半径, n).取交点(new UArc(a2.圆心, a2.半径 + 半径, n));
+            return 创建圆(圆心s, 半径, n);
+        }
+        /// <summary>
+        /// 创建与辅助圆外切、与辅助线相切、半径为指定值的圆（线的两侧）。
+        /// </summary>
+        private static bool 创建圆相切相切半径(ControlCircle 圆, ControlLine 直线, double 半径)
+        {
+            UArc a = new UArc(圆);
+            ULine l = new ULine(直线);
+            if (!a.uPlane.Contain(l.StartPoint, l.EndPoint)) return false;
+            UVector n = a.Normal;
+            UVector v = n.Cross(l.Direction); v.Length = 半径;
+            UArc 圆心轨迹 = new UArc(a.圆心, a.半径 + 半径, n);
+            List<UPoint> 圆心s = new List<UPoint>();
+            圆心s.AddRange(圆心轨迹.取交点(new ULine(l.StartPoint + v, l.EndPoint + v)));
+            圆心s.AddRange(圆心轨迹.取交点(new ULine(l.StartPoint - v, l.EndPoint - v)));
+            return 创建圆(圆心s, 半径, n);
+        }
+        /// <summary>
+        /// 创建与三条辅助线都相切的圆（三线所围三角形的内切圆）。
+        /// </summary>
+        private static bool 创建圆相切相切相切(ControlLine 直线1, ControlLine 直线2, ControlLine 直线3)
+        {
+            ULine l1 = new ULine(直线1);
+            ULine l2 = new ULine(直线2);
+            ULine l3 = new ULine(直线3);
+            UPoint A = l2.取直线交点(l3);
+            UPoint B = l1.取直线交点(l3);
+            UPoint C = l1.取直线交点(l2);
+            if (A == null || B == null || C == null || UArc.Creat(A, B, C) == null) return false;
+            double a = B.取距离(C), b = A.取距离(C), c = A.取距离(B);
+            UPoint 圆心 = A + (B - A) * (b / (a + b + c)) + (C - A) * (c / (a + b + c));
+            return 创建圆(new List<UPoint> { 圆心 }, l1.取距离(圆心), (B - A).Cross(C - A));
+        }
+        private static bool 创建圆(List<UPoint> 圆心s, double 半径, UVector 法线)
+        {
+            int n = 0;
+            foreach (UPoint 圆心 in 圆心s)
+            {
+                if (new UArc(圆心, 半径, 法线).CreatInTs() != null) n++;
+            }
+            if (n != 0) new Model().CommitChanges();
+            return n != 0;
+        }
+        private static void 创建多边形内接()
+        {
+            创建正多边形(false);
+        }
+        private static void 创建多边形外切()
+        {
+            创建正多边形(true);
+        }
+        /// <summary>
+        /// 创建辅助圆的内接或外切正多边形（辅助线）。
+        /// </summary>
+        private static void 创建正多边形(bool 外切)
+        {
+            int 边数 = 文本操作.ToInt(Microsoft.VisualBasic.Interaction.InputBox("输入一个大于2的整数。", "输入边数", "", -1, -1));
+            if (边数 < 3)
+            {
+                TS模型.置提示("输入的边数无效");
+                return;
+            }
+            ModelObject 圆 = TS模型.选择一个对象(typeof(ControlCircle), false, "选择一个辅助圆。");
+            if (圆 == null)
+            {
+                TS模型.置提示("未选择一个辅助圆");
+                return;
+            }
+            UArc 弧 = new UArc(圆 as ControlCircle);
+            UPoint 圆心 = 弧.圆心;
+            double 半径 = 外切 ? 弧.半径 / Math.Cos(Math.PI / 边数) : 弧.半径;
+            UVector x = 弧.Point1 - 圆心; x.Length = 半径;
+            UVector y = 弧.Normal.Cross(x); y.Length = 半径;
+            UPointList pointList = new UPointList();
+            for (int i = 0; i < 边数; i++)
+            {
+                pointList.Add(圆心 + x * Math.Cos(2 * Math.PI * i / 边数) + y * Math.Sin(2 * Math.PI * i / 边数));
+            }
+            pointList.Add(pointList[0]);
+            pointList.CreatInTs();
+            new Model().CommitChanges();
+            TS模型.置提示("成功创建多边形");
         }
     }
 }

@@ -343,7 +343,7 @@ namespace ZENRERIX
 		}
 		
 		
-		StringBuilder sb=new StringBuilder();
+		StringBuilder sb=new StringBuilder(256);
 		GetPrivateProfileString(a,b,默认值,sb,256,文件路径);
 		string str=sb.ToString().Replace("#换行符","\r\n");
 		str=str.Replace("#左中括号","[");

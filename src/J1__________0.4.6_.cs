@@ -1,5 +1,4 @@
 using System.Collections;
-using SysDll;
 using Tekla.Structures;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.Operations;

@@ -28,7 +28,7 @@ namespace ZENRERIX
     {
         public static int 支持参数文件版本号 = 20210823;
 
-        public static Boolean 创建(string 参数文件路径, BoltGroup 螺栓组)
+        public static bool 创建(string 参数文件路径, BoltGroup 螺栓组)
         {
             string 提示 = "";
             if (System.IO.File.Exists(参数文件路径) == false)

@@ -2725,13 +2725,12 @@ namespace ZENRERIX
         /// </summary>
         public static ArrayList 轮廓点集边延长指定距离(ArrayList 轮廓点集, int 边序号, double 延长长度, bool 延长起点 = true)
         {
-            // Extension is computed in the outline's own plane frame. 修剪或延伸 leaves the moved end
-            // in EndPoint, whichever end was chosen.
+            // Extension is computed in the outline's own plane frame. The chosen end of the edge is moved.
             ArrayList 临时轮廓点集 = 轮廓点集坐标转换(轮廓点集, null, 创建点集坐标系(轮廓点集));
             int 终点序号 = 轮廓点集取边终点序号(临时轮廓点集, 边序号);
             ULine 边 = new ULine(new UPoint(临时轮廓点集[边序号 - 1] as Point), new UPoint(临时轮廓点集[终点序号 - 1] as Point));
-            边.修剪或延伸(延长长度, 延长起点);
-            Point 修改点 = 边.EndPoint.ToTPoint();
+            边.修剪或延伸(延长长度, !延长起点);
+            Point 修改点 = (延长起点 ? 边.StartPoint : 边.EndPoint).ToTPoint();
             if (延长起点)
             {
                 临时轮廓点集 = 轮廓点集修改点(临时轮廓点集, 边序号, 修改点);
