@@ -206,7 +206,7 @@ namespace ZENRERIX
 					}
 					else 
 					{
-						键值数组[i]=键值数组[i].Replace(mac[0].ToString(),键名+"="+值)+"\r";
+						键值数组[i]=键值数组[i].Replace(mac[0].ToString(),键名+"="+值+"\r");
 					}
 				}
 				else
@@ -219,7 +219,7 @@ namespace ZENRERIX
 				// A new section is created only when both the key and the value are non-empty.
 				if (键名!=""&&值!="")
 				{
-					节名数组.Add("["+节名+"]\r\n");
+					节名数组.Add(节名);
 					键值数组.Add(键名+"="+值+"\r\n");
 				}
 				
@@ -402,8 +402,8 @@ namespace ZENRERIX
 				节名数组[i-1]=节名数组[i-1].Replace("\r\n","");
 			}
 			
-			节名=字符反替换(节名);
-			键名=字符反替换(键名);
+			节名=字符替换(节名);
+			键名=字符替换(键名);
 			
 			int i2=节名数组.LastIndexOf(节名);
 			if (i2==-1)
@@ -501,7 +501,7 @@ namespace ZENRERIX
 						}
 						else 
 						{
-							键值数组[i1]=键值数组[i1].Replace(mac[0].ToString(),键名+"="+值)+"\r";
+							键值数组[i1]=键值数组[i1].Replace(mac[0].ToString(),键名+"="+值+"\r");
 						}
 					}
 					else
@@ -623,10 +623,10 @@ namespace ZENRERIX
 		}
 		public static string 字符反替换(string 字符)
 		{
-			string str=字符.Replace("\r\n","#换行符");
-			str=str.Replace("[","#左中括号");
-			str=str.Replace("]","#右中括号");
-			str=str.Replace("=","#等号");
+			string str=字符.Replace("#换行符","\r\n");
+			str=str.Replace("#左中括号","[");
+			str=str.Replace("#右中括号","]");
+			str=str.Replace("#等号","=");
 			return str;
 		}
 	

@@ -2351,7 +2351,7 @@ namespace ZENRERIX
                 Operation.DisplayPrompt("请选择孔，不要选择螺杆。");
                 return false;
             }
-            else if (螺栓组.PartToBeBolted.Identifier != 螺栓组.PartToBeBolted.Identifier)
+            else if (螺栓组.PartToBeBolted.Identifier != 螺栓组.PartToBoltTo.Identifier)
             {
                 Operation.DisplayPrompt("孔的主部件只能有一个。");
                 return false;

@@ -647,7 +647,7 @@ namespace ZENRERIX
         /// <returns>按长度折行后的文本</returns>
         public static string 自动换行 (Control 控件, string 文本, float 单行长度)
         {
-            float charWidth = 取尺寸(控件, "一").Width/15f;//字符宽度
+            float charWidth = 取尺寸(控件, new string('一', 15)).Width/15f;//字符宽度
 
             int charsPerLine = int.Parse(Math.Round(单行长度 / charWidth).ToString());//每行最大字数
             

@@ -51,7 +51,7 @@ namespace ZENRERIX
 			// A vertical line has no slope, so it is handled apart from the y = k*x + b branch.
 			if(x1==x2)
 				{
-					if(Math.Round((x1-x3))<=精度)
+					if(Math.Round(Math.Abs(x1-x3))<=精度)
 					{
 						// The product is positive only when y3 lies strictly between y1 and y2.
 						// For example, y1=0, y3=2, y2=5 gives 2*3=6.

@@ -9,8 +9,9 @@ namespace Tekla.Structures.Model.UI
 {
     /// <summary>
     /// The user's picks. Before a job runs, the caller puts in Queue what the user would pick, in
-    /// order: a Point (global coordinates) for PickPoint; an ArrayList of Points for PickPoints; a
-    /// ModelObject for PickObject; an ArrayList of ModelObjects for PickObjects. When the queue is
+    /// order: a Point (global coordinates) for PickPoint; an ArrayList of Points (or one Point) for
+    /// PickPoints; a ModelObject for PickObject; an ArrayList of ModelObjects (or one) for
+    /// PickObjects. When the queue is
     /// empty the user has cancelled: the pick throws, as the host does on interrupt.
     /// Points come back in the current work plane, except face picks, which the host gives in global
     /// coordinates; objects come back as stored now.
@@ -28,7 +29,11 @@ namespace Tekla.Structures.Model.UI
             if (Queue.Count == 0) throw new ApplicationException("User interrupt");
             return Queue.Dequeue();
         }
-        static IEnumerable<object> TakeMany() => Take() is IEnumerable items ? items.Cast<object>() : throw new ApplicationException("User interrupt");
+        static IEnumerable<object> TakeMany()
+        {
+            object item = Take();
+            return item is IEnumerable items ? items.Cast<object>() : new[] { item };
+        }
         static Point Local(Point p) => new WorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(p);
         static ModelObject Fresh(object o) => Store.Read(((ModelObject)o).Identifier.ID) ?? (ModelObject)o;
 
