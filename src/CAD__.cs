@@ -6,8 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using System.Runtime.InteropServices;
-
 namespace ZENRERIX
 {
     /// <summary>

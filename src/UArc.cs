@@ -156,10 +156,6 @@ namespace ZENRERIX
             UPoint 弧上点3 = 新局部坐标系.TransformToGlobal(new UPoint(-dDia, 0, 0));
             _Points = new UPointList(new UPoint[] { 弧上点1, 弧上点2, 弧上点3 });
         }
-        /// <summary>
-        /// For a ControlCircle, Point1 is taken as the centre, the distance to Point2 as the
-        /// radius, and Point3 - Point1 as the normal.
-        /// </summary>
         public UArc(Tekla.Structures.Model.ControlCircle 弧对象) : this(new UPoint(弧对象.Point1), new UPoint(弧对象.Point1).取距离(new UPoint(弧对象.Point2)), new UPoint(弧对象.Point3) - new UPoint(弧对象.Point1)) { }
         public bool 是否相等(UArc uArc)
         {
