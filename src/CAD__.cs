@@ -551,7 +551,9 @@ namespace ZENRERIX
             AcadUCS acadUCS;
             try
             {
-                acadUCS = acadUCSs.Add(原点, 向量X, 向量Y, "用户坐标系");
+                acadUCS = acadUCSs.Add(原点,
+                    new double[] { 原点[0] + 向量X[0], 原点[1] + 向量X[1], 原点[2] + 向量X[2] },
+                    new double[] { 原点[0] + 向量Y[0], 原点[1] + 向量Y[1], 原点[2] + 向量Y[2] }, "用户坐标系");
             }
             catch
             {

@@ -150,13 +150,13 @@ namespace ZENRERIX
             UPoint 法线坐标_Local = CAD操作.点坐标转换(new UPoint((double[])弧对象.Normal), Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acWorld, Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acUCS, true, null);
             // Despite the name, dDia holds the radius: the diameter halved.
             double dDia = 弧对象.Diameter / 2;
-            UCSystem 新局部坐标系 = new UCSystem(中点坐标_Local, 法线坐标_Local - 中点坐标_Local);
+            UCSystem 新局部坐标系 = new UCSystem(中点坐标_Local, new UVector(法线坐标_Local));
             UPoint 弧上点1 = 新局部坐标系.TransformToGlobal(new UPoint(dDia, 0, 0));
             UPoint 弧上点2 = 新局部坐标系.TransformToGlobal(new UPoint(0, dDia, 0));
             UPoint 弧上点3 = 新局部坐标系.TransformToGlobal(new UPoint(-dDia, 0, 0));
             _Points = new UPointList(new UPoint[] { 弧上点1, 弧上点2, 弧上点3 });
         }
-        public UArc(Tekla.Structures.Model.ControlCircle 弧对象) : this(new UPoint(弧对象.Point1), new UPoint(弧对象.Point1).取距离(new UPoint(弧对象.Point2)), new UPoint(弧对象.Point3) - new UPoint(弧对象.Point1)) { }
+        public UArc(Tekla.Structures.Model.ControlCircle 弧对象) : this(new UPoint(弧对象.Point1), new UPoint(弧对象.Point2), new UPoint(弧对象.Point3)) { }
         public bool 是否相等(UArc uArc)
         {
             return Point1.是否相等(uArc.Point1) && Point2.是否相等(uArc.Point2) && Point3.是否相等(uArc.Point3);

@@ -10,7 +10,8 @@ namespace Tekla.Structures.Model.Operations
         public static string LastPrompt { get; private set; } = "";
         public static void DisplayPrompt(string message) => LastPrompt = message;
 
-        /// <summary>A copy moved by the vector (current plane), with the part's cuts.</summary>
+        /// <summary>A copy moved by the vector (current plane), with the part's cuts and the bolt groups
+        /// it is the part bolted to.</summary>
         public static ModelObject CopyObject(ModelObject o, Vector v)
         {
             ModelObject copy = Moved(o, v);
@@ -20,6 +21,13 @@ namespace Tekla.Structures.Model.Operations
                 Boolean c = (Boolean)Moved(cut, v);
                 c.Father = copy;
                 Store.Add(c);
+            }
+            foreach (BoltGroup bolts in (o as Part)?.GetBolts().Cast<BoltGroup>().Where(b => Store.Id(b.PartToBoltTo) == Store.Id(o)).ToArray() ?? new BoltGroup[0])
+            {
+                var g = (BoltGroup)Moved(bolts, v);
+                if (Store.Id(g.PartToBeBolted) == Store.Id(o)) g.PartToBeBolted = (Part)copy;
+                g.PartToBoltTo = (Part)copy;
+                Store.Add(g);
             }
             return copy;
         }
