@@ -101,9 +101,9 @@ namespace ZENRERIX
             }
         }
         /// <summary>
-        /// A crossing point on the segment (position 0) replaces the nearer endpoint. For other
-        /// positions, the endpoint named by 移动终点 is moved, but only when the position is -1;
-        /// position 1 leaves the line unchanged yet still returns true.
+        /// A crossing point off the segment (position 0) replaces the nearer endpoint, extending the
+        /// line. A crossing inside it (position -1) replaces the endpoint named by 移动终点; one at
+        /// an end (position 1 or 2) leaves the line unchanged yet still returns true.
         /// </summary>
         public bool 修剪或延伸(UPlane plane, bool 移动终点)
         {

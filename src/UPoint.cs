@@ -92,7 +92,8 @@ namespace ZENRERIX
             return (this - uPoint).IsZero;
         }
         /// <summary>
-        /// 绕线旋转，角度为度，按右手法则绕线的方向(起点到终点)
+        /// 绕线旋转，角度为度，按右手法则绕线的方向(起点到终点)：从终点看逆时针为正。
+        /// UCSystem.旋转说的顺时针为正是视图内容看上去的转向(视图坐标系本身绕朝向观者的法线逆时针转)。
         /// </summary>
         public void 旋转(ULine uLine, double 角度)
         {

@@ -404,7 +404,7 @@ namespace ZENRERIX
             return result;
         }
         /// <summary>
-        /// 在a的起点(a起点为true)或终点与b的起点(b起点为true)或终点处相接。两端不重合时返回空点列。
+        /// 在a的起点(a起点为true)或终点与b的起点(b起点为true)或终点处相接；两端相离时以一条边连上，重合时只留一点。
         /// </summary>
         public static UPointList 组合(UPointList a, UPointList b, bool a起点, bool b起点)
         {
@@ -412,8 +412,7 @@ namespace ZENRERIX
             UPointList 后 = new UPointList(b);
             if (a起点) 前.Reverse();
             if (!b起点) 后.Reverse();
-            if (前.Count == 0 || 后.Count == 0 || !前.EndPoint.是否相等(后.StartPoint)) return new UPointList();
-            后.RemoveAt(0);
+            if (前.Count > 0 && 后.Count > 0 && 前.EndPoint.是否相等(后.StartPoint)) 后.RemoveAt(0);
             前.AddRange(后);
             return 前;
         }

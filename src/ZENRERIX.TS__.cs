@@ -599,6 +599,7 @@ namespace ZENRERIX
                             点集[j - 1] = 点A;
                             break;
                         }
+                        else if (Math.Round(点A.X - 点B.X) == 0) break;
                         else if (Math.Round(点A.X - 点B.X) != 0 && j == 点集.Count)
                         {
                             点集.Add(点A);
@@ -611,6 +612,7 @@ namespace ZENRERIX
                             点集[j - 1] = 点A;
                             break;
                         }
+                        else if (Math.Round(点A.X - 点B.X) == 0) break;
                         else if (Math.Round(点A.X - 点B.X) != 0 && j == 点集.Count)
                         {
                             点集.Add(点A);
@@ -653,6 +655,7 @@ namespace ZENRERIX
                             点集[j - 1] = 点A;
                             break;
                         }
+                        else if (Math.Round(点A.Y - 点B.Y) == 0) break;
                         else if (Math.Round(点A.Y - 点B.Y) != 0 && j == 点集.Count)
                         {
                             点集.Add(点A);
@@ -665,6 +668,7 @@ namespace ZENRERIX
                             点集[j - 1] = 点A;
                             break;
                         }
+                        else if (Math.Round(点A.Y - 点B.Y) == 0) break;
                         else if (Math.Round(点A.Y - 点B.Y) != 0 && j == 点集.Count)
                         {
                             点集.Add(点A);

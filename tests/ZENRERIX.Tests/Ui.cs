@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace ZENRERIX.Tests
 {
@@ -26,5 +28,27 @@ namespace ZENRERIX.Tests
 
         public static void Call(object form, string handler) =>
             form.GetType().GetMethod(handler, All).Invoke(form, new object[] { null, System.EventArgs.Empty });
+
+        /// <summary>
+        /// Answers the next Interaction.InputBox with the text, as the user would: start it before the click; a timer finds
+        /// the box (under Mono a Form with one TextBox and OK as its AcceptButton), fills it and clicks OK.
+        /// </summary>
+        public static void 答输入框(string text)
+        {
+            var t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    var box = f.Controls.OfType<TextBox>().FirstOrDefault();
+                    if (box == null || f.AcceptButton == null) continue;
+                    t.Dispose();
+                    box.Text = text;
+                    f.AcceptButton.PerformClick();
+                    return;
+                }
+            };
+            t.Start();
+        }
     }
 }

@@ -13,8 +13,9 @@ namespace ZENRERIX.Tests
     /// <summary>The windows j8, j14 and j16, opened as the main window opens them, on the shared model.</summary>
     public class WindowTests : IDisposable
     {
-        public WindowTests() { Program.allow = true; Picker.Queue.Clear(); }
+        public WindowTests() { Program.allow = true; Dispose(); }
 
+        /// <summary>Empties the shared model, selection, picks and work plane (also before each test: part numbers count every part).</summary>
         public void Dispose()
         {
             foreach (ModelObject o in new Model().GetModelObjectSelector().GetEnumerator()) o.Delete();
@@ -164,7 +165,7 @@ namespace ZENRERIX.Tests
             }
         }
 
-        static double 最小X(Part p) => p.GetSolid().MinimumPoint.X;
+        static (double, double, double) 最小(Part p) { Point m = p.GetSolid().MinimumPoint; return (Math.Round(m.X, 6), Math.Round(m.Y, 6), Math.Round(m.Z, 6)); }
 
         [Fact]
         public void j16对齐零件()
@@ -179,9 +180,9 @@ namespace ZENRERIX.Tests
                 foreach (Part p in new Part[] { 参照, 甲, 乙 }) Picker.Queue.Enqueue(p);
                 点击(f, "button_对齐");
             }
-            Assert.Equal(new[] { 0, 1010.0, 1010 }, new[] { 参照, 甲, 乙 }.Select(最小X));
-            Assert.Equal(new Point(1010, 500, 0).ToString(), ((Beam)new Model().SelectModelObject(甲.Identifier)).StartPoint.ToString());
-            Assert.Equal(300, 乙.GetSolid().MinimumPoint.Z + 150);
+            Assert.Equal((0.0, -100.0, -10.0), 最小(参照));
+            Assert.Equal((1010.0, 400.0, -10.0), 最小(甲));
+            Assert.Equal((1010.0, -650.0, 225.0), 最小(乙));
         }
 
         [Fact]
@@ -191,11 +192,10 @@ namespace ZENRERIX.Tests
             using (Form f = 打开("j16"))
             {
                 点击(f, "button_对齐");
-                Picker.Queue.Enqueue(new BoltArray());
-                Picker.Queue.Enqueue(甲);
+                Picker.Queue.Enqueue(参照);
                 点击(f, "button_对齐");
             }
-            Assert.Equal(2000, 最小X(甲));
+            Assert.Equal((2000.0, 400.0, -10.0), 最小(甲));
         }
     }
 }
