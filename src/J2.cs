@@ -127,6 +127,7 @@ namespace ZENRERIX
           垫板.StartPoint = new Point(肢长 / 2, 角钢1实体.MinimumPoint.Y / 2 + 角钢2实体.MaximumPoint.Y / 2, 角钢1实体.MaximumPoint.Z + 突出长度);
           垫板.EndPoint = new Point(肢长 / 2, 角钢1实体.MinimumPoint.Y / 2 + 角钢2实体.MaximumPoint.Y / 2, 角钢2实体.MinimumPoint.Z - 突出长度);
           垫板.Insert();
+          垫板焊接.SecondaryObject = 垫板; 垫板焊接.Insert();
           // In the cross layout, plate orientations alternate along the leg. TOP plates sit at
           // even multiples of the spacing from the middle, and FRONT plates at odd multiples. With
           // a count of 9, this loop makes the pairs at ±2 and ±4 spacings, and the next loop makes
@@ -175,6 +176,7 @@ namespace ZENRERIX
           垫板.StartPoint = new Point(肢长 / 2, 角钢1实体.MaximumPoint.Y + 突出长度, 角钢1实体.MinimumPoint.Z / 2 + 角钢2实体.MaximumPoint.Z / 2);
           垫板.EndPoint = new Point(肢长 / 2, 角钢1实体.MinimumPoint.Y - 突出长度, 角钢1实体.MinimumPoint.Z / 2 + 角钢2实体.MaximumPoint.Z / 2);
           垫板.Insert();
+          垫板焊接.SecondaryObject = 垫板; 垫板焊接.Insert();
           // Here every position uses one orientation, so the (count-1)/2 pairs sit at ±1..n
           // spacings.
           for (int i = 1; i <= (个数 - 1) / 2; i++)
@@ -200,6 +202,7 @@ namespace ZENRERIX
           垫板.StartPoint = new Point(肢长 / 2, 角钢1实体.MinimumPoint.Y / 2 + 角钢2实体.MaximumPoint.Y / 2, 角钢1实体.MaximumPoint.Z + 突出长度);
           垫板.EndPoint = new Point(肢长 / 2, 角钢1实体.MinimumPoint.Y / 2 + 角钢2实体.MaximumPoint.Y / 2, 角钢1实体.MinimumPoint.Z - 突出长度);
           垫板.Insert();
+          垫板焊接.SecondaryObject = 垫板; 垫板焊接.Insert();
           for (int i = 1; i <= (个数 - 1) / 2; i++)
           {
             垫板.StartPoint.X = 肢长 / 2 - i * 间距;

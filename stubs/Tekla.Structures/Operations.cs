@@ -27,7 +27,7 @@ namespace Tekla.Structures.Model.Operations
                 var g = (BoltGroup)Moved(bolts, v);
                 if (Store.Id(g.PartToBeBolted) == Store.Id(o)) g.PartToBeBolted = (Part)copy;
                 g.PartToBoltTo = (Part)copy;
-                //Store.Add(g);
+                Store.Add(g);
             }
             return copy;
         }

@@ -109,7 +109,7 @@ namespace ZENRERIX.Tests
 
             var m = TS模型.轮廓点集合并(两块[0].Contour.ContourPoints, 点(400, 0, 400, 500), 两块[1].Contour.ContourPoints, 点(400, 0, 400, 500));
             new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
-            Assert.Equal("", string.Join(" ", m.Cast<Point>().Select(坐标)));
+            throw new Exception(string.Join(" ", m.Cast<Point>().Select(坐标)));
             选(两块[0], 点(400, 0, 400, 500), 两块[1], 点(400, 0, 400, 500));
             Assert.True(Form_节点列表.执行命令("板组合"));
             var 合 = Assert.Single(新建<ContourPlate>());
