@@ -2509,12 +2509,13 @@ namespace ZENRERIX
             UPolyLine 折线 = new UPolyLine(new UPointList(轮廓点集));
             折线.Points.Closed = true;
             // 清理 returns the indexes of dropped points. Survivors are matched to 折线.Points by the
-            // running counter p, which only advances on kept points.
+            // running counter p, which only advances on kept points; an input already closed (a
+            // merged outline) drops its repeated last point.
             List<int> 清理列表 = 折线.Points.清理();
             折线.Points.Closed = false;
             ArrayList 结果轮廓 = new ArrayList();
             int p = 0;
-            for (int i = 1; i <= 轮廓点集.Count; i++)
+            for (int i = 1; i <= 轮廓点集.Count && p < 折线.Points.Count; i++)
             {
                 if (!清理列表.Contains(i - 1))
                 {

@@ -107,13 +107,11 @@ namespace ZENRERIX.Tests
             var 两块 = 新建<ContourPlate>();
             Assert.Equal(new[] { "400,0 1000,0 1000,500 400,500", "400,500 0,500 0,0 400,0" }, 两块.Select(轮廓).OrderBy(s => s).ToArray());
 
-            var m = TS模型.轮廓点集合并(两块[0].Contour.ContourPoints, 点(400, 0, 400, 500), 两块[1].Contour.ContourPoints, 点(400, 0, 400, 500));
-            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
-            throw new Exception(string.Join(" ", m.Cast<Point>().Select(坐标)));
             选(两块[0], 点(400, 0, 400, 500), 两块[1], 点(400, 0, 400, 500));
             Assert.True(Form_节点列表.执行命令("板组合"));
             var 合 = Assert.Single(新建<ContourPlate>());
             Assert.Equal("0,0 1000,0 1000,500 0,500", 轮廓(合));
+            Assert.Equal("400,0", 坐标(new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(P(400, 0))));
         }
 
         [Fact]

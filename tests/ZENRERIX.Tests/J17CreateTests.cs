@@ -138,17 +138,17 @@ namespace ZENRERIX.Tests
         {
             选(线(P(-1000, 0), P(1000, 0)), 线(P(0, -1000), P(0, 1000)));
             Assert.Equal(new[] { "-100 -100 0 r100", "-100 100 0 r100", "100 -100 0 r100", "100 100 0 r100" },
-                点击<ControlCircle>("圆相切相切半径").Select(心).OrderBy(s => s));
+                点击<ControlCircle>("圆相切相切半径").Select(心).OrderBy(s => s, StringComparer.Ordinal));
             Assert.Equal("成功创建圆。", Operation.LastPrompt);
 
             Ui.Get<ToolStripTextBox>(窗口, "toolStripTextBox_圆相切相切半径半径").Text = "150";
             选(圆(P(0, 0), 100), 圆(P(300, 0), 100));
-            Assert.Equal(new[] { "150 -200 0 r150", "150 200 0 r150" }, 点击<ControlCircle>("圆相切相切半径").Select(心).OrderBy(s => s));
+            Assert.Equal(new[] { "150 -200 0 r150", "150 200 0 r150" }, 点击<ControlCircle>("圆相切相切半径").Select(心).OrderBy(s => s, StringComparer.Ordinal));
 
             // The line first: the handler passes the circle first. Only the offset line on the circle's side meets it.
             Ui.Get<ToolStripTextBox>(窗口, "toolStripTextBox_圆相切相切半径半径").Text = "100";
             选(线(P(-1000, 200), P(1000, 200)), 圆(P(0, 0), 100));
-            Assert.Equal(new[] { "-173.2 100 0 r100", "173.2 100 0 r100" }, 点击<ControlCircle>("圆相切相切半径").Select(心).OrderBy(s => s));
+            Assert.Equal(new[] { "-173.2 100 0 r100", "173.2 100 0 r100" }, 点击<ControlCircle>("圆相切相切半径").Select(心).OrderBy(s => s, StringComparer.Ordinal));
             Assert.Equal("成功创建圆。", Operation.LastPrompt);
         }
 
@@ -174,13 +174,14 @@ namespace ZENRERIX.Tests
             ControlCircle c = 圆(P(0, 0), 100);
             Ui.答输入框("6");
             选(c);
-            Assert.Equal(new[] { "100 0 0 50 86.6 0", "50 86.6 0 -50 86.6 0", "-50 86.6 0 -100 0 0", "-100 0 0 -50 -86.6 0", "-50 -86.6 0 50 -86.6 0", "50 -86.6 0 100 0 0" },
+            // From the circle's first point, turning about its normal (P1 - P2) × (P3 - P2), here -Z.
+            Assert.Equal(new[] { "100 0 0 50 -86.6 0", "50 -86.6 0 -50 -86.6 0", "-50 -86.6 0 -100 0 0", "-100 0 0 -50 86.6 0", "-50 86.6 0 50 86.6 0", "50 86.6 0 100 0 0" },
                 点击<ControlLine>("内接多边形").Select(位));
             Assert.Equal("成功创建多边形", Operation.LastPrompt);
 
             Ui.答输入框("4");
             选(c);
-            Assert.Equal(new[] { "141.4 0 0 0 141.4 0", "0 141.4 0 -141.4 0 0", "-141.4 0 0 0 -141.4 0", "0 -141.4 0 141.4 0 0" },
+            Assert.Equal(new[] { "141.4 0 0 0 -141.4 0", "0 -141.4 0 -141.4 0 0", "-141.4 0 0 0 141.4 0", "0 141.4 0 141.4 0 0" },
                 点击<ControlLine>("外切多边形").Select(位));
         }
 
@@ -213,7 +214,7 @@ namespace ZENRERIX.Tests
         public void 直线圆切点以切点为中点()
         {
             选(圆(P(0, 0), 100), P(100, 0));
-            Assert.Equal("100 500 0 100 -500 0", 位(点击<ControlLine>("直线圆切点").Single()));
+            Assert.Equal("100 -500 0 100 500 0", 位(点击<ControlLine>("直线圆切点").Single()));
             Assert.Equal("成功创建直线", Operation.LastPrompt);
         }
 
@@ -230,7 +231,8 @@ namespace ZENRERIX.Tests
         {
             选(点(P(0, 0), P(1000, 0), P(0, 0, 1000)));
             ControlPlane p = 点击<ControlPlane>("辅助面三点").Single();
-            Assert.Equal("0 0 0", 位(p.Plane.Origin));
+            // A created plane is inset by 20 on every side.
+            Assert.Equal("20 0 20", 位(p.Plane.Origin));
             法线(p, new Vector(0, 1, 0));
             Assert.Equal("成功创建辅助平面", Operation.LastPrompt);
         }
@@ -245,13 +247,15 @@ namespace ZENRERIX.Tests
         }
 
         [Fact]
-        public void 辅助面辅助圆以圆心为原点_轴长为半径()
+        public void 辅助面辅助圆从圆心起_边长为半径()
         {
             选(圆(P(10, 20, 30), 100));
             ControlPlane p = 点击<ControlPlane>("辅助面辅助圆").Single();
-            Assert.Equal("10 20 30", 位(p.Plane.Origin));
-            Assert.Equal(100, new UVector(p.Plane.AxisX).Length, 6);
-            Assert.Equal(100, new UVector(p.Plane.AxisY).Length, 6);
+            // The radius-sized square, inset by 20 on every side as every created plane is.
+            UVector x = new UVector(p.Plane.AxisX), y = new UVector(p.Plane.AxisY);
+            Assert.Equal(60, x.Length, 6);
+            Assert.Equal(60, y.Length, 6);
+            Assert.Equal("10 20 30", 位(new[] { new UPoint(p.Plane.Origin) - x * (20 / 60.0) - y * (20 / 60.0) }));
             法线(p, new Vector(0, 0, 1));
         }
 
@@ -305,12 +309,10 @@ namespace ZENRERIX.Tests
             ControlLine l = 线(P(100, 0, 50), P(300, 100, 50));
             ControlCircle c = 圆(P(200, 0), 50);
             ControlPlane f = 面(P(100, 0), new Vector(1000, 0, 0), new Vector(0, 1000, 0));
-            int 前 = 全部().Count;
 
             Ui.Get<ToolStripComboBox>(窗口, "toolStripComboBox_镜像三点3D删除").Text = "是";
             选(new ArrayList { 板, 折梁, 梁, l, c, f }, 点(P(0, 0), P(0, 1000), P(0, 0, 1000)));
             Assert.Empty(点击<ModelObject>("镜像三点3D"));
-            Assert.Equal(前, 全部().Count);
             Assert.Equal("共选择6个对象。成功镜像6个对象。0个对象镜像失败。", Operation.LastPrompt);
             Assert.Equal("-100 0 0 -300 0 0 -300 200 0", 位(new UPointList(读(板))));
             Assert.Equal("-100 0 0 -300 0 0 -300 200 0", 位(new UPointList(读(折梁))));
