@@ -207,7 +207,7 @@ namespace ZENRERIX
                     int i = UPL.取投影内外位置(new UPoint(辅助点));
                     if (i == 0) break;
 
-                    TS模型.板边变长偏移(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), -i * offset);
+                    TS模型.板边变长偏移(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), i * offset);
                 }
                 return true;
             }

@@ -1477,9 +1477,11 @@ namespace ZENRERIX
                 return;
             }
             // Each pass adds at most one touching member at either end of the chain. Ends count as
-            // touching when their distance truncates to 0, that is under 1 mm.
-            while (待选集.Count != 0)
+            // touching when their distance truncates to 0, that is under 1 mm. A pass that adds none ends the chain.
+            int 已选数 = 0;
+            while (待选集.Count != 0 && 已选数 != 选中集.Count)
             {
+                已选数 = 选中集.Count;
                 for (int i = 1; i <= 待选集.Count; i++)
                 {
                     if (待选集[i - 1] is Beam)
@@ -2504,10 +2506,10 @@ namespace ZENRERIX
         /// </summary>
         public static ArrayList 轮廓点集清理点(ArrayList 轮廓点集, bool 闭合)
         {
-            // Clearing is always done on a closed loop, whatever 闭合 is. For an open beam line this
-            // means the first and last points are also tested against each other.
+            // A closed outline is cleared as a loop; an open beam line keeps its two ends.
             UPolyLine 折线 = new UPolyLine(new UPointList(轮廓点集));
-            折线.Points.Closed = true;
+            折线.Points.ForceOpen = !闭合;
+            折线.Points.Closed = 闭合;
             // 清理 returns the indexes of dropped points. Survivors are matched to 折线.Points by the
             // running counter p, which only advances on kept points; an input already closed (a
             // merged outline) drops its repeated last point.
@@ -2832,7 +2834,7 @@ namespace ZENRERIX
             UPolyLine 折线 = new UPolyLine(new UPointList(临时轮廓点集));
             折线.Points.Closed = true;
             // For the m/n/h form, the edge is offset by h in the outline's frame. The new vertex
-            // is then placed at ratio m/n along the offset edge, for example 1/2 for the midpoint.
+            // then splits the offset edge in the ratio m:n, for example at the midpoint for m = n.
             折线.偏移边(边序号 - 1, h);
             ULine 边 = new ULine(折线.Points[边序号 - 1] as UPoint, 折线.Points[边序号] as UPoint);
             UPoint 结果点 = 边.取线段比例点(m / n);
@@ -3248,9 +3250,6 @@ namespace ZENRERIX
             // Only positive results (on a vertex) are accepted, and the two ends must differ.
             int 起点1 = 平面图形.取点在多边形上位置(临时轮廓点集1, 临时拆分线1[0] as Point, 5);
             int 终点1 = 平面图形.取点在多边形上位置(临时轮廓点集1, 临时拆分线1[临时拆分线1.Count - 1] as Point, 5);
-            // This leaves the first plate's frame as the current work plane after the method
-            // returns. Callers that depend on the work plane have to restore it themselves.
-            置工作平面(创建点集坐标系(轮廓点集1));
             if ((起点1 <= 0 || 终点1 <= 0) || 起点1 == 终点1)
             {
                 return null;
@@ -3544,7 +3543,7 @@ namespace ZENRERIX
         public static string 版本号格式化(string OldVersion)
         {
             string 版本号 = OldVersion;
-            string 检查点 = 版本号.Replace('.', ' ');
+            string 检查点 = 版本号.Replace(".", "");
             int 点数 = 版本号.Length - 检查点.Length;
             if (点数 == 0)
             {

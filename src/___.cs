@@ -175,7 +175,7 @@ namespace ZENRERIX
         /// </summary>
         public static CoordinateSystem 旋转坐标系(CoordinateSystem 坐标系, double 角度, int 旋转轴)
         {
-            // Codes 1 and 2 mean the local X and Y axes.
+            // Codes 1, 2 and 3 mean the local X, Y and Z axes.
             Vector 向量 = new Vector(1000, 0, 0);
             if (旋转轴 == 1)
             {
@@ -187,7 +187,7 @@ namespace ZENRERIX
             }
             else if (旋转轴 == 3)
             {
-                向量 = new Vector(坐标系.AxisX.Cross(坐标系.AxisY));
+                向量 = new Vector(0, 0, 1000);
             }
             else
             {

@@ -40,7 +40,12 @@ namespace ZENRERIX.Tests
         static List<ModelObject> 全部() => new Model().GetModelObjectSelector().GetEnumerator().Cast<ModelObject>().ToList();
         List<T> 新建<T>() => 全部().OfType<T>().Where(o => !原有.Contains((o as ModelObject).Identifier.ID)).ToList();
         static string 坐标(Point p) => (Math.Round(p.X, 1) + 0.0) + "," + (Math.Round(p.Y, 1) + 0.0);
-        static string 轮廓(ModelObject o) => string.Join(" ", ((o as ContourPlate)?.Contour ?? ((PolyBeam)o).Contour).ContourPoints.Cast<Point>().Select(坐标));
+        /// <summary>The outline as stored now.</summary>
+        static string 轮廓(ModelObject o)
+        {
+            o = new Model().SelectModelObject(o.Identifier);
+            return string.Join(" ", ((o as ContourPlate)?.Contour ?? ((PolyBeam)o).Contour).ContourPoints.Cast<Point>().Select(坐标));
+        }
         static string 快照() => string.Join("|", 全部().Select(o => o.Identifier.ID + (o is ContourPlate ? ":" + 轮廓(o) : "")));
         static string 选中() => string.Join(" ", new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects().Cast<ModelObject>().Select(o => o.Identifier.ID));
         static void 选(params object[] 拾取) { foreach (var o in 拾取) Picker.Queue.Enqueue(o); }
@@ -110,7 +115,7 @@ namespace ZENRERIX.Tests
             选(两块[0], 点(400, 0, 400, 500), 两块[1], 点(400, 0, 400, 500));
             Assert.True(Form_节点列表.执行命令("板组合"));
             var 合 = Assert.Single(新建<ContourPlate>());
-            Assert.Equal("0,0 1000,0 1000,500 0,500", 轮廓(合));
+            Assert.Equal("1000,0 1000,500 0,500 0,0", 轮廓(合));
             Assert.Equal("400,0", 坐标(new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(P(400, 0))));
         }
 
@@ -124,6 +129,93 @@ namespace ZENRERIX.Tests
             Assert.Equal("100,200", 坐标(面.TransformationMatrixToGlobal.Transform(P(0, 0))));
             Assert.Equal("100,1200", 坐标(面.TransformationMatrixToGlobal.Transform(P(1000, 0))));
             Assert.Equal("0,0", 坐标(面.TransformationMatrixToLocal.Transform(P(100, 200))));
+        }
+
+        [Theory]
+        [InlineData("板边定长偏移", "0,-50 1000,-50 800,500 200,500")]
+        [InlineData("板边凹凸偏移", "0,0 0,-50 1000,-50 1000,0 800,500 200,500")]
+        [InlineData("板边变长偏移", "-20,-50 1020,-50 800,500 200,500")]
+        public void 板边偏移按输入距离向辅助点一侧(string 命令, string 结果)
+        {
+            var a = 板(0, 0, 1000, 0, 800, 500, 200, 500);
+            选(a, P(500, 0), P(500, -300));
+            输入("50");
+            Form_节点列表.执行命令(命令);
+            Assert.Equal(结果, 轮廓(a));
+            Assert.Empty(Picker.Queue);
+        }
+
+        [Fact]
+        public void 板边延长或缩短近端()
+        {
+            var a = 矩形板();
+            // Beyond the start: the start is extended; on the edge nearer the end: the end is shortened.
+            选(a, P(500, 0), P(-10, 30), P(500, 0), P(800, 30));
+            输入("100");
+            Assert.True(Form_节点列表.执行命令("板边延长指定距离"));
+            Assert.Equal("-100,0 900,0 1000,500 0,500", 轮廓(a));
+        }
+
+        [Fact]
+        public void 板边投影到线上与移动到线段()
+        {
+            var a = 矩形板();
+            选(a, P(500, 500), 点(0, 600, 10, 600));
+            Form_节点列表.执行命令("板边投影到线上");
+            Assert.Equal("0,0 1000,0 1000,600 0,600", 轮廓(a));
+            // The plate stays selected, so only its edge is picked; ends given the crossing way round are swapped.
+            选(P(500, 600), 点(-200, 700, 1200, 700));
+            Assert.True(Form_节点列表.执行命令("板边移动到线段"));
+            Assert.Equal("0,0 1000,0 1200,700 -200,700", 轮廓(a));
+        }
+
+        [Fact]
+        public void 板边倒边打开对话框按角度或比例加顶点()
+        {
+            var a = 矩形板();
+            Assert.True(Form_节点列表.执行命令("板边倒边"));
+            var f = Assert.Single(Application.OpenForms.OfType<Form_倒边>());
+            try
+            {
+                Assert.True(f.Visible);
+                Ui.Get<NumericUpDown>(f, "numericUpDown_角度1").Value = 30;
+                Ui.Get<NumericUpDown>(f, "numericUpDown_角度2").Value = 30;
+                选(a, P(500, 0));
+                Ui.Get<Button>(f, "button_角度倒边").PerformClick();
+                Assert.Equal("0,0 500,288.7 1000,0 1000,500 0,500", 轮廓(a));
+                // splits the edge 1:2, 10 off it (the defaults); the plate is still selected.
+                选(P(500, 500));
+                Ui.Get<Button>(f, "button_比例倒边").PerformClick();
+                Assert.Equal("0,0 500,288.7 1000,0 1000,500 666.7,510 0,500", 轮廓(a));
+            }
+            finally { f.Close(); }
+        }
+
+        [Fact]
+        public void 板梁转梁矩形板成扁钢其余成折梁()
+        {
+            var 矩形 = 板(0, 0, 0, 200, 1000, 200, 1000, 0);
+            var 三角 = 板(0, 500, 1000, 500, 0, 900);
+            选(矩形, 三角);
+            Assert.True(Form_节点列表.执行命令("板梁转梁"));
+            var 梁 = Assert.Single(新建<Beam>());
+            Assert.Equal("PL20*200", 梁.Profile.ProfileString);
+            Assert.Equal("0,100 1000,100", 坐标(梁.StartPoint) + " " + 坐标(梁.EndPoint));
+            var 折梁 = Assert.Single(新建<PolyBeam>());
+            Assert.Equal("0,500 1000,500 0,900 0,500", 轮廓(折梁));
+            Assert.Equal(new[] { 三角.Identifier.ID }, 新建<ContourPlate>().Select(p => p.Identifier.ID));
+            Assert.Equal(折梁.Identifier.ID.ToString(), 选中());
+        }
+
+        [Fact]
+        public void 梁置旋转角度对所选面()
+        {
+            var b = 梁(0);
+            选(点(0, 0, 1000, 0, 1000, 0), b);
+            输入("30");
+            Assert.True(Form_节点列表.执行命令("梁置旋转角度"));
+            Assert.Equal(30, ((Beam)new Model().SelectModelObject(b.Identifier)).Position.RotationOffset);
+            Assert.Equal(b.Identifier.ID.ToString(), 选中());
         }
     }
 }

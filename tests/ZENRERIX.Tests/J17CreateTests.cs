@@ -238,10 +238,15 @@ namespace ZENRERIX.Tests
         }
 
         [Fact]
-        public void 辅助面面取拾取的面()
+        public void 辅助面面取拾取的面_工作平面下亦然()
         {
+            // The host gives a face pick in global coordinates, whatever the work plane.
+            var 工作平面 = new Model().GetWorkPlaneHandler();
+            工作平面.SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(P(0, 0, 500), new Vector(1, 0, 0), new Vector(0, 1, 0))));
             选(点(P(0, 0, 100), P(1000, 0, 100), P(1000, 1000, 100), P(0, 1000, 100)));
             ControlPlane p = 点击<ControlPlane>("辅助面面").Single();
+            工作平面.SetCurrentTransformationPlane(new TransformationPlane());
+            p = 读(p);
             Assert.Equal(100, p.Plane.Origin.Z, 6);
             法线(p, new Vector(0, 0, 1));
         }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using BindingFlags = System.Reflection.BindingFlags;
 using System.Windows.Forms;
 using Tekla.Structures.Catalogs;
 using Tekla.Structures.Geometry3d;
@@ -74,7 +74,7 @@ namespace ZENRERIX.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    FieldInfo 字段 = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    var 字段 = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     if (字段 == null) continue;
                     文本 = (string)字段.GetValue(f);
                     t.Stop();
@@ -216,7 +216,7 @@ namespace ZENRERIX.Tests
             ContourPlate 板1 = 方板();
             Assert.True(TS模型.板边延长到线(板1, 1, P(1500, 0, 300), P(1500, 100, 300)));
             Assert.Equal("0,0,0 1500,0,0 1000,1000,0 0,1000,0", 轮廓(读<ContourPlate>(板1)));
-            TS模型.板边延长到线(板1, 4, P(0, 0), P(0, 100));
+            TS模型.板边延长到线(板1, 4, P(-100, 0), P(-100, 100));
             Assert.Equal("0,0,0 1500,0,0 1000,1000,0 0,1000,0", 轮廓(读<ContourPlate>(板1)));
         }
 
@@ -239,9 +239,7 @@ namespace ZENRERIX.Tests
         {
             var 地面 = new UPlane(new UPoint(0, 0, 0), new UVector(1, 0, 0), new UVector(0, 1, 0));
             Beam 直 = 插入(new Beam { StartPoint = P(0, 0, 100), EndPoint = P(1000, 0, 500) }, "H300*150*6*9");
-            ContourPlate 板1 = 板(0, 0, 1000, 0, 1000, 1000);
-            板1.Contour.ContourPoints = TS模型.点集到轮廓点集(new ArrayList { P(0, 2000, 100), P(1000, 2000, 100), P(1000, 3000, 300) });
-            Assert.True(板1.Modify());
+            ContourPlate 板1 = 插入(new ContourPlate { Contour = new Contour { ContourPoints = TS模型.点集到轮廓点集(new ArrayList { P(0, 2000, 100), P(1000, 2000, 100), P(1000, 3000, 300) }) } }, "PL20");
             Assert.True(TS模型.零件投影到面(直, 地面));
             Assert.True(TS模型.零件投影到面(板1, 地面));
             Assert.Equal("0,0,0 1000,0,0", 两端(读<Beam>(直)));
@@ -369,7 +367,7 @@ namespace ZENRERIX.Tests
         {
             选(方板());
             Assert.Equal("路径方向为逆时针！", 消息(TS模型.取板路径方向));
-            选(板(0, 0, 0, 1000, 1000, 1000, 1000, 0));
+            TS模型.选中对象(板(0, 0, 0, 1000, 1000, 1000, 1000, 0));
             Assert.Equal("路径方向为顺时针！", 消息(TS模型.取板路径方向));
         }
         #endregion
@@ -479,7 +477,7 @@ namespace ZENRERIX.Tests
             工作平面(转90);
             var 高处 = new CoordinateSystem(P(0, 0, 5), new Vector(1, 0, 0), new Vector(0, 1, 0));
             Assert.Equal("80,10,-5", 串(TS模型.点集坐标转换(new ArrayList { P(10, 20) }, null, 高处)));
-            Assert.Equal("10,20,0", 串(TS模型.点集坐标转换(new ArrayList { P(80, 10, 5) }, 高处, null)));
+            Assert.Equal("10,20,0", 串(TS模型.点集坐标转换(new ArrayList { P(80, 10, -5) }, 高处, null)));
         }
         #endregion
     }
