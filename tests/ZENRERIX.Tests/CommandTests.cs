@@ -211,10 +211,13 @@ namespace ZENRERIX.Tests
         public void 梁置旋转角度对所选面()
         {
             var b = 梁(0);
-            选(点(0, 0, 1000, 0, 1000, 0), b);
+            // A face standing on the beam (X-Z): the angle is taken against it.
+            选(new ArrayList { P(0, 0), P(1000, 0), new Point(1000, 0, 500) }, b);
             输入("30");
             Assert.True(Form_节点列表.执行命令("梁置旋转角度"));
             Assert.Equal(30, ((Beam)new Model().SelectModelObject(b.Identifier)).Position.RotationOffset);
+            var y = b.GetCoordinateSystem().AxisY;
+            Assert.Equal("0 -0.5 0.866", string.Join(" ", new[] { y.X, y.Y, y.Z }.Select(v => Math.Round(v, 3) + 0.0)));
             Assert.Equal(b.Identifier.ID.ToString(), 选中());
         }
     }
