@@ -48,6 +48,11 @@ namespace ZENRERIX.Tests
         }
         static string 快照() => string.Join("|", 全部().Select(o => o.Identifier.ID + (o is ContourPlate ? ":" + 轮廓(o) : "")));
         static string 选中() => string.Join(" ", new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects().Cast<ModelObject>().Select(o => o.Identifier.ID));
+        static string 平面()
+        {
+            var m = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToGlobal;
+            return 坐标(m.Transform(P(0, 0))) + " " + 坐标(m.Transform(P(1000, 0)));
+        }
         static void 选(params object[] 拾取) { foreach (var o in 拾取) Picker.Queue.Enqueue(o); }
         static Point P(double x, double y) => new Point(x, y, 0);
         static ArrayList 点(params double[] xy) => new ArrayList(Enumerable.Range(0, xy.Length / 2).Select(i => P(xy[2 * i], xy[2 * i + 1])).ToList());
@@ -61,6 +66,19 @@ namespace ZENRERIX.Tests
             return p;
         }
         static ContourPlate 矩形板() => 板(0, 0, 1000, 0, 1000, 500, 0, 500);
+        static BoltArray 螺栓(Part 主, Part 次, bool 螺杆)
+        {
+            var g = new BoltArray { PartToBoltTo = 主, PartToBeBolted = 次, FirstPosition = P(100, 250), SecondPosition = P(900, 250), BoltSize = 20, Tolerance = 2, Bolt = 螺杆 };
+            g.AddBoltDistX(100);
+            Assert.True(g.Insert());
+            return g;
+        }
+        static Weld 焊(Part a, Part b)
+        {
+            var w = new Weld { MainObject = a, SecondaryObject = b };
+            Assert.True(w.Insert());
+            return w;
+        }
         static Beam 梁(double x)
         {
             var b = new Beam { StartPoint = P(x, 0), EndPoint = P(x + 1000, 0) };
@@ -116,7 +134,7 @@ namespace ZENRERIX.Tests
             Assert.True(Form_节点列表.执行命令("板组合"));
             var 合 = Assert.Single(新建<ContourPlate>());
             Assert.Equal("1000,0 1000,500 0,500 0,0", 轮廓(合));
-            Assert.Equal("400,0", 坐标(new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(P(400, 0))));
+            Assert.Equal("0,0 1000,0", 平面());
         }
 
         [Fact]
@@ -125,10 +143,7 @@ namespace ZENRERIX.Tests
             var a = 板(100, 200, 100, 1200, -400, 1200, -400, 200);
             选(a);
             Assert.True(Form_节点列表.执行命令("查询局部坐标"));
-            var 面 = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane();
-            Assert.Equal("100,200", 坐标(面.TransformationMatrixToGlobal.Transform(P(0, 0))));
-            Assert.Equal("100,1200", 坐标(面.TransformationMatrixToGlobal.Transform(P(1000, 0))));
-            Assert.Equal("0,0", 坐标(面.TransformationMatrixToLocal.Transform(P(100, 200))));
+            Assert.Equal("100,200 100,1200", 平面());
         }
 
         [Theory]
@@ -219,6 +234,107 @@ namespace ZENRERIX.Tests
             var y = b.GetCoordinateSystem().AxisY;
             Assert.Equal("0 -0.5 0.866", string.Join(" ", new[] { y.X, y.Y, y.Z }.Select(v => Math.Round(v, 3) + 0.0)));
             Assert.Equal(b.Identifier.ID.ToString(), 选中());
+        }
+
+        [Fact]
+        public void 查询对象类型显示类型名()
+        {
+            string 文本 = null;
+            应答(f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm") return false;
+                文本 = Ui.Get<string>(f, "msgbox_text");   // Mono's MessageBox form keeps its text here
+                f.Close();
+                return true;
+            });
+            选(梁(0));
+            Assert.True(Form_节点列表.执行命令("查询对象类型"));
+            Assert.Equal(typeof(Beam).FullName, 文本);
+        }
+
+        [Fact]
+        public void 螺栓孔转切割孔只转单件上的孔()
+        {
+            var a = 矩形板();
+            var b = 板(0, 0, 1000, 0, 1000, 500, 0, 500);
+            选(螺栓(a, a, true));
+            Form_节点列表.执行命令("螺栓孔转切割孔");
+            Assert.Equal("请选择孔，不要选择螺杆。", Operation.LastPrompt);
+            选(螺栓(a, b, false));
+            Form_节点列表.执行命令("螺栓孔转切割孔");
+            Assert.Equal("孔的主部件只能有一个。", Operation.LastPrompt);
+            Assert.Equal(2, 新建<BoltGroup>().Count);
+
+            foreach (var g in 新建<BoltGroup>()) g.Delete();
+            选(螺栓(a, a, false));
+            Assert.True(Form_节点列表.执行命令("螺栓孔转切割孔"));
+            Assert.Empty(新建<BoltGroup>());
+            Assert.Equal(2, a.GetBooleans().GetSize());
+            Assert.Equal(2, 新建<ContourPlate>().Count);
+            Assert.Equal("0,0 1000,0", 平面());
+        }
+
+        [Fact]
+        public void 螺栓分解成单个螺栓()
+        {
+            var a = 矩形板();
+            var g = 螺栓(a, a, true);
+            string 位置 = string.Join(" ", g.BoltPositions.Cast<Point>().Select(坐标));
+            选(g);
+            Assert.True(Form_节点列表.执行命令("螺栓分解"));
+            var 单个 = 新建<BoltGroup>();
+            Assert.DoesNotContain(g, 单个);
+            Assert.Equal(位置, string.Join(" ", 单个.Select(x => 坐标((Point)Assert.Single(x.BoltPositions)))));
+        }
+
+        [Fact]
+        public void 查询焊接零件与焊缝选中被焊零件()
+        {
+            var a = 梁(0);
+            var b = 梁(2000);
+            var c = 梁(4000);
+            var w = 焊(a, b);
+            焊(c, a);
+            选(new ArrayList { a });
+            Assert.True(Form_节点列表.执行命令("查询焊接零件"));
+            Assert.Equal(b.Identifier.ID + " " + c.Identifier.ID, 选中());
+            选(w);
+            Assert.True(Form_节点列表.执行命令("查询焊缝"));
+            Assert.Equal(a.Identifier.ID + " " + b.Identifier.ID, 选中());
+        }
+
+        [Theory]
+        [InlineData("板拆分", null)]
+        [InlineData("板组合", null)]
+        [InlineData("查询局部坐标", null)]
+        [InlineData("板边投影到线上", null)]
+        [InlineData("板边移动到线段", null)]
+        [InlineData("板梁转梁", null)]
+        [InlineData("查询对象类型", null)]
+        [InlineData("螺栓孔转切割孔", null)]
+        [InlineData("螺栓分解", null)]
+        [InlineData("查询焊接零件", null)]
+        [InlineData("查询焊缝", null)]
+        [InlineData("梁置旋转角度", "15")]
+        [InlineData("板边定长偏移", "50")]
+        [InlineData("板边定长偏移", "0")]
+        [InlineData("板边凹凸偏移", "")]
+        [InlineData("板边变长偏移", "0")]
+        [InlineData("板边延长指定距离", "")]
+        public void 取消选择或输入0不改模型(string 命令, string 输入值)
+        {
+            var a = 矩形板();
+            焊(a, 梁(2000));
+            // With 0 or nothing typed the command must not even ask for the picks waiting here.
+            bool 无值 = 输入值 == "0" || 输入值 == "";
+            if (无值) 选(a, P(500, 0), P(500, -300));
+            string 前 = 快照();
+            if (输入值 != null) 输入(输入值);
+            Form_节点列表.执行命令(命令);
+            Assert.Equal(前, 快照());
+            Assert.Equal(无值 ? 3 : 0, Picker.Queue.Count);
+            Assert.Equal("0,0 1000,0", 平面());
+            Assert.Equal("", 选中());
         }
     }
 }
