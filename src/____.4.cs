@@ -538,14 +538,19 @@ namespace ZENRERIX
             			p22=多点2[j]as T3D.Point;
             		}
             		
-            		newStPoint=new ULine(new UPoint(mp1),new UPoint(mp2)).取直线交点(new ULine(new UPoint(p21),new UPoint(p22))).ToTPoint();
+            		// Parallel edges give no point; a crossing must lie within both edges, not on their extensions.
+            		UPoint 交点=new ULine(new UPoint(mp1),new UPoint(mp2)).取直线交点(new ULine(new UPoint(p21),new UPoint(p22)));
+            		newStPoint=(交点!=null&&取点在线段的位置(mp1,mp2,交点.ToTPoint())!=-2&&取点在线段的位置(p21,p22,交点.ToTPoint())!=-2)?交点.ToTPoint():null;
             		
             		if (newStPoint!=null)
             		{
             			break;
             		}
             	}
-            	
+            	if (newStPoint!=null)
+            	{
+            		break;
+            	}
             }
             
             // Without any crossing between the outlines, the merge fails and the output stays
@@ -559,25 +564,33 @@ namespace ZENRERIX
             	多点1.Reverse();
             	多点2.Reverse();
             	
-				// The second search walks both lists reversed and skips the closing edges.
-				for(int i=1;i<=多点1.Count-1;i++)
+				// The second search walks both lists reversed, closing edges included, for a crossing other than the first.
+				for(int i=1;i<=多点1.Count;i++)
 	            {
 	            	mp1=多点1[i-1] as T3D.Point;
-	            	mp2=多点1[i]as T3D.Point;
+	            	mp2=多点1[i%多点1.Count]as T3D.Point;
 	            
-	            	for(int j=1;j<=多点2.Count-1;j++)
+	            	for(int j=1;j<=多点2.Count;j++)
 	            	{
 	            		T3D.Point p21=多点2[j-1] as T3D.Point;
-	            		T3D.Point p22=多点2[j]as T3D.Point;
+	            		T3D.Point p22=多点2[j%多点2.Count]as T3D.Point;
 	            		
-	            		newEdPoint=new ULine(new UPoint(mp1),new UPoint(mp2)).取直线交点(new ULine(new UPoint(p21),new UPoint(p22))).ToTPoint();
+	            		UPoint 交点=new ULine(new UPoint(mp1),new UPoint(mp2)).取直线交点(new ULine(new UPoint(p21),new UPoint(p22)));
+	            		newEdPoint=(交点!=null&&!交点.是否相等(new UPoint(newStPoint))&&取点在线段的位置(mp1,mp2,交点.ToTPoint())!=-2&&取点在线段的位置(p21,p22,交点.ToTPoint())!=-2)?交点.ToTPoint():null;
 	            		
 	            		if (newEdPoint!=null)
 	            		{
 	            			break;
 	            		}
 	            	}
-	            	
+	            	if (newEdPoint!=null)
+	            	{
+	            		break;
+	            	}
+	            }
+	            if(newEdPoint==null)
+	            {
+	            	return false;
 	            }
             	
             	if(取多边形路径方向(多点1)==1)
@@ -647,25 +660,19 @@ namespace ZENRERIX
 					n4=m;
 				}
 				
-				if(n2>=n1)
-				{
-					合并多边形点集.AddRange(new ArrayList(多边形点集1.GetRange(0,n1)));
-	            	if((多点1.Count-n1)>0)
-	            	{
-	            		合并多边形点集.AddRange(new ArrayList(多点1.GetRange(n4-1,多点1.Count-n1)));
-	            	}
-	            	合并多边形点集.AddRange(new ArrayList(多点1.GetRange(0,n3)));
-	            	if(多边形点集1.Count-n2>0)
-	            	{
-	            		合并多边形点集.AddRange(new ArrayList(多边形点集1.GetRange(n2-1,多边形点集1.Count-n2)));
-	            	}
-	            	
-	            	return true;
-				}
-				else
-				{
-					return true;
-				}
+				// Both pieces run anticlockwise, so they pass the shared cut in opposite directions.
+				// Piece 1 is taken from the end of its cut edge round to its start; piece 3 then
+				// follows from after the end of its cut edge to before its start. A cut edge is
+				// n1->n2 when the positions are adjacent, else the closing edge n2->n1. The last point
+				// taken from piece 3 is the start of its cut edge, already in, so it is dropped.
+				n2=(n2==n1+1)?n2:n1;
+				n4=(n4==n3+1)?n4:n3;
+				合并多边形点集.AddRange(new ArrayList(拆分多边形点集1.GetRange(n2-1,拆分多边形点集1.Count-n2+1)));
+				合并多边形点集.AddRange(new ArrayList(拆分多边形点集1.GetRange(0,n2-1)));
+				合并多边形点集.AddRange(new ArrayList(拆分多边形点集3.GetRange(n4,拆分多边形点集3.Count-n4)));
+				合并多边形点集.AddRange(new ArrayList(拆分多边形点集3.GetRange(0,n4-1)));
+				合并多边形点集.RemoveAt(合并多边形点集.Count-1);
+				return true;
             	
             	
             	

@@ -156,6 +156,16 @@ namespace ZENRERIX.Tests
             Assert.Empty(一);
         }
 
+        [Fact]
+        public void 组合多边形2D()
+        {
+            ArrayList 合并;
+            Assert.True(平面图形.取组合多边形2D(方板, 点集(5, 5, 5, 15, 15, 15, 15, 5), new Point(0, 0, 0), new Point(15, 15, 0), out 合并));
+            Assert.Equal("5,10 0,10 0,0 10,0 10,5 15,5 15,15 5,15", 坐标(合并));
+            Assert.False(平面图形.取组合多边形2D(方板, 点集(20, 0, 30, 0, 30, 10, 20, 10), new Point(0, 0, 0), new Point(30, 10, 0), out 合并));
+            Assert.Empty(合并);
+        }
+
         const string 文本 = "注释\r\n[一]\r\n甲=1\r\n乙=x#换行符y\r\n[二]\r\n甲=2\r\n";
 
         [Fact]
