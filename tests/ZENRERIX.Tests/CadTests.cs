@@ -8,12 +8,11 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.Operations;
 using Xunit;
-using TPicker = Tekla.Structures.Model.UI.Picker;
 
 namespace ZENRERIX.Tests
 {
     /// <summary>CAD操作 and Form_j17's CAD exchange, on the stand-in AutoCAD (one shared document) and Tekla model.</summary>
-    public class CadTests
+    public class CadTests : 模型测试
     {
         static void Eq(double[] expected, object actual)
         {
@@ -40,8 +39,6 @@ namespace ZENRERIX.Tests
 
         static List<AcadEntity> 模型空间() => CAD操作.取模型空间().Cast<AcadEntity>().ToList();
 
-        static List<ModelObject> 模型对象() => new Model().GetModelObjectSelector().GetEnumerator().Cast<ModelObject>().ToList();
-
         [Fact]
         public void 过期后不给AutoCAD()
         {
@@ -54,7 +51,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 创建并连接AutoCAD()
         {
-            Program.allow = true;
             AcadApplication app = CAD操作.创建();
             Assert.True(app.Visible);
             Assert.Same(app, CAD操作.连接());
@@ -67,7 +63,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 选择点和对象()
         {
-            Program.allow = true;
             CAD操作.创建();
             AcadUtility.Points.Clear();
             AcadUtility.Points.Enqueue(new[] { 1.0, 2, 3 });
@@ -100,7 +95,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 选择和读取文本()
         {
-            Program.allow = true;
             CAD操作.创建();
             AcadEntity[] 选 = { new AcadText { TextString = "A" }, new AcadLine(), new AcadMText { TextString = "B" } };
             AcadSelectionSet.Picks.Clear();
@@ -116,7 +110,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 在用户坐标系中绘制直线多段线和圆()
         {
-            Program.allow = true;
             AcadDocument doc = 置测试UCS();
             try
             {
@@ -139,7 +132,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 置用户坐标系()
         {
-            Program.allow = true;
             CAD操作.创建();
             AcadDocument doc = CAD操作.取活动文档();
             try
@@ -167,7 +159,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 点坐标转换()
         {
-            Program.allow = true;
             AcadDocument doc = 置测试UCS();
             try
             {
@@ -185,57 +176,44 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 从CAD拾取创建辅助线和辅助圆()
         {
-            Program.allow = true;
             CAD操作.创建();
-            var 前 = 模型对象().Select(o => o.Identifier.ID).ToList();
             AcadSelectionSet.Picks.Clear();
             AcadSelectionSet.Picks.Enqueue(new AcadEntity[] {
                 new AcadLine { StartPoint = new[] { 0.0, 0, 0 }, EndPoint = new[] { 1000.0, 0, 0 } },
                 new AcadCircle { Center = new[] { 100.0, 50, 0 }, Radius = 200 } });
-            List<ModelObject> 新 = null;
-            try
-            {
-                using (var f = new Form_j17())
-                    Ui.Get<ToolStripButton>(f, "toolStripButton_从CAD拾取").PerformClick();
-                新 = 模型对象().Where(o => !前.Contains(o.Identifier.ID)).ToList();
-                Assert.Equal("成功创建2个对象", Operation.LastPrompt);
-                ControlLine 线 = 新.OfType<ControlLine>().Single();
-                Eq(new[] { 0.0, 0, 0, 1000, 0, 0 }, new UPointList(线).To3dDouble());
-                ControlCircle 圆 = 新.OfType<ControlCircle>().Single();
-                UArc 弧 = new UArc(圆);
-                Eq(new[] { 100.0, 50, 0 }, 弧.圆心.To3dDouble());
-                Assert.Equal(200, 弧.半径, 6);
-                Assert.All(new[] { 圆.Point1, 圆.Point2, 圆.Point3 }, p => Assert.Equal(0, p.Z, 6));
-            }
-            finally { 新?.ForEach(o => o.Delete()); }
+            using (var f = new Form_j17())
+                Ui.Get<ToolStripButton>(f, "toolStripButton_从CAD拾取").PerformClick();
+            List<ModelObject> 新 = 全部();
+            Assert.Equal("成功创建2个对象", Operation.LastPrompt);
+            ControlLine 线 = 新.OfType<ControlLine>().Single();
+            Eq(new[] { 0.0, 0, 0, 1000, 0, 0 }, new UPointList(线).To3dDouble());
+            ControlCircle 圆 = 新.OfType<ControlCircle>().Single();
+            UArc 弧 = new UArc(圆);
+            Eq(new[] { 100.0, 50, 0 }, 弧.圆心.To3dDouble());
+            Assert.Equal(200, 弧.半径, 6);
+            Assert.All(new[] { 圆.Point1, 圆.Point2, 圆.Point3 }, p => Assert.Equal(0, p.Z, 6));
         }
 
         [Fact]
         public void 输出辅助线和辅助圆到CAD()
         {
-            Program.allow = true;
             CAD操作.创建();
             var 线 = new ControlLine(new LineSegment(new Point(0, 0, 0), new Point(1000, 0, 0)), false);
             var 圆 = new ControlCircle(new Point(300, 50, 0), new Point(100, 250, 0), new Point(-100, 50, 0));
             Assert.True(线.Insert() && 圆.Insert());
-            try
-            {
-                int 前 = 模型空间().Count;
-                TPicker.Queue.Clear();
-                TPicker.Queue.Enqueue(new ArrayList { 线, 圆 });
-                using (var f = new Form_j17())
-                    Ui.Get<ToolStripButton>(f, "toolStripButton_输出到CAD").PerformClick();
-                Assert.Equal("成功输出2个对象到CAD", Operation.LastPrompt);
-                List<AcadEntity> 新 = 模型空间().Skip(前).ToList();
-                AcadLine l = 新.OfType<AcadLine>().Single();
-                Eq(new[] { 0.0, 0, 0 }, l.StartPoint);
-                Eq(new[] { 1000.0, 0, 0 }, l.EndPoint);
-                AcadCircle c = 新.OfType<AcadCircle>().Single();
-                Eq(new[] { 100.0, 50, 0 }, c.Center);
-                Assert.Equal(200, c.Radius, 6);
-                Assert.True(new UVector(c.Normal).是否广义共线(new UVector(0, 0, 1)));
-            }
-            finally { 线.Delete(); 圆.Delete(); }
+            int 前 = 模型空间().Count;
+            选(new ArrayList { 线, 圆 });
+            using (var f = new Form_j17())
+                Ui.Get<ToolStripButton>(f, "toolStripButton_输出到CAD").PerformClick();
+            Assert.Equal("成功输出2个对象到CAD", Operation.LastPrompt);
+            List<AcadEntity> 新 = 模型空间().Skip(前).ToList();
+            AcadLine l = 新.OfType<AcadLine>().Single();
+            Eq(new[] { 0.0, 0, 0 }, l.StartPoint);
+            Eq(new[] { 1000.0, 0, 0 }, l.EndPoint);
+            AcadCircle c = 新.OfType<AcadCircle>().Single();
+            Eq(new[] { 100.0, 50, 0 }, c.Center);
+            Assert.Equal(200, c.Radius, 6);
+            Assert.True(new UVector(c.Normal).是否广义共线(new UVector(0, 0, 1)));
         }
     }
 }

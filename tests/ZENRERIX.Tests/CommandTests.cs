@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -16,29 +15,8 @@ using View = Tekla.Structures.Model.UI.View;
 namespace ZENRERIX.Tests
 {
     /// <summary>The main window's commands (Form_节点列表.执行命令) on the stand-in model.</summary>
-    public class CommandTests : IDisposable
+    public class CommandTests : 模型测试
     {
-        readonly HashSet<int> 原有;
-
-        public CommandTests()
-        {
-            Program.allow = true;
-            Picker.Queue.Clear();
-            TS模型.选中对象(new ArrayList());
-            原有 = new HashSet<int>(全部().Select(o => o.Identifier.ID));
-        }
-
-        /// <summary>Deletes what the test inserted; global work plane, no selection, no picks left.</summary>
-        public void Dispose()
-        {
-            Picker.Queue.Clear();
-            TS模型.选中对象(new ArrayList());
-            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
-            foreach (var o in 全部().Where(o => !原有.Contains(o.Identifier.ID) && !(o is Assembly))) o.Delete();
-        }
-
-        static List<ModelObject> 全部() => new Model().GetModelObjectSelector().GetEnumerator().Cast<ModelObject>().ToList();
-        List<T> 新建<T>() => 全部().OfType<T>().Where(o => !原有.Contains((o as ModelObject).Identifier.ID)).ToList();
         static string 坐标(Point p) => (Math.Round(p.X, 1) + 0.0) + "," + (Math.Round(p.Y, 1) + 0.0);
         /// <summary>The outline as stored now.</summary>
         static string 轮廓(ModelObject o)
@@ -53,9 +31,6 @@ namespace ZENRERIX.Tests
             var m = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToGlobal;
             return 坐标(m.Transform(P(0, 0))) + " " + 坐标(m.Transform(P(1000, 0)));
         }
-        static void 选(params object[] 拾取) { foreach (var o in 拾取) Picker.Queue.Enqueue(o); }
-        static Point P(double x, double y) => new Point(x, y, 0);
-        static ArrayList 点(params double[] xy) => new ArrayList(Enumerable.Range(0, xy.Length / 2).Select(i => P(xy[2 * i], xy[2 * i + 1])).ToList());
 
         static ContourPlate 板(params double[] xy)
         {
@@ -87,27 +62,6 @@ namespace ZENRERIX.Tests
             return b;
         }
 
-        /// <summary>Answers the next dialog the command opens (InputBox or MessageBox) from a timer, as the user would.</summary>
-        static void 应答(Func<Form, bool> 处理)
-        {
-            var t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (处理(f)) { t.Stop(); t.Dispose(); return; }
-            };
-            t.Start();
-        }
-        /// <summary>Mono's InputBox is a Form with one TextBox and OK as its AcceptButton.</summary>
-        static void 输入(string 文本) => 应答(f =>
-        {
-            var box = f.Controls.OfType<TextBox>().FirstOrDefault();
-            if (box == null || f.AcceptButton == null) return false;
-            box.Text = 文本;
-            ((Button)f.AcceptButton).PerformClick();
-            return true;
-        });
-
         [Fact]
         public void 测试输出所选视图名()
         {
@@ -127,12 +81,12 @@ namespace ZENRERIX.Tests
             var a = 矩形板();
             选(a, 点(400, 0, 400, 500));
             Assert.True(Form_节点列表.执行命令("板拆分"));
-            var 两块 = 新建<ContourPlate>();
+            var 两块 = 全部<ContourPlate>();
             Assert.Equal(new[] { "400,0 1000,0 1000,500 400,500", "400,500 0,500 0,0 400,0" }, 两块.Select(轮廓).OrderBy(s => s).ToArray());
 
             选(两块[0], 点(400, 0, 400, 500), 两块[1], 点(400, 0, 400, 500));
             Assert.True(Form_节点列表.执行命令("板组合"));
-            var 合 = Assert.Single(新建<ContourPlate>());
+            var 合 = Assert.Single(全部<ContourPlate>());
             Assert.Equal("1000,0 1000,500 0,500 0,0", 轮廓(合));
             Assert.Equal("0,0 1000,0", 平面());
         }
@@ -154,7 +108,7 @@ namespace ZENRERIX.Tests
         {
             var a = 板(0, 0, 1000, 0, 800, 500, 200, 500);
             选(a, P(500, 0), P(500, -300));
-            输入("50");
+            Ui.答输入框("50");
             Form_节点列表.执行命令(命令);
             Assert.Equal(结果, 轮廓(a));
             Assert.Empty(Picker.Queue);
@@ -166,7 +120,7 @@ namespace ZENRERIX.Tests
             var a = 矩形板();
             // Beyond the start: the start is extended; on the edge nearer the end: the end is shortened.
             选(a, P(500, 0), P(-10, 30), P(500, 0), P(800, 30));
-            输入("100");
+            Ui.答输入框("100");
             Assert.True(Form_节点列表.执行命令("板边延长指定距离"));
             Assert.Equal("-100,0 900,0 1000,500 0,500", 轮廓(a));
         }
@@ -213,12 +167,12 @@ namespace ZENRERIX.Tests
             var 三角 = 板(0, 500, 1000, 500, 0, 900);
             选(矩形, 三角);
             Assert.True(Form_节点列表.执行命令("板梁转梁"));
-            var 梁 = Assert.Single(新建<Beam>());
+            var 梁 = Assert.Single(全部<Beam>());
             Assert.Equal("PL20*200", 梁.Profile.ProfileString);
             Assert.Equal("0,100 1000,100", 坐标(梁.StartPoint) + " " + 坐标(梁.EndPoint));
-            var 折梁 = Assert.Single(新建<PolyBeam>());
+            var 折梁 = Assert.Single(全部<PolyBeam>());
             Assert.Equal("0,500 1000,500 0,900 0,500", 轮廓(折梁));
-            Assert.Equal(new[] { 三角.Identifier.ID }, 新建<ContourPlate>().Select(p => p.Identifier.ID));
+            Assert.Equal(new[] { 三角.Identifier.ID }, 全部<ContourPlate>().Select(p => p.Identifier.ID));
             Assert.Equal(折梁.Identifier.ID.ToString(), 选中());
         }
 
@@ -228,7 +182,7 @@ namespace ZENRERIX.Tests
             var b = 梁(0);
             // A face standing on the beam (X-Z): the angle is taken against it.
             选(new ArrayList { P(0, 0), P(1000, 0), new Point(1000, 0, 500) }, b);
-            输入("30");
+            Ui.答输入框("30");
             Assert.True(Form_节点列表.执行命令("梁置旋转角度"));
             Assert.Equal(30, ((Beam)new Model().SelectModelObject(b.Identifier)).Position.RotationOffset);
             var y = b.GetCoordinateSystem().AxisY;
@@ -239,17 +193,8 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 查询对象类型显示类型名()
         {
-            string 文本 = null;
-            应答(f =>
-            {
-                if (f.GetType().Name != "MessageBoxForm") return false;
-                文本 = Ui.Get<string>(f, "msgbox_text");   // Mono's MessageBox form keeps its text here
-                f.Close();
-                return true;
-            });
             选(梁(0));
-            Assert.True(Form_节点列表.执行命令("查询对象类型"));
-            Assert.Equal(typeof(Beam).FullName, 文本);
+            Assert.Equal(typeof(Beam).FullName, Ui.消息(() => Assert.True(Form_节点列表.执行命令("查询对象类型"))));
         }
 
         [Fact]
@@ -263,14 +208,14 @@ namespace ZENRERIX.Tests
             选(螺栓(a, b, false));
             Form_节点列表.执行命令("螺栓孔转切割孔");
             Assert.Equal("孔的主部件只能有一个。", Operation.LastPrompt);
-            Assert.Equal(2, 新建<BoltGroup>().Count);
+            Assert.Equal(2, 全部<BoltGroup>().Count);
 
-            foreach (var g in 新建<BoltGroup>()) g.Delete();
+            foreach (var g in 全部<BoltGroup>()) g.Delete();
             选(螺栓(a, a, false));
             Assert.True(Form_节点列表.执行命令("螺栓孔转切割孔"));
-            Assert.Empty(新建<BoltGroup>());
+            Assert.Empty(全部<BoltGroup>());
             Assert.Equal(2, a.GetBooleans().GetSize());
-            Assert.Equal(2, 新建<ContourPlate>().Count);
+            Assert.Equal(2, 全部<ContourPlate>().Count);
             Assert.Equal("0,0 1000,0", 平面());
         }
 
@@ -282,7 +227,7 @@ namespace ZENRERIX.Tests
             string 位置 = string.Join(" ", g.BoltPositions.Cast<Point>().Select(坐标));
             选(g);
             Assert.True(Form_节点列表.执行命令("螺栓分解"));
-            var 单个 = 新建<BoltGroup>();
+            var 单个 = 全部<BoltGroup>();
             Assert.DoesNotContain(g, 单个);
             Assert.Equal(位置, string.Join(" ", 单个.Select(x => 坐标((Point)Assert.Single(x.BoltPositions)))));
         }
@@ -329,7 +274,7 @@ namespace ZENRERIX.Tests
             bool 无值 = 输入值 == "0" || 输入值 == "";
             if (无值) 选(a, P(500, 0), P(500, -300));
             string 前 = 快照();
-            if (输入值 != null) 输入(输入值);
+            if (输入值 != null) Ui.答输入框(输入值);
             Form_节点列表.执行命令(命令);
             Assert.Equal(前, 快照());
             Assert.Equal(无值 ? 3 : 0, Picker.Queue.Count);

@@ -10,18 +10,13 @@ using Xunit;
 namespace ZENRERIX.Tests
 {
     /// <summary>J1, J2, J3: details made from a parameter file. Each test removes what it added to the shared model.</summary>
-    public class DetailTests : IDisposable
+    public class DetailTests : 模型测试
     {
-        readonly HashSet<int> 原有 = new HashSet<int>(全部().Select(o => o.Identifier.ID));
         readonly List<string> 文件 = new List<string>();
 
-        static List<ModelObject> 全部() => new Model().GetModelObjectSelector().GetEnumerator().Cast<ModelObject>().ToList();
-        List<T> 新增<T>() where T : ModelObject => 全部().OfType<T>().Where(o => !原有.Contains(o.Identifier.ID)).ToList();
-
-        public void Dispose()
+        public override void Dispose()
         {
-            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
-            foreach (ModelObject o in 新增<ModelObject>().AsEnumerable().Reverse()) o.Delete();
+            base.Dispose();
             BaseComponent.Catalog.Clear();
             文件.ForEach(File.Delete);
         }
@@ -50,7 +45,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void J1插入组件和焊在主零件上的加劲板()
         {
-            Program.allow = true;
             Beam 主梁 = 梁("H300*150*6*9", new Point(0, -1000, 0), new Point(0, 1000, 0));
             Beam 檩条1 = 梁("C200*70*20*2.5", new Point(-3000, 0, 250), new Point(0, 0, 250));
             Beam 檩条2 = 梁("C200*70*20*2.5", new Point(0, 0, 250), new Point(3000, 0, 250));
@@ -61,28 +55,27 @@ namespace ZENRERIX.Tests
             Assert.True(J1.创建(参数, 主梁, 檩条1, 檩条2));
             Assert.Equal("成功执行命令！", Operation.LastPrompt);
 
-            Connection 组件 = Assert.Single(新增<Connection>());
+            Connection 组件 = Assert.Single(全部<Connection>());
             Assert.Equal("冷弯卷边搭接", 组件.Name);
             Assert.Equal(80000001, 组件.Number);
             Assert.Equal(主梁.Identifier.ID, 组件.GetPrimaryObject().Identifier.ID);
             Assert.Equal(new[] { 檩条1.Identifier.ID, 檩条2.Identifier.ID }, 组件.GetSecondaryObjects().Cast<ModelObject>().Select(o => o.Identifier.ID));
 
             // At the lap plate's mid-length, from its lower edge up H = 200 - 50, standing out B2 = 80 tapering to B1 = 40.
-            ContourPlate 板 = Assert.Single(新增<ContourPlate>());
+            ContourPlate 板 = Assert.Single(全部<ContourPlate>());
             Assert.Equal(("PL8", "Q355B", "JB", 5), (板.Profile.ProfileString, 板.Material.MaterialString, 板.PartNumber.Prefix, 板.PartNumber.StartNumber));
             Assert.Equal(new[] { new double[] { 0, -100, 203 }, new double[] { 0, -100, 283 }, new double[] { 0, 50, 243 }, new double[] { 0, 50, 203 } },
                 板.Contour.ContourPoints.Cast<ContourPoint>().Select(值));
             var 倒角 = ((ContourPoint)板.Contour.ContourPoints[0]).Chamfer;
             Assert.Equal((10.0, 10.0, Chamfer.ChamferTypeEnum.CHAMFER_LINE), (倒角.X, 倒角.Y, 倒角.Type));
 
-            Weld 焊缝 = Assert.Single(新增<Weld>());
+            Weld 焊缝 = Assert.Single(全部<Weld>());
             Assert.Equal((主梁.Identifier.ID, 板.Identifier.ID, true), (焊缝.MainObject.Identifier.ID, 焊缝.SecondaryObject.Identifier.ID, 焊缝.ShopWeld));
         }
 
         [Fact]
         public void J2在背靠背双角钢间插入焊在角钢1上的垫块()
         {
-            Program.allow = true;
             // Back to back: angle 2 sits 10 below angle 1, their long legs level.
             Beam 角钢1 = 梁("L100*10", new Point(0, 0, 0), new Point(3000, 0, 0));
             Beam 角钢2 = 梁("L100*10", new Point(0, 0, -110), new Point(3000, 0, -110));
@@ -93,7 +86,7 @@ namespace ZENRERIX.Tests
             Assert.Same(平面, new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane());
 
             // 3000 at spacing 1000: one in the middle and one a spacing each side, filling the gap, 10 past both legs.
-            var 垫块 = 新增<Beam>().Where(b => !b.Equals(角钢1) && !b.Equals(角钢2)).OrderBy(b => 中心(b.GetSolid()).X).ToList();
+            var 垫块 = 全部<Beam>().Where(b => !b.Equals(角钢1) && !b.Equals(角钢2)).OrderBy(b => 中心(b.GetSolid()).X).ToList();
             Assert.Equal(new[] { 500.0, 1500, 2500 }, 垫块.Select(b => Math.Round(中心(b.GetSolid()).X, 6)));
             foreach (Beam b in 垫块)
             {
@@ -105,7 +98,7 @@ namespace ZENRERIX.Tests
             }
 
             // Every spacer, and angle 2, welded in the shop to angle 1.
-            var 焊缝 = 新增<Weld>();
+            var 焊缝 = 全部<Weld>();
             Assert.All(焊缝, w => Assert.Equal((角钢1.Identifier.ID, true), (w.MainObject.Identifier.ID, w.ShopWeld)));
             Assert.Equal(垫块.Select(b => b.Identifier.ID).Concat(new[] { 角钢2.Identifier.ID }).OrderBy(i => i),
                 焊缝.Select(w => w.SecondaryObject.Identifier.ID).OrderBy(i => i));
@@ -114,7 +107,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void J3在每个螺栓位置放一块带孔垫块()
         {
-            Program.allow = true;
             Beam 钢板 = 梁("PL20*300", new Point(0, 0, 0), new Point(1000, 0, 0));
             var 螺栓组 = new BoltArray { PartToBoltTo = 钢板, PartToBeBolted = 钢板, FirstPosition = new Point(100, 0, 0), SecondPosition = new Point(900, 0, 0), BoltSize = 20, Tolerance = 2 };
             螺栓组.StartPointOffset.Dx = 50;
@@ -132,7 +124,7 @@ namespace ZENRERIX.Tests
             Assert.Same(平面, new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane());
 
             // One washer on each bolt, lying on the plate's top face (Z 10), the template itself gone.
-            var 垫块 = 新增<Beam>().Where(b => !b.Equals(钢板)).ToList();
+            var 垫块 = 全部<Beam>().Where(b => !b.Equals(钢板)).ToList();
             Assert.Equal(位置.Select(p => new[] { p[0], p[1], 16 }), 垫块.Select(b => 值(中心(b.GetSolid()))).OrderBy(p => p[0]).ThenBy(p => p[1]));
             foreach (Beam b in 垫块)
             {
@@ -149,7 +141,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 无参数文件_版本过低_零件为空时不改模型()
         {
-            Program.allow = true;
             string 无 = Path.Combine(Path.GetTempPath(), "ZENRERIX详图_无.ini");
             string 旧1 = 参数文件("旧1", "[版本号]\n参数版本号=0\n");
             string 旧2 = 参数文件("旧2", "[版本号]\n参数版本号=20210822\n");
@@ -176,7 +167,7 @@ namespace ZENRERIX.Tests
                 Assert.False(调用());
                 Assert.Equal(提示, Operation.LastPrompt);
             }
-            Assert.Empty(新增<ModelObject>());
+            Assert.Empty(全部());
         }
     }
 }

@@ -14,7 +14,7 @@ using Picker = Tekla.Structures.Drawing.UI.Picker;
 
 namespace ZENRERIX.Tests
 {
-    public class DrawingTests : IDisposable
+    public class DrawingTests : 模型测试
     {
         readonly Drawing 图纸 = new Drawing();
         readonly View 视图1, 视图2;
@@ -24,7 +24,6 @@ namespace ZENRERIX.Tests
         /// <summary>Each test opens its own drawing: view 1 shows part 11 and bolt 12, view 2 part 13, bolt 14 and part 11 again.</summary>
         public DrawingTests()
         {
-            Program.allow = true;
             DrawingHandler.ActiveDrawing = 图纸;
             Picker.Queue.Clear();
             视图1 = 图纸.GetSheet().Add(new View());
@@ -36,10 +35,11 @@ namespace ZENRERIX.Tests
             视图2.Add(new Part(new Identifier(11)));
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             DrawingHandler.ActiveDrawing = null;
             Picker.Queue.Clear();
+            base.Dispose();
         }
 
         static List<DrawingObject> 列出(DrawingObjectEnumerator e)
@@ -69,19 +69,11 @@ namespace ZENRERIX.Tests
         public void 取构件所有图形对象列出构件的零件()
         {
             TSM.Beam a = 梁(1000, 0), b = 梁(0, 500);
-            try
-            {
-                Assert.True(new TSM.Weld { MainObject = a, SecondaryObject = b, ShopWeld = true }.Insert());
-                TSM.Assembly 构件 = a.GetAssembly();
-                var 期望 = new[] { a.Identifier.ID, b.Identifier.ID };
-                Assert.Equal(期望, TS图纸.取构件所有图形对象(构件).Cast<Identifier>().Select(i => i.ID).OrderBy(i => i));
-                Assert.Equal(期望, TS图纸.取构件所有图形对象(构件.Identifier).Cast<Identifier>().Select(i => i.ID).OrderBy(i => i));
-            }
-            finally
-            {
-                a.Delete();
-                b.Delete();
-            }
+            Assert.True(new TSM.Weld { MainObject = a, SecondaryObject = b, ShopWeld = true }.Insert());
+            TSM.Assembly 构件 = a.GetAssembly();
+            var 期望 = new[] { a.Identifier.ID, b.Identifier.ID };
+            Assert.Equal(期望, TS图纸.取构件所有图形对象(构件).Cast<Identifier>().Select(i => i.ID).OrderBy(i => i));
+            Assert.Equal(期望, TS图纸.取构件所有图形对象(构件.Identifier).Cast<Identifier>().Select(i => i.ID).OrderBy(i => i));
         }
 
         [Fact]

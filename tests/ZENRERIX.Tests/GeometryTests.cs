@@ -5,12 +5,11 @@ using System.Windows.Forms;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Xunit;
-using TPicker = Tekla.Structures.Model.UI.Picker;
 
 namespace ZENRERIX.Tests
 {
     /// <summary>The rules of UPoint, UPointList and UPart that the Form_j17 jobs rest on.</summary>
-    public class GeometryTests
+    public class GeometryTests : 模型测试
     {
         /// <summary>A point list from x,y,z triples.</summary>
         static UPointList L(params double[] c) =>
@@ -25,12 +24,9 @@ namespace ZENRERIX.Tests
         static Beam 梁(double x1, double y1, double x2, double y2, string 截面) =>
             new Beam { StartPoint = new Point(x1, y1, 0), EndPoint = new Point(x2, y2, 0), Profile = { ProfileString = 截面 }, Material = { MaterialString = "Q345B" }, Name = "梁", Class = "3" };
 
-        static List<ModelObject> 模型对象() => new Model().GetModelObjectSelector().GetEnumerator().Cast<ModelObject>().ToList();
-
         [Fact]
         public void 取位置并在最近边上打断()
         {
-            Program.allow = true;
             UPointList 折线 = L(0, 0, 0, 1000, 0, 0, 1000, 1000, 0);
             // Vertex k gives k, inside edge k gives -k, off the line 0 (删除顶点 and 选择梁边 read these).
             Assert.Equal(2, 折线.取位置(new UPoint(1000, 0, 0)));
@@ -53,7 +49,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 清理去掉重复和共线的顶点()
         {
-            Program.allow = true;
             UPointList 开 = L(0, 0, 0, 500, 0, 0, 500, 0, 0, 1000, 0, 0, 1000, 1000, 0);
             Assert.Equal(new[] { 1, 2 }, 开.清理());
             Eq(L(0, 0, 0, 1000, 0, 0, 1000, 1000, 0), 开);
@@ -69,7 +64,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 取极点留下各方向的最小和最大点()
         {
-            Program.allow = true;
             UPointList 点 = L(0, 0, 0, 1000, 200, 0, 300, -500, 100, 200, 800, -50, 500, 100, 20);
             Eq(L(0, 0, 0, 1000, 200, 0, 300, -500, 100, 200, 800, -50, 200, 800, -50, 300, -500, 100), 点.取极点());
         }
@@ -77,7 +71,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 组合在选定端相接_连续组合拒绝接不上的()
         {
-            Program.allow = true;
             UPointList a = L(0, 0, 0, 1000, 0, 0), 相离 = L(1000, 500, 0, 1000, 2000, 0);
             Eq(L(0, 0, 0, 1000, 0, 0, 1000, 500, 0, 1000, 2000, 0), UPointList.组合(a, 相离, false, true));
             Eq(L(1000, 0, 0, 0, 0, 0, 1000, 2000, 0, 1000, 500, 0), UPointList.组合(a, 相离, true, false));
@@ -92,7 +85,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 旋转和镜像的坐标()
         {
-            Program.allow = true;
             // Positive turns counter-clockwise seen from the axis' end (right hand about start to end).
             UPointList p = L(1000, 0, 0, 1000, 500, 200);
             p.旋转(new ULine(new UPoint(0, 0, 0), new UPoint(0, 0, 10)), 90);
@@ -116,7 +108,6 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 批量组合端点相接的零件并按模板创建梁()
         {
-            Program.allow = true;
             Beam b1 = 梁(0, 0, 1000, 0, "HN300x150"), b2 = 梁(1000, 0, 2000, 0, "HN300x150"),
                  b3 = 梁(2000, 0, 2000, 1000, "H200x200"), b4 = 梁(5000, 0, 6000, 0, "H100x100");
             // b2 first: after it takes b3, the grown part still meets b1 further on.
@@ -124,45 +115,29 @@ namespace ZENRERIX.Tests
             Assert.Equal(2, 结果.Length);
             Assert.Equal(new Part[] { b2, b3, b1 }, 结果[0].Connector);
             var 新 = 结果.Select(u => u.CreatAutoBeamInTs()).ToList();
-            try
-            {
-                PolyBeam 折梁 = Assert.IsType<PolyBeam>(新[0]);
-                Eq(L(2000, 1000, 0, 2000, 0, 0, 0, 0, 0), new UPointList(折梁));
-                Assert.Equal(("HN300x150", "Q345B", "梁", "3"), (折梁.Profile.ProfileString, 折梁.Material.MaterialString, 折梁.Name, 折梁.Class));
-                Beam 直梁 = Assert.IsType<Beam>(新[1]);
-                Eq(L(5000, 0, 0, 6000, 0, 0), new UPointList(直梁));
-                Assert.Equal("H100x100", 直梁.Profile.ProfileString);
-                Assert.Null(new UPart(b1, L(0, 0, 0)).CreatAutoBeamInTs());
-            }
-            finally { 新.ForEach(o => o?.Delete()); }
+            PolyBeam 折梁 = Assert.IsType<PolyBeam>(新[0]);
+            Eq(L(2000, 1000, 0, 2000, 0, 0, 0, 0, 0), new UPointList(折梁));
+            Assert.Equal(("HN300x150", "Q345B", "梁", "3"), (折梁.Profile.ProfileString, 折梁.Material.MaterialString, 折梁.Name, 折梁.Class));
+            Beam 直梁 = Assert.IsType<Beam>(新[1]);
+            Eq(L(5000, 0, 0, 6000, 0, 0), new UPointList(直梁));
+            Assert.Equal("H100x100", 直梁.Profile.ProfileString);
+            Assert.Null(new UPart(b1, L(0, 0, 0)).CreatAutoBeamInTs());
         }
 
         [Fact]
         public void 相离组合按两个组合端相接()
         {
-            Program.allow = true;
             Beam b1 = 梁(0, 0, 1000, 0, "HN300x150"), b2 = 梁(0, 300, 1000, 300, "HN300x150");
             Assert.True(b1.Insert() && b2.Insert());
-            var 前 = 模型对象().Select(o => o.Identifier.ID).ToList();
-            List<ModelObject> 新 = null;
-            try
-            {
-                // b1's end at (1000,0) to b2's start at (0,300): a Z, though b2's end is nearer the first pick.
-                TPicker.Queue.Clear();
-                foreach (object o in new object[] { b1, new Point(990, 0, 0), b2, new Point(10, 300, 0) }) TPicker.Queue.Enqueue(o);
-                using (var f = new Form_j17())
-                    Ui.Get<ToolStripMenuItem>(f, "toolStripMenuItem_组合相离组合").PerformClick();
-                新 = 模型对象().Where(o => !前.Contains(o.Identifier.ID)).ToList();
-                PolyBeam 折梁 = 新.OfType<PolyBeam>().Single();
-                Eq(L(0, 0, 0, 1000, 0, 0, 0, 300, 0, 1000, 300, 0), new UPointList(折梁));
-                Assert.DoesNotContain(模型对象(), o => o.Identifier.ID == b1.Identifier.ID || o.Identifier.ID == b2.Identifier.ID);
-            }
-            finally
-            {
-                b1.Delete();
-                b2.Delete();
-                新?.ForEach(o => o.Delete());
-            }
+            var 前 = 全部().Select(o => o.Identifier.ID).ToList();
+            // b1's end at (1000,0) to b2's start at (0,300): a Z, though b2's end is nearer the first pick.
+            选(b1, P(990, 0), b2, P(10, 300));
+            using (var f = new Form_j17())
+                Ui.Get<ToolStripMenuItem>(f, "toolStripMenuItem_组合相离组合").PerformClick();
+            List<ModelObject> 新 = 全部().Where(o => !前.Contains(o.Identifier.ID)).ToList();
+            PolyBeam 折梁 = 新.OfType<PolyBeam>().Single();
+            Eq(L(0, 0, 0, 1000, 0, 0, 0, 300, 0, 1000, 300, 0), new UPointList(折梁));
+            Assert.DoesNotContain(全部(), o => o.Identifier.ID == b1.Identifier.ID || o.Identifier.ID == b2.Identifier.ID);
         }
     }
 }

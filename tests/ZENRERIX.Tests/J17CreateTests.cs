@@ -8,45 +8,31 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.Operations;
 using Xunit;
-using TPicker = Tekla.Structures.Model.UI.Picker;
 
 namespace ZENRERIX.Tests
 {
     /// <summary>Form_j17's creating items (polylines, circles, polygons, lines, control planes) and mirror, clicked on the stand-in model.</summary>
-    public class J17CreateTests : IDisposable
+    public class J17CreateTests : 模型测试
     {
         readonly Form_j17 窗口;
-        readonly HashSet<int> 原有;
 
-        public J17CreateTests()
-        {
-            Program.allow = true;
-            TPicker.Queue.Clear();
-            原有 = new HashSet<int>(全部().Select(o => o.Identifier.ID));
-            窗口 = new Form_j17();
-        }
+        public J17CreateTests() { 窗口 = new Form_j17(); }
 
-        /// <summary>Deletes everything the test inserted and resets the work plane.</summary>
-        public void Dispose()
+        public override void Dispose()
         {
             窗口.Dispose();
-            TPicker.Queue.Clear();
-            foreach (ModelObject o in 全部().Where(o => !原有.Contains(o.Identifier.ID))) o.Delete();
-            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
+            base.Dispose();
         }
 
-        static List<ModelObject> 全部() => new Model().GetModelObjectSelector().GetEnumerator().Cast<ModelObject>().ToList();
         static T 读<T>(T o) where T : ModelObject => (T)new Model().SelectModelObject(o.Identifier);
-        static Point P(double x, double y, double z = 0) => new Point(x, y, z);
         static ArrayList 点(params Point[] 点s) => new ArrayList(点s);
-        static void 选(params object[] 拾取) { foreach (object o in 拾取) TPicker.Queue.Enqueue(o); }
 
         /// <summary>Clicks the menu item; returns the objects of type T it inserted.</summary>
         List<T> 点击<T>(string 项) where T : ModelObject
         {
             var 前 = new HashSet<int>(全部().Select(o => o.Identifier.ID));
             Ui.Get<ToolStripMenuItem>(窗口, "toolStripMenuItem_" + 项).PerformClick();
-            return 全部().OfType<T>().Where(o => !前.Contains(o.Identifier.ID)).ToList();
+            return 全部<T>().Where(o => !前.Contains(o.Identifier.ID)).ToList();
         }
 
         static ControlLine 线(Point a, Point b)

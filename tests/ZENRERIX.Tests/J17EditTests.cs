@@ -6,28 +6,16 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.Operations;
 using Xunit;
-using Picker = Tekla.Structures.Model.UI.Picker;
-using Selector = Tekla.Structures.Model.UI.ModelObjectSelector;
 
 namespace ZENRERIX.Tests
 {
     /// <summary>Form_j17's editing items (rotate, offset, project, trim, break, vertices, join, extents), clicked on the shared model.</summary>
-    public class J17EditTests : IDisposable
+    public class J17EditTests : 模型测试
     {
-        public J17EditTests() { Program.allow = true; Picker.Queue.Clear(); }
-
-        public void Dispose()
-        {
-            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
-            foreach (ModelObject o in new Model().GetModelObjectSelector().GetEnumerator()) o.Delete();
-            new Selector().Select(new ArrayList());
-            Picker.Queue.Clear();
-        }
-
         /// <summary>Sets the boxes ("名=值", 名 without its toolStripTextBox_/toolStripComboBox_), queues the picks and clicks the item.</summary>
         static void 点击(string 项, string 设置, params object[] 拾取)
         {
-            foreach (object o in 拾取) Picker.Queue.Enqueue(o);
+            选(拾取);
             using (var f = new Form_j17())
             {
                 if (设置 != null)
@@ -39,7 +27,6 @@ namespace ZENRERIX.Tests
             }
         }
 
-        static Point P(double x, double y, double z) => new Point(x, y, z);
         static ArrayList 列(params object[] o) => new ArrayList(o);
 
         static T 插入<T>(T o) where T : ModelObject { Assert.True(o.Insert()); return o; }
@@ -64,7 +51,7 @@ namespace ZENRERIX.Tests
         /// <summary>The model holds exactly these objects of type T (by their points, in any order).</summary>
         static void 有<T>(params string[] 期望) where T : ModelObject =>
             Assert.Equal(期望.OrderBy(s => s, StringComparer.Ordinal),
-                new Model().GetModelObjectSelector().GetEnumerator().OfType<T>().Select(点).OrderBy(s => s, StringComparer.Ordinal));
+                全部<T>().Select(点).OrderBy(s => s, StringComparer.Ordinal));
 
         [Fact]
         public void 旋转一点2D插入旋转后的副本()

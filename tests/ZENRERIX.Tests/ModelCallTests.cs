@@ -1,14 +1,10 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using BindingFlags = System.Reflection.BindingFlags;
-using System.Windows.Forms;
 using Tekla.Structures.Catalogs;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
-using Tekla.Structures.Model.UI;
 using Xunit;
 using Point = Tekla.Structures.Geometry3d.Point;
 using AssemblyDrawing = Tekla.Structures.Drawing.AssemblyDrawing;
@@ -17,31 +13,9 @@ using DrawingHandler = Tekla.Structures.Drawing.DrawingHandler;
 namespace ZENRERIX.Tests
 {
     /// <summary>TS坐标系, and the TS模型 calls no window makes, on the stand-in model.</summary>
-    public class ModelCallTests : IDisposable
+    public class ModelCallTests : 模型测试
     {
-        readonly HashSet<int> 原有;
-
-        public ModelCallTests()
-        {
-            Program.allow = true;
-            Picker.Queue.Clear();
-            原有 = new HashSet<int>(全部().Select(o => o.Identifier.ID));
-        }
-
-        /// <summary>Deletes what the test inserted; global work plane, no selection, no picks left.</summary>
-        public void Dispose()
-        {
-            Picker.Queue.Clear();
-            TS模型.选中对象(new ArrayList());
-            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
-            foreach (var o in 全部().Where(o => !原有.Contains(o.Identifier.ID) && !(o is Assembly))) o.Delete();
-        }
-
-        static List<ModelObject> 全部() => new Model().GetModelObjectSelector().GetEnumerator().Cast<ModelObject>().ToList();
-        List<T> 新建<T>() where T : ModelObject => 全部().OfType<T>().Where(o => !原有.Contains(o.Identifier.ID)).ToList();
         static T 读<T>(ModelObject o) where T : ModelObject => new Model().SelectModelObject(o.Identifier) as T;
-        static Point P(double x, double y, double z = 0) => new Point(x, y, z);
-        static ArrayList 点(params double[] xy) => new ArrayList(Enumerable.Range(0, xy.Length / 2).Select(i => P(xy[2 * i], xy[2 * i + 1])).ToList());
         static string 坐标(Point p) => string.Join(",", new[] { p.X, p.Y, p.Z }.Select(v => Math.Round(v, 1) + 0.0));
         static string 串(IEnumerable 点集) => string.Join(" ", 点集.Cast<Point>().Select(坐标));
         static string 轮廓(ModelObject o) => 串(((o as ContourPlate)?.Contour ?? ((PolyBeam)o).Contour).ContourPoints);
@@ -50,7 +24,6 @@ namespace ZENRERIX.Tests
         /// <summary>Origin and unit axes (shown as 1000 long).</summary>
         static string 系(CoordinateSystem c) => 坐标(c.Origin) + " " + 方向(c.AxisX) + " " + 方向(c.AxisY);
         static void 工作平面(CoordinateSystem c) => new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(c));
-        static void 选(params object[] 拾取) { foreach (var o in 拾取) Picker.Queue.Enqueue(o); }
         static CoordinateSystem 转90 => new CoordinateSystem(P(100, 0), new Vector(0, 1, 0), new Vector(-1, 0, 0));
 
         static T 插入<T>(T p, string 截面) where T : Part
@@ -64,29 +37,6 @@ namespace ZENRERIX.Tests
         static ContourPlate 板(params double[] xy) => 插入(new ContourPlate { Contour = new Contour { ContourPoints = TS模型.点集到轮廓点集(点(xy)) } }, "PL20");
         static ContourPlate 方板() => 板(0, 0, 1000, 0, 1000, 1000, 0, 1000);
         static PolyBeam 折梁(params double[] xy) => 插入(new PolyBeam { Contour = new Contour { ContourPoints = TS模型.点集到轮廓点集(点(xy)) } }, "H300*150*6*9");
-
-        /// <summary>Runs the job, reads the text of the message box it shows and closes the box, as the user would.</summary>
-        static string 消息(Action 作业)
-        {
-            string 文本 = null;
-            var t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    var 字段 = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (字段 == null) continue;
-                    文本 = (string)字段.GetValue(f);
-                    t.Stop();
-                    f.Close();
-                    return;
-                }
-            };
-            t.Start();
-            作业();
-            t.Dispose();
-            return 文本;
-        }
 
         #region TS坐标系
         [Fact]
@@ -152,7 +102,7 @@ namespace ZENRERIX.Tests
             // The plane is kept 20 inside the three points on every side.
             Plane 面 = 读<ControlPlane>(TS模型.创建辅助面(P(0, 0), P(1000, 0), P(0, 500))).Plane;
             Assert.Equal("20,20,0 960,0,0 0,460,0", 坐标(面.Origin) + " " + 坐标(面.AxisX) + " " + 坐标(面.AxisY));
-            Assert.Equal(4, 新建<ModelObject>().Count);
+            Assert.Equal(4, 全部<ModelObject>().Count);
         }
 
         [Fact]
@@ -257,7 +207,7 @@ namespace ZENRERIX.Tests
             Assert.True(折.Modify());
             TS模型.零件顶点清理(折);
             Assert.Null(读<PolyBeam>(折));
-            Beam 新 = Assert.Single(新建<Beam>());
+            Beam 新 = Assert.Single(全部<Beam>());
             Assert.Equal("0,3000,0 2000,3000,0", 两端(新));
             Assert.Equal("檩条 涂装 3 Q345B H300*150*6*9", string.Join(" ", 新.Name, 新.Finish, 新.Class, 新.Material.MaterialString, 新.Profile.ProfileString));
         }
@@ -285,8 +235,8 @@ namespace ZENRERIX.Tests
         {
             Beam a = 梁(0, 0, 1000, 0), b = 梁(1000, 1000, 1000, 0), c = 梁(0, 3000, 1000, 3000), d = 梁(1000, 3000, 2000, 3000);
             TS模型.梁批量组合(new ArrayList { a, c, b, d });
-            Assert.Equal("0,0,0 1000,0,0 1000,1000,0", 轮廓(Assert.Single(新建<PolyBeam>())));
-            Assert.Equal(new[] { "0,3000,0 2000,3000,0" }, 新建<Beam>().Select(两端));
+            Assert.Equal("0,0,0 1000,0,0 1000,1000,0", 轮廓(Assert.Single(全部<PolyBeam>())));
+            Assert.Equal(new[] { "0,3000,0 2000,3000,0" }, 全部<Beam>().Select(两端));
         }
 
         [Fact]
@@ -294,8 +244,8 @@ namespace ZENRERIX.Tests
         {
             Beam a = 梁(0, 0, 1000, 0), b = 梁(1000, 0, 2000, 0), c = 梁(2000, 1000, 2000, 0), 远 = 梁(5000, 5000, 6000, 5000);
             TS模型.梁连续组合(new ArrayList { a, b, c, 远 });
-            Assert.Equal("0,0,0 2000,0,0 2000,1000,0", 轮廓(Assert.Single(新建<PolyBeam>())));
-            Assert.Equal(new[] { 远.Identifier.ID }, 新建<Beam>().Select(o => o.Identifier.ID));
+            Assert.Equal("0,0,0 2000,0,0 2000,1000,0", 轮廓(Assert.Single(全部<PolyBeam>())));
+            Assert.Equal(new[] { 远.Identifier.ID }, 全部<Beam>().Select(o => o.Identifier.ID));
         }
 
         [Fact]
@@ -303,7 +253,7 @@ namespace ZENRERIX.Tests
         {
             Beam a = 梁(0, 0, 2000, 0), b = 梁(0, 1000, 0, 3000);
             TS模型.梁批量拆分(new ArrayList { a, b }, P(1000, 0));
-            Assert.Equal(new[] { "0,0,0 1000,0,0", "0,1000,0 0,3000,0", "1000,0,0 2000,0,0" }, 新建<Beam>().Select(两端).OrderBy(s => s));
+            Assert.Equal(new[] { "0,0,0 1000,0,0", "0,1000,0 0,3000,0", "1000,0,0 2000,0,0" }, 全部<Beam>().Select(两端).OrderBy(s => s));
         }
 
         [Fact]
@@ -312,7 +262,7 @@ namespace ZENRERIX.Tests
             Beam 直 = 梁(0, 0, 2000, 0);
             Assert.True(TS模型.梁顶点添加(直, 1, P(1000, 300)));
             Assert.Null(读<Beam>(直));
-            PolyBeam 新 = Assert.Single(新建<PolyBeam>());
+            PolyBeam 新 = Assert.Single(全部<PolyBeam>());
             Assert.Equal("0,0,0 1000,0,0 2000,0,0", 轮廓(新));
             Assert.Equal("H300*150*6*9", 新.Profile.ProfileString);
             PolyBeam 折 = 折梁(0, 3000, 1000, 3000, 1000, 4000);
@@ -329,7 +279,7 @@ namespace ZENRERIX.Tests
             Assert.Equal("0,0,0 1000,1000,0 2000,1000,0", 轮廓(读<PolyBeam>(折)));
             Assert.True(TS模型.梁顶点删除(读<PolyBeam>(折), 2));
             Assert.Null(读<PolyBeam>(折));
-            Assert.Equal("0,0,0 2000,1000,0", 两端(Assert.Single(新建<Beam>())));
+            Assert.Equal("0,0,0 2000,1000,0", 两端(Assert.Single(全部<Beam>())));
         }
 
         [Fact]
@@ -366,9 +316,9 @@ namespace ZENRERIX.Tests
         public void 取板路径方向()
         {
             选(方板());
-            Assert.Equal("路径方向为逆时针！", 消息(TS模型.取板路径方向));
+            Assert.Equal("路径方向为逆时针！", Ui.消息(TS模型.取板路径方向));
             TS模型.选中对象(板(0, 0, 0, 1000, 1000, 1000, 1000, 0));
-            Assert.Equal("路径方向为顺时针！", 消息(TS模型.取板路径方向));
+            Assert.Equal("路径方向为顺时针！", Ui.消息(TS模型.取板路径方向));
         }
         #endregion
 

@@ -5,25 +5,13 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.Operations;
 using Xunit;
-using Picker = Tekla.Structures.Model.UI.Picker;
 using Selector = Tekla.Structures.Model.UI.ModelObjectSelector;
 
 namespace ZENRERIX.Tests
 {
     /// <summary>The windows j8, j14 and j16, opened as the main window opens them, on the shared model.</summary>
-    public class WindowTests : IDisposable
+    public class WindowTests : 模型测试
     {
-        public WindowTests() { Program.allow = true; Dispose(); }
-
-        /// <summary>Empties the shared model, selection, picks and work plane (also before each test: part numbers count every part).</summary>
-        public void Dispose()
-        {
-            foreach (ModelObject o in new Model().GetModelObjectSelector().GetEnumerator()) o.Delete();
-            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
-            new Selector().Select(new System.Collections.ArrayList());
-            Picker.Queue.Clear();
-        }
-
         static Form 打开(string 名称)
         {
             var f = typeof(Program).Assembly.CreateInstance("ZENRERIX.Form_" + 名称) as Form;
@@ -105,8 +93,7 @@ namespace ZENRERIX.Tests
 
         static string[] 比较(Form f, Part a, Part b)
         {
-            Picker.Queue.Enqueue(a);
-            Picker.Queue.Enqueue(b);
+            选(a, b);
             点击(f, "button_比较构件");
             return 行(Ui.Get<DataGridView>(f, "dataGridView_差异列表"));
         }
@@ -155,7 +142,7 @@ namespace ZENRERIX.Tests
             {
                 点击(f, "button_比较构件");
                 Assert.Equal("未选择第一个欲对比的构件。", Operation.LastPrompt);
-                Picker.Queue.Enqueue(A[0]);
+                选(A[0]);
                 点击(f, "button_比较构件");
                 Assert.Equal("未选择第二个欲对比的构件。", Operation.LastPrompt);
                 比较(f, A[0], A[1]);
@@ -177,7 +164,7 @@ namespace ZENRERIX.Tests
                 Ui.Get<RadioButton>(f, "radioButton_参照零件max").Checked = true;
                 Ui.Get<RadioButton>(f, "radioButton_目标零件min").Checked = true;
                 Ui.Get<TextBox>(f, "textBox_偏移").Text = "10";
-                foreach (Part p in new Part[] { 参照, 甲, 乙 }) Picker.Queue.Enqueue(p);
+                选(参照, 甲, 乙);
                 点击(f, "button_对齐");
             }
             Assert.Equal((0.0, -100.0, -10.0), 最小(参照));
@@ -192,7 +179,7 @@ namespace ZENRERIX.Tests
             using (Form f = 打开("j16"))
             {
                 点击(f, "button_对齐");
-                Picker.Queue.Enqueue(参照);
+                选(参照);
                 点击(f, "button_对齐");
             }
             Assert.Equal((2000.0, 400.0, -10.0), 最小(甲));
