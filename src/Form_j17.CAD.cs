@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.Interop.Common;

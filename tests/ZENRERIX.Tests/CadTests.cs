@@ -140,16 +140,17 @@ namespace ZENRERIX.Tests
                 AcadUCS ucs = CAD操作.置用户坐标系(new[] { 100.0, 200, 300 }, new[] { 0.0, 2, 0 }, new[] { -3.0, 0, 0 });
                 Assert.Equal("用户坐标系", ucs.Name);
                 Assert.Same(ucs, doc.ActiveUCS);
-                Eq(new[] { 100.0, 200, 300 }, ucs.Origin);
-                Eq(new[] { 0.0, 1, 0 }, ucs.XVector);
-                Eq(new[] { -1.0, 0, 0 }, ucs.YVector);
+                double[] 到世界(double x, double y, bool 向量) => CAD操作.点坐标转换(new UPoint(x, y, 0), AcCoordinateSystem.acUCS, AcCoordinateSystem.acWorld, 向量).To3dDouble();
+                Eq(new[] { 100.0, 200, 300 }, 到世界(0, 0, false));
+                Eq(new[] { 0.0, 1, 0 }, 到世界(1, 0, true));
+                Eq(new[] { -1.0, 0, 0 }, 到世界(0, 1, true));
                 Assert.True(doc.ActiveViewport.UCSIconOn && doc.ActiveViewport.UCSIconAtOrigin);
 
                 AcadUCS ucs3 = CAD操作.置用户坐标系3P(new[] { 100.0, 200, 300 }, new[] { 100.0, 200, 305 }, new[] { 101.0, 200, 300 });
                 Assert.Same(ucs3, doc.UserCoordinateSystems.Item("用户坐标系"));
                 Assert.Same(ucs3, doc.ActiveUCS);
-                Eq(new[] { 0.0, 0, 1 }, ucs3.XVector);
-                Eq(new[] { 1.0, 0, 0 }, ucs3.YVector);
+                Eq(new[] { 0.0, 0, 1 }, 到世界(1, 0, true));
+                Eq(new[] { 1.0, 0, 0 }, 到世界(0, 1, true));
                 ucs.Delete();
                 Assert.Same(ucs3, doc.UserCoordinateSystems.Item("用户坐标系"));
             }
