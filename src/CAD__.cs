@@ -6,6 +6,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
+using System.Runtime.InteropServices;
+
 namespace ZENRERIX
 {
     /// <summary>

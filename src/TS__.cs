@@ -2166,11 +2166,11 @@ namespace ZENRERIX
                     if (weld.GetFatherComponent() == null)
                     {
                         // A weld is rewired at the end where the old part sits, main end first.
-                        if (weld.MainObject == 零件1)
+                        if (weld.MainObject.Identifier.ID == 零件1.Identifier.ID)
                         {
                             weld.MainObject = 零件2;
                         }
-                        else if (weld.SecondaryObject == 零件1)
+                        else if (weld.SecondaryObject.Identifier.ID == 零件1.Identifier.ID)
                         {
                             weld.SecondaryObject = 零件2;
                         }
@@ -2316,11 +2316,11 @@ namespace ZENRERIX
                 {
                     if (weld.GetFatherComponent() == null)
                     {
-                        if (weld.MainObject == 零件1)
+                        if (weld.MainObject.Identifier.ID == 零件1.Identifier.ID)
                         {
                             weld.MainObject = 零件2;
                         }
-                        else if (weld.SecondaryObject == 零件1)
+                        else if (weld.SecondaryObject.Identifier.ID == 零件1.Identifier.ID)
                         {
                             weld.SecondaryObject = 零件2;
                         }
@@ -2353,7 +2353,7 @@ namespace ZENRERIX
                 Operation.DisplayPrompt("请选择孔，不要选择螺杆。");
                 return false;
             }
-            else if (螺栓组.PartToBeBolted.Identifier != 螺栓组.PartToBoltTo.Identifier)
+            else if (螺栓组.PartToBeBolted.Identifier.ID != 螺栓组.PartToBoltTo.Identifier.ID)
             {
                 Operation.DisplayPrompt("孔的主部件只能有一个。");
                 return false;

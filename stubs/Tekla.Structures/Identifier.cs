@@ -8,8 +8,6 @@ namespace Tekla.Structures
         public Identifier() { }
         public Identifier(int id) { ID = id; }
         public override string ToString() => ID.ToString();
-        public static bool operator ==(Identifier a, Identifier b) => a is null ? b is null : !(b is null) && a.ID == b.ID;
-        public static bool operator !=(Identifier a, Identifier b) => !(a == b);
         public override bool Equals(object o) => o is Identifier i && i.ID == ID;
         public override int GetHashCode() => ID;
     }

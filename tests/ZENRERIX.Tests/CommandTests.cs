@@ -84,9 +84,11 @@ namespace ZENRERIX.Tests
             var 两块 = 全部<ContourPlate>();
             Assert.Equal(new[] { "400,0 1000,0 1000,500 400,500", "400,500 0,500 0,0 400,0" }, 两块.Select(轮廓).OrderBy(s => s).ToArray());
 
+            焊(两块[1], 梁(3000));
             选(两块[0], 点(400, 0, 400, 500), 两块[1], 点(400, 0, 400, 500));
             Assert.True(Form_节点列表.执行命令("板组合"));
             var 合 = Assert.Single(全部<ContourPlate>());
+            Assert.Equal(1, 合.GetWelds().GetSize());
             Assert.Equal("1000,0 1000,500 0,500 0,0", 轮廓(合));
             Assert.Equal("0,0 1000,0", 平面());
         }
@@ -165,9 +167,11 @@ namespace ZENRERIX.Tests
         {
             var 矩形 = 板(0, 0, 0, 200, 1000, 200, 1000, 0);
             var 三角 = 板(0, 500, 1000, 500, 0, 900);
+            焊(矩形, 三角);
             选(矩形, 三角);
             Assert.True(Form_节点列表.执行命令("板梁转梁"));
             var 梁 = Assert.Single(全部<Beam>());
+            Assert.Equal(1, 梁.GetWelds().GetSize());
             Assert.Equal("PL20*200", 梁.Profile.ProfileString);
             Assert.Equal("0,100 1000,100", 坐标(梁.StartPoint) + " " + 坐标(梁.EndPoint));
             var 折梁 = Assert.Single(全部<PolyBeam>());

@@ -205,9 +205,11 @@ namespace ZENRERIX.Tests
             PolyBeam 折 = 折梁(0, 3000, 1000, 3000, 2000, 3000);
             折.Name = "檩条"; 折.Finish = "涂装"; 折.Class = "3"; 折.Material.MaterialString = "Q345B";
             Assert.True(折.Modify());
+            Assert.True(new Weld { MainObject = 板1, SecondaryObject = 折 }.Insert());
             TS模型.零件顶点清理(折);
             Assert.Null(读<PolyBeam>(折));
             Beam 新 = Assert.Single(全部<Beam>());
+            Assert.Equal(1, 新.GetWelds().GetSize());
             Assert.Equal("0,3000,0 2000,3000,0", 两端(新));
             Assert.Equal("檩条 涂装 3 Q345B H300*150*6*9", string.Join(" ", 新.Name, 新.Finish, 新.Class, 新.Material.MaterialString, 新.Profile.ProfileString));
         }
@@ -243,7 +245,9 @@ namespace ZENRERIX.Tests
         public void 梁连续组合接上相接的同编号梁()
         {
             Beam a = 梁(0, 0, 1000, 0), b = 梁(1000, 0, 2000, 0), c = 梁(2000, 1000, 2000, 0), 远 = 梁(5000, 5000, 6000, 5000);
+            Assert.True(new Weld { MainObject = 远, SecondaryObject = b }.Insert());
             TS模型.梁连续组合(new ArrayList { a, b, c, 远 });
+            Assert.Equal(1, Assert.Single(全部<PolyBeam>()).GetWelds().GetSize());
             Assert.Equal("0,0,0 2000,0,0 2000,1000,0", 轮廓(Assert.Single(全部<PolyBeam>())));
             Assert.Equal(new[] { 远.Identifier.ID }, 全部<Beam>().Select(o => o.Identifier.ID));
         }
