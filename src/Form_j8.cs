@@ -78,22 +78,15 @@ public partial class Form_j8 : Form
             for (int j = i + 1; j <= list_螺栓组.Count; j++)
             {
                 Solid solid_2 = list_螺栓组[j - 1].GetSolid();
-                // A pair counts as a clash only when solid_2's maximum corner or its minimum
-                // corner lies inside solid_1's box, with every coordinate truncated toward zero to
-                // int before comparing.
+                // A pair counts as a clash when the two boxes overlap on X, Y and Z, with every
+                // coordinate truncated toward zero to int before comparing.
                 if (
-                    ((int)solid_2.MaximumPoint.X <= (int)solid_1.MaximumPoint.X) &&
-                    ((int)solid_2.MaximumPoint.X >= (int)solid_1.MinimumPoint.X) &&
-                    ((int)solid_2.MaximumPoint.Y <= (int)solid_1.MaximumPoint.Y) &&
-                    ((int)solid_2.MaximumPoint.Y >= (int)solid_1.MinimumPoint.Y) &&
-                    ((int)solid_2.MaximumPoint.Z <= (int)solid_1.MaximumPoint.Z) &&
-                    ((int)solid_2.MaximumPoint.Z >= (int)solid_1.MinimumPoint.Z) ||
                     ((int)solid_2.MinimumPoint.X <= (int)solid_1.MaximumPoint.X) &&
-                    ((int)solid_2.MinimumPoint.X >= (int)solid_1.MinimumPoint.X) &&
+                    ((int)solid_2.MaximumPoint.X >= (int)solid_1.MinimumPoint.X) &&
                     ((int)solid_2.MinimumPoint.Y <= (int)solid_1.MaximumPoint.Y) &&
-                    ((int)solid_2.MinimumPoint.Y >= (int)solid_1.MinimumPoint.Y) &&
+                    ((int)solid_2.MaximumPoint.Y >= (int)solid_1.MinimumPoint.Y) &&
                     ((int)solid_2.MinimumPoint.Z <= (int)solid_1.MaximumPoint.Z) &&
-                    ((int)solid_2.MinimumPoint.Z >= (int)solid_1.MinimumPoint.Z)
+                    ((int)solid_2.MaximumPoint.Z >= (int)solid_1.MinimumPoint.Z)
                  )
                 {
                     // Ids go in as consecutive pairs, so the caller reads entries 2i-2 and 2i-1 as

@@ -134,11 +134,12 @@ namespace ZENRERIX
             UPoint 中点坐标_Local = CAD操作.点坐标转换(new UPoint((double[])弧对象.Center), Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acWorld, Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acUCS, false, null);
             UPoint 端点1坐标_Local = CAD操作.点坐标转换(new UPoint((double[])弧对象.StartPoint), Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acWorld, Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acUCS, false, null);
             UPoint 端点2坐标_Local = CAD操作.点坐标转换(new UPoint((double[])弧对象.EndPoint), Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acWorld, Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acUCS, false, null);
-            // The arc's midpoint is found by pushing the chord midpoint outward from the centre to
-            // the radius. If the two endpoints are diametrically opposite, this direction is zero.
-            UVector v = 端点1坐标_Local.取中点(端点2坐标_Local) - 中点坐标_Local;
-            v.Length = (端点1坐标_Local - 中点坐标_Local).Length;
-            UPoint 弧中点坐标_Local = 中点坐标_Local + v;
+            // The arc's midpoint is the start point turned about the arc's normal by half the
+            // anticlockwise sweep from StartAngle to EndAngle, so it lies on the arc for any sweep.
+            UVector n = new UVector(CAD操作.点坐标转换(new UPoint((double[])弧对象.Normal), Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acWorld, Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acUCS, true, null));
+            double 半角 = (弧对象.EndAngle - 弧对象.StartAngle + 2 * Math.PI) % (2 * Math.PI) / 2;
+            UVector v = 端点1坐标_Local - 中点坐标_Local;
+            UPoint 弧中点坐标_Local = 中点坐标_Local + v * Math.Cos(半角) + n.Cross(v) * Math.Sin(半角);
             是否弧 = true;
             _Points = new UPointList(new UPoint[] { 端点1坐标_Local, 弧中点坐标_Local, 端点2坐标_Local });
         }

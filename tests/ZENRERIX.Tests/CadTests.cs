@@ -181,18 +181,22 @@ namespace ZENRERIX.Tests
             AcadSelectionSet.Picks.Clear();
             AcadSelectionSet.Picks.Enqueue(new AcadEntity[] {
                 new AcadLine { StartPoint = new[] { 0.0, 0, 0 }, EndPoint = new[] { 1000.0, 0, 0 } },
-                new AcadCircle { Center = new[] { 100.0, 50, 0 }, Radius = 200 } });
+                new AcadCircle { Center = new[] { 100.0, 50, 0 }, Radius = 200 },
+                new AcadArc { Center = new[] { 1000.0, 0, 0 }, Radius = 50, StartAngle = System.Math.PI / 2, EndAngle = 3 * System.Math.PI / 2 } });
             using (var f = new Form_j17())
                 Ui.Get<ToolStripButton>(f, "toolStripButton_从CAD拾取").PerformClick();
             List<ModelObject> 新 = 全部();
-            Assert.Equal("成功创建2个对象", Operation.LastPrompt);
+            Assert.Equal("成功创建3个对象", Operation.LastPrompt);
             ControlLine 线 = 新.OfType<ControlLine>().Single();
             Eq(new[] { 0.0, 0, 0, 1000, 0, 0 }, new UPointList(线).To3dDouble());
-            ControlCircle 圆 = 新.OfType<ControlCircle>().Single();
-            UArc 弧 = new UArc(圆);
+            ControlCircle[] 圆 = 新.OfType<ControlCircle>().ToArray();
+            UArc 弧 = new UArc(圆[0]), 半圆弧 = new UArc(圆[1]);
             Eq(new[] { 100.0, 50, 0 }, 弧.圆心.To3dDouble());
             Assert.Equal(200, 弧.半径, 6);
-            Assert.All(new[] { 圆.Point1, 圆.Point2, 圆.Point3 }, p => Assert.Equal(0, p.Z, 6));
+            Assert.All(new[] { 圆[0].Point1, 圆[0].Point2, 圆[0].Point3 }, p => Assert.Equal(0, p.Z, 6));
+            Eq(new[] { 1000.0, 0, 0 }, 半圆弧.圆心.To3dDouble());
+            Assert.Equal(50, 半圆弧.半径, 6);
+            Eq(new[] { 950.0, 0, 0 }, 半圆弧.Point2.To3dDouble());
         }
 
         [Fact]

@@ -29,9 +29,10 @@ namespace ZENRERIX.Tests
             return b;
         }
 
-        static BoltArray 螺栓(Part 零件, double x)
+        static BoltArray 螺栓(Part 零件, double x, Part 另一 = null, params double[] 间距)
         {
-            var b = new BoltArray { PartToBoltTo = 零件, FirstPosition = new Point(x, 0, 0), SecondPosition = new Point(x + 100, 0, 0), BoltSize = 20 };
+            var b = new BoltArray { PartToBoltTo = 零件, PartToBeBolted = 另一, FirstPosition = new Point(x, 0, 0), SecondPosition = new Point(x + 100, 0, 0), BoltSize = 20 };
+            foreach (double d in 间距) b.AddBoltDistX(d);
             Assert.True(b.Insert());
             return b;
         }
@@ -47,13 +48,15 @@ namespace ZENRERIX.Tests
             Beam 甲 = 梁("PL20*200", 0, 0, 0, 2000, 0, 0), 乙 = 梁("PL20*200", 0, 0, 500, 2000, 0, 500);
             BoltArray b1 = 螺栓(甲, 100), b2 = 螺栓(甲, 110), b3 = 螺栓(甲, 1000);
             螺栓(乙, 100);
+            // Through both plates: a one-bolt group inside a three-bolt group inserted after it.
+            string c = 螺栓(乙, 500, 甲).Identifier.ID + "|" + 螺栓(乙, 400, 甲, 100, 100).Identifier.ID;
             new Selector().Select(new System.Collections.ArrayList { 甲, 乙, b3 });
             using (Form f = 打开("j8"))
             {
                 var g = Ui.Get<DataGridView>(f, "dataGridView_ID列表");
                 点击(f, "button_检查碰撞");
-                Assert.Equal(new[] { 甲.Identifier.ID + "|" + b1.Identifier.ID + "|" + b2.Identifier.ID }, 行(g));
-                Assert.Equal("共发现1个碰撞。", Operation.LastPrompt);
+                Assert.Equal(new[] { 甲.Identifier.ID + "|" + b1.Identifier.ID + "|" + b2.Identifier.ID, 甲.Identifier.ID + "|" + c, 乙.Identifier.ID + "|" + c }, 行(g));
+                Assert.Equal("共发现3个碰撞。", Operation.LastPrompt);
 
                 g.CurrentCell = g.Rows[0].Cells[2];
                 点击(f, "button_选中对象");
