@@ -3512,7 +3512,7 @@ namespace ZENRERIX
             Model 当前模型 = new Model();
             WorkPlaneHandler 工作平面Handle = 当前模型.GetWorkPlaneHandler();
             TransformationPlane 原工作平面 = 工作平面Handle.GetCurrentTransformationPlane();
-            TransformationPlane 新工作平面 = new TransformationPlane(坐标系);
+            TransformationPlane 新工作平面 = new TransformationPlane(TS坐标系.坐标系工作平面到全局(坐标系));
             工作平面Handle.SetCurrentTransformationPlane(新工作平面);
             // The new work plane is committed immediately. Callers must restore the returned plane
             // themselves.

@@ -95,9 +95,14 @@ namespace ZENRERIX.Tests
         public void 查询局部坐标置工作平面()
         {
             var a = 板(100, 200, 100, 1200, -400, 1200, -400, 200);
+            var b = 板(2000, 0, 2000, -1000, 3000, -1000);
             选(a);
             Assert.True(Form_节点列表.执行命令("查询局部坐标"));
             Assert.Equal("100,200 100,1200", 平面());
+            // Run again on another part, while the first one's plane is current.
+            选(b);
+            Assert.True(Form_节点列表.执行命令("查询局部坐标"));
+            Assert.Equal("2000,0 2000,-1000", 平面());
         }
 
         [Theory]
@@ -176,17 +181,21 @@ namespace ZENRERIX.Tests
             Assert.Equal(折梁.Identifier.ID.ToString(), 选中());
         }
 
-        [Fact]
-        public void 梁置旋转角度对所选面()
+        [Theory]
+        [InlineData(1, 0)]
+        [InlineData(0, 1)]
+        public void 梁置旋转角度对所选面(double x, double y)
         {
+            // Under the global plane and under one turned about Z, all read in the current plane.
+            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(P(0, 0), new Vector(x, y, 0), new Vector(-y, x, 0))));
             var b = 梁(0);
             // A face standing on the beam (X-Z): the angle is taken against it.
             选(new ArrayList { P(0, 0), P(1000, 0), new Point(1000, 0, 500) }, b);
             Ui.答输入框("30");
             Assert.True(Form_节点列表.执行命令("梁置旋转角度"));
             Assert.Equal(30, ((Beam)new Model().SelectModelObject(b.Identifier)).Position.RotationOffset);
-            var y = b.GetCoordinateSystem().AxisY;
-            Assert.Equal("0 -0.5 0.866", string.Join(" ", new[] { y.X, y.Y, y.Z }.Select(v => Math.Round(v, 3) + 0.0)));
+            var 轴 = b.GetCoordinateSystem().AxisY;
+            Assert.Equal("0 -0.5 0.866", string.Join(" ", new[] { 轴.X, 轴.Y, 轴.Z }.Select(v => Math.Round(v, 3) + 0.0)));
             Assert.Equal(b.Identifier.ID.ToString(), 选中());
         }
 
