@@ -298,12 +298,12 @@ namespace ZENRERIX
             T3D.Point nP;
             double stX=oP.X;
             int stLocation=1;
-            // Picks the vertex with the largest X; on ties the later one wins because of <=. That
-            // vertex's neighbours then give the direction.
+            // Picks the vertex with the largest X, on ties the lowest: a corner of the outline's
+            // hull. The turn at that vertex then gives the direction.
             for(int i=1;i<=arrPoints.Count;i++)
             {
             	oP=arrPoints[i-1] as T3D.Point;
-            	if(stX<=oP.X)
+            	if(stX<oP.X||stX==oP.X&&oP.Y<(arrPoints[stLocation-1] as T3D.Point).Y)
             	{
             		stX=oP.X;
             		stLocation=i;
@@ -328,13 +328,15 @@ namespace ZENRERIX
             	nP=arrPoints[stLocation] as T3D.Point;
             }
             
-            // The successor lying lower than the predecessor at the rightmost vertex means
-            // clockwise (1). Equal Y gives 0.
-            if(nP.Y<oP.Y)
+            // A right turn (negative cross product) at that vertex means clockwise (1). No turn
+            // gives 0.
+            T3D.Point sP=arrPoints[stLocation-1] as T3D.Point;
+            double 转向=(sP.X-oP.X)*(nP.Y-sP.Y)-(sP.Y-oP.Y)*(nP.X-sP.X);
+            if(转向<0)
             {
             	return 1;
             }
-            else if(nP.Y>oP.Y)
+            else if(转向>0)
             {
             	return -1;
             }

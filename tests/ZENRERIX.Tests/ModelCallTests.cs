@@ -319,6 +319,9 @@ namespace ZENRERIX.Tests
             Assert.Equal("路径方向为逆时针！", Ui.消息(TS模型.取板路径方向));
             TS模型.选中对象(板(0, 0, 0, 1000, 1000, 1000, 1000, 0));
             Assert.Equal("路径方向为顺时针！", Ui.消息(TS模型.取板路径方向));
+            // Both neighbours of the rightmost vertex lie on one side of it.
+            TS模型.选中对象(板(0, 5000, 1000, 5000, 500, 5600, 1500, 5200, 1300, 5500, 0, 5900));
+            Assert.Equal("路径方向为逆时针！", Ui.消息(TS模型.取板路径方向));
         }
         #endregion
 
