@@ -3307,13 +3307,14 @@ namespace ZENRERIX
                 }
             }
             // The same parity rule as in the split is used: requested side, winding, and end order
-            // each flip the choice once.
+            // each flip the choice once. A side taken from neighbouring ends' order is not flipped
+            // by the winding.
             bool 左侧1 = true;
             if (左侧 == false)
             {
                 左侧1 = !左侧1;
             }
-            if (平面图形.取多边形路径方向(临时轮廓点集1) == 1)
+            if (平面图形.取多边形路径方向(临时轮廓点集1) == 1 && Math.Abs(起点1 - 终点1) != 1 && Math.Abs(起点1 - 终点1) != 临时轮廓点集1.Count - 1)
             {
                 左侧1 = !左侧1;
             }
@@ -3387,7 +3388,7 @@ namespace ZENRERIX
             {
                 左侧2 = !左侧2;
             }
-            if (平面图形.取多边形路径方向(临时轮廓点集2) == 1)
+            if (平面图形.取多边形路径方向(临时轮廓点集2) == 1 && Math.Abs(起点2 - 终点2) != 1 && Math.Abs(起点2 - 终点2) != 临时轮廓点集2.Count - 1)
             {
                 左侧2 = !左侧2;
             }

@@ -199,6 +199,18 @@ namespace ZENRERIX.Tests
             Assert.Equal(b.Identifier.ID.ToString(), 选中());
         }
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void 板组合不论第2块板的画向(bool 顺时针)
+        {
+            var e = 板(-1000, -3000, 0, -3000, -100, -2500, -900, -2500);
+            var f = 顺时针 ? 板(-900, -2500, -800, -1900, -200, -2100, -100, -2500) : 板(-100, -2500, -200, -2100, -800, -1900, -900, -2500);
+            选(e, 点(-900, -2500, -100, -2500), f, 点(-900, -2500, -100, -2500));
+            Assert.True(Form_节点列表.执行命令("板组合"));
+            Assert.Equal("-900,-2500 -1000,-3000 0,-3000 -100,-2500 -200,-2100 -800,-1900", 轮廓(Assert.Single(全部<ContourPlate>())));
+        }
+
         [Fact]
         public void 查询对象类型显示类型名()
         {
