@@ -1936,9 +1936,12 @@ namespace ZENRERIX
                     Point 顶点2 = 板1.Contour.ContourPoints[1] as Point;
                     Point 顶点3 = 板1.Contour.ContourPoints[2] as Point;
                     Point 顶点4 = 板1.Contour.ContourPoints[3] as Point;
-                    // A four-point plate is treated as a rectangle only when its diagonals match
-                    // to the nearest millimetre. Other shapes fall through to a thin polybeam.
-                    if (Math.Round((new UPoint(顶点1) - new UPoint(顶点3)).Length - (new UPoint(顶点2) - new UPoint(顶点4)).Length) == 0)
+                    // A four-point plate is treated as a rectangle only when its diagonals and its
+                    // opposite sides match to the nearest millimetre. Other shapes fall through to a
+                    // thin polybeam.
+                    if (Math.Round((new UPoint(顶点1) - new UPoint(顶点3)).Length - (new UPoint(顶点2) - new UPoint(顶点4)).Length) == 0
+                        && Math.Round((new UPoint(顶点1) - new UPoint(顶点2)).Length - (new UPoint(顶点3) - new UPoint(顶点4)).Length) == 0
+                        && Math.Round((new UPoint(顶点2) - new UPoint(顶点3)).Length - (new UPoint(顶点4) - new UPoint(顶点1)).Length) == 0)
                     {
                         CoordinateSystem 板坐标系 = 板1.GetCoordinateSystem();
                         顶点1 = 点坐标转换(顶点1, null, 板坐标系);
@@ -2802,7 +2805,7 @@ namespace ZENRERIX
             边1.Points.旋转(new ULine(边.StartPoint, 边.StartPoint + 法线向量), 角度1);
             ULine 边2 = new ULine(边);
             边2.Points.旋转(new ULine(边.EndPoint, 边.EndPoint + 法线向量), -角度2);
-            结果 = 边1.取直线交点(边2).ToTPoint();
+            结果 = 边1.取直线交点(边2)?.ToTPoint();
             if (结果 != null)
             {
                 新轮廓点集 = 轮廓点集插入点(新轮廓点集, 边序号, 结果);
@@ -3039,10 +3042,9 @@ namespace ZENRERIX
                 }
             }
             Point Y点 = 新点集[最大距离点号 - 1] as Point;
-            // If the farthest offset is under 5% of that point's distance from the origin, the
-            // points are treated as collinear. The fixed world frame is then used, for example 40
-            // mm off a line at 1000 mm.
-            if (最大距离 / (new UPoint(原点) - new UPoint(Y点)).Length < 0.05)
+            // Only when even that point lies on the line, within the length tolerance, are the
+            // points collinear. The fixed world frame is then used.
+            if ((new UPoint(X点) - new UPoint(原点)).是否广义共线(new UPoint(Y点) - new UPoint(原点)))
             {
                 return new CoordinateSystem(new Point(0, 0, 0), new Vector(1000, 0, 0), new Vector(0, 1000, 0));
             }

@@ -258,10 +258,10 @@ namespace ZENRERIX
                     SPoint = Points_Local[i - 1];
                     EPoint = Points_Local[i];
                 }
-                // The strict product below zero counts only edges whose endpoints straddle the ray
-                // height, so horizontal edges and edges that just touch a vertex at the point's Y
-                // are skipped.
-                if ((SPoint.Y - uPoint_Local.Y) * (EPoint.Y - uPoint_Local.Y) < 0)
+                // Half-open: an edge counts only when one end lies above the ray height and the
+                // other at or below it, so horizontal edges are skipped and a vertex at the
+                // point's Y is counted once.
+                if ((SPoint.Y > uPoint_Local.Y) != (EPoint.Y > uPoint_Local.Y))
                 {
                     if (SPoint.X == EPoint.X)
                     {

@@ -115,6 +115,16 @@ namespace ZENRERIX.Tests
         }
 
         [Fact]
+        public void 板边定长偏移辅助点与顶点同高()
+        {
+            var a = 板(0, 0, 1000, 0, 1200, 250, 1000, 500, 0, 500);
+            选(a, P(500, 0), P(500, 250));
+            Ui.答输入框("40");
+            Form_节点列表.执行命令("板边定长偏移");
+            Assert.Equal("0,40 1000,40 1200,250 1000,500 0,500", 轮廓(a));
+        }
+
+        [Fact]
         public void 板边延长或缩短近端()
         {
             var a = 矩形板();
@@ -136,6 +146,16 @@ namespace ZENRERIX.Tests
             选(P(500, 600), 点(-200, 700, 1200, 700));
             Assert.True(Form_节点列表.执行命令("板边移动到线段"));
             Assert.Equal("0,0 1000,0 1200,700 -200,700", 轮廓(a));
+            // A narrow upright plate is projected in its own plane.
+            var b = new ContourPlate();
+            b.Profile.ProfileString = "PL20";
+            foreach (var q in new[] { P(0, 0), P(2000, 0), P(2000, 0, 80), P(0, 0, 80) }) b.Contour.AddContourPoint(new ContourPoint(q, new Chamfer()));
+            Assert.True(b.Insert());
+            new Tekla.Structures.Model.UI.ModelObjectSelector().Select(new ArrayList());
+            选(b, P(1000, 0, 80), new ArrayList { P(0, 0, 100), P(2000, 0, 200) });
+            Form_节点列表.执行命令("板边投影到线上");
+            b = (ContourPlate)new Model().SelectModelObject(b.Identifier);
+            Assert.Equal("0,0,0 2000,0,0 1994,0,199.7 -1,0,100", string.Join(" ", b.Contour.ContourPoints.Cast<Point>().Select(p => 坐标(p) + "," + (Math.Round(p.Z, 1) + 0.0))));
         }
 
         [Fact]
@@ -156,6 +176,12 @@ namespace ZENRERIX.Tests
                 选(P(500, 500));
                 Ui.Get<Button>(f, "button_比例倒边").PerformClick();
                 Assert.Equal("0,0 500,288.7 1000,0 1000,500 666.7,510 0,500", 轮廓(a));
+                // Two zero angles give no crossing: the outline stays.
+                Ui.Get<NumericUpDown>(f, "numericUpDown_角度1").Value = 0;
+                Ui.Get<NumericUpDown>(f, "numericUpDown_角度2").Value = 0;
+                选(P(0, 250));
+                Ui.Get<Button>(f, "button_角度倒边").PerformClick();
+                Assert.Equal("0,0 500,288.7 1000,0 1000,500 666.7,510 0,500", 轮廓(a));
             }
             finally { f.Close(); }
         }
@@ -165,15 +191,16 @@ namespace ZENRERIX.Tests
         {
             var 矩形 = 板(0, 0, 0, 200, 1000, 200, 1000, 0);
             var 三角 = 板(0, 500, 1000, 500, 0, 900);
-            选(矩形, 三角);
+            var 梯形 = 板(2000, -1000, 3200, -1000, 3000, -400, 2200, -400);
+            选(矩形, 三角, 梯形);
             Assert.True(Form_节点列表.执行命令("板梁转梁"));
             var 梁 = Assert.Single(全部<Beam>());
             Assert.Equal("PL20*200", 梁.Profile.ProfileString);
             Assert.Equal("0,100 1000,100", 坐标(梁.StartPoint) + " " + 坐标(梁.EndPoint));
-            var 折梁 = Assert.Single(全部<PolyBeam>());
-            Assert.Equal("0,500 1000,500 0,900 0,500", 轮廓(折梁));
-            Assert.Equal(new[] { 三角.Identifier.ID }, 全部<ContourPlate>().Select(p => p.Identifier.ID));
-            Assert.Equal(折梁.Identifier.ID.ToString(), 选中());
+            var 折梁 = 全部<PolyBeam>();
+            Assert.Equal(new[] { "0,500 1000,500 0,900 0,500", "2000,-1000 3200,-1000 3000,-400 2200,-400 2000,-1000" }, 折梁.Select(轮廓));
+            Assert.Equal(new[] { 三角.Identifier.ID, 梯形.Identifier.ID }, 全部<ContourPlate>().Select(p => p.Identifier.ID));
+            Assert.Equal(折梁[1].Identifier.ID.ToString(), 选中());
         }
 
         [Fact]
