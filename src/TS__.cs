@@ -3307,16 +3307,17 @@ namespace ZENRERIX
                 {
                     左侧 = true;
                 }
+                // A side found against the line, unlike one from neighbouring ends' order, is
+                // flipped by the winding.
+                if (平面图形.取多边形路径方向(临时轮廓点集1) == 1)
+                {
+                    左侧 = !左侧;
+                }
             }
-            // The same parity rule as in the split is used: requested side, winding, and end order
-            // each flip the choice once. A side taken from neighbouring ends' order is not flipped
-            // by the winding.
+            // The same parity rule as in the split is used: requested side and end order each
+            // flip the choice once.
             bool 左侧1 = true;
             if (左侧 == false)
-            {
-                左侧1 = !左侧1;
-            }
-            if (平面图形.取多边形路径方向(临时轮廓点集1) == 1 && Math.Abs(起点1 - 终点1) != 1 && Math.Abs(起点1 - 终点1) != 临时轮廓点集1.Count - 1)
             {
                 左侧1 = !左侧1;
             }
@@ -3384,13 +3385,13 @@ namespace ZENRERIX
                 {
                     左侧 = true;
                 }
+                if (平面图形.取多边形路径方向(临时轮廓点集2) == 1)
+                {
+                    左侧 = !左侧;
+                }
             }
             bool 左侧2 = true;
             if (左侧 == false)
-            {
-                左侧2 = !左侧2;
-            }
-            if (平面图形.取多边形路径方向(临时轮廓点集2) == 1 && Math.Abs(起点2 - 终点2) != 1 && Math.Abs(起点2 - 终点2) != 临时轮廓点集2.Count - 1)
             {
                 左侧2 = !左侧2;
             }
