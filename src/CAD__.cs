@@ -303,9 +303,7 @@ namespace ZENRERIX
                     }
                     catch
                     {
-                        // When Item throws, i is moved back and the same index is tried again, so
-                        // an item that keeps failing repeats forever.
-                        i--;
+                        // An item that Item cannot return is skipped, and the next index is read.
                         continue;
                     }
                 }
