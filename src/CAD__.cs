@@ -191,11 +191,13 @@ namespace ZENRERIX
                 //取用户空间坐标
                 try
                 {
-                    // After the first point, the last picked point is passed as the base point, so
-                    // AutoCAD rubber-bands from it.
+                    // After the first point, the last picked point, turned back to WCS, is passed as
+                    // the base point, so AutoCAD rubber-bands from it.
                     if (参考点 != null)
                         点 = new UPoint((double[])
-                            acad.GetPoint(参考点.To3dDouble(), 提示));
+                            acad.GetPoint(点坐标转换(参考点,
+                                AcCoordinateSystem.acUCS,
+                                AcCoordinateSystem.acWorld).To3dDouble(), 提示));
                     else
                         点 = new UPoint((double[])
                             acad.GetPoint(Type.Missing, 提示));
@@ -430,8 +432,10 @@ namespace ZENRERIX
                 return null;
             }
 
-            // Every created line gets the normal (1,1,1), whatever its direction.
-            线对象.Normal = new double[] { 1, 1, 1 };
+            // Every created line gets the current UCS's Z axis, in WCS, as its normal.
+            线对象.Normal = 点坐标转换(new UPoint(0, 0, 1),
+               AcCoordinateSystem.acUCS,
+               AcCoordinateSystem.acWorld, true).To3dDouble();
             线对象.Update();
             更新程序();
             return 线对象;
