@@ -16,7 +16,7 @@ namespace ZENRERIX
 	{
 		//声明写INI文件的API函数
 		[DllImport("kernel32")]
-		private static extern long WritePrivateProfileString(string 节名,string 配置项名,string 写入值,string 文件路径);
+		private static extern int WritePrivateProfileString(string 节名,string 配置项名,string 写入值,string 文件路径);
 		//声明读INI文件的API函数
 		[DllImport("kernel32")]
 		private static extern int  GetPrivateProfileString(string 节名,string 配置项名,string 默认值,StringBuilder 读取值,int 大小,string 文件路径);
@@ -156,7 +156,7 @@ namespace ZENRERIX
 				return "";
 			}
 			// Only the first matching key line in the section is read.
-			MatchCollection mac=Regex.Matches(键值数组[i],"^"+键名+"=.*",RegexOptions.Multiline);
+			MatchCollection mac=Regex.Matches(键值数组[i],"^"+Regex.Escape(键名)+"=.*",RegexOptions.Multiline);
 			if (mac.Count!=0)
 			{
 				string str=mac[0].ToString();
@@ -196,7 +196,7 @@ namespace ZENRERIX
 					键值数组.RemoveAt(i);
 					return;
 				}
-				MatchCollection mac=Regex.Matches(键值数组[i],"^"+键名+"=.*",RegexOptions.Multiline);
+				MatchCollection mac=Regex.Matches(键值数组[i],"^"+Regex.Escape(键名)+"=.*",RegexOptions.Multiline);
 				if (mac.Count!=0)
 				{
 					// An empty value removes the key line together with its LF.
@@ -410,7 +410,7 @@ namespace ZENRERIX
 			{
 				return 默认值;
 			}
-			mac=Regex.Matches(键值数组[i2],"^"+键名+"=.*",RegexOptions.Multiline);
+			mac=Regex.Matches(键值数组[i2],"^"+Regex.Escape(键名)+"=.*",RegexOptions.Multiline);
 			if (mac.Count!=0)
 			{
 				string str=mac[0].ToString();
@@ -492,7 +492,7 @@ namespace ZENRERIX
 				}
 				else
 				{
-					mac=Regex.Matches(键值数组[i1],"^"+键名+"=.*",RegexOptions.Multiline);
+					mac=Regex.Matches(键值数组[i1],"^"+Regex.Escape(键名)+"=.*",RegexOptions.Multiline);
 					if (mac.Count!=0)
 					{
 						if (值=="")

@@ -127,11 +127,13 @@ namespace ZENRERIX
                 return false;
             }
         }
+        // Held for the program's life, so the mutex is not collected and released early.
+        static System.Threading.Mutex 互斥体;
         public static bool 创建互斥体(string 名称)
         {
             try
             {
-                new System.Threading.Mutex(true, 名称);
+                互斥体 = new System.Threading.Mutex(true, 名称);
                 //使用指配了名称的互斥体同步进程
                 return true;
             }

@@ -127,8 +127,8 @@ int GetPrivateProfileString(const char *app, const char *key, const char *def,
     return (int)len;
 }
 
-/* Windows' BOOL comes back as the C# declaration's long. */
-long WritePrivateProfileString(const char *app, const char *key, const char *val, const char *file)
+/* Returns Windows' BOOL: nonzero on success. */
+int WritePrivateProfileString(const char *app, const char *key, const char *val, const char *file)
 {
     char *path = unix_path(file), *line = NULL;
     lines_t L = read_lines(path);
