@@ -235,12 +235,12 @@ namespace ZENRERIX
             {
                 ModelObjectEnumerator 已选中对象 = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
                 // An existing selection is used only when exactly one object is selected and it is
-                // a subclass of the requested type. Otherwise the user is asked to pick.
+                // of the requested type or a subclass of it. Otherwise the user is asked to pick.
                 if (已选中对象.GetSize() == 1)
                 {
                     已选中对象.MoveNext();
                     对象 = 已选中对象.Current;
-                    if (对象.GetType().IsSubclassOf(对象类型))
+                    if (对象.GetType().IsSubclassOf(对象类型) || 对象.GetType() == 对象类型)
                     {
                         return 对象;
                     }
@@ -1252,6 +1252,8 @@ namespace ZENRERIX
                     新梁.Insert();
                     配件复制到零件(零件1, 新梁);
                     配件复制到零件(零件2, 新梁);
+                    零件1.Delete();
+                    零件2.Delete();
                 }
                 new Model().CommitChanges();
                 return true;
@@ -1416,6 +1418,12 @@ namespace ZENRERIX
                             Beam 新梁 = new Beam();
                             新梁.StartPoint = 点集1[0] as Point;
                             新梁.EndPoint = 点集1[1] as Point;
+                            新梁.Profile.ProfileString = 零件1.Profile.ProfileString;
+                            新梁.Material = 零件1.Material;
+                            新梁.Position = 零件1.Position;
+                            新梁.Class = 零件1.Class;
+                            新梁.AssemblyNumber = 零件1.AssemblyNumber;
+                            新梁.PartNumber = 零件1.PartNumber;
                             新梁.Insert();
                             配件复制到零件(零件1, 新梁);
                             配件复制到零件(零件2, 新梁);
@@ -2102,9 +2110,9 @@ namespace ZENRERIX
                                 {
                                     Componentinput2.AddInputObject(la1);
                                 }
-                                la2.SetComponentInput(Componentinput2);
-                                la2.Modify();
                             }
+                            la2.SetComponentInput(Componentinput2);
+                            la2.Modify();
                         }
                         else if (Component is Seam)
                         {
@@ -2255,9 +2263,9 @@ namespace ZENRERIX
                                 {
                                     Componentinput2.AddInputObject(la1);
                                 }
-                                la2.SetComponentInput(Componentinput2);
-                                la2.Insert();
                             }
+                            la2.SetComponentInput(Componentinput2);
+                            la2.Insert();
                         }
                         else if (component is Seam)
                         {

@@ -219,26 +219,46 @@ namespace ZENRERIX.Tests
         [Fact]
         public void 梁组合成直梁或折梁()
         {
-            Beam 左 = 梁(0, 0, 1000, 0), 右 = 梁(1000, 0, 2000, 0);
-            Assert.False(TS模型.梁组合(左, P(900, 0), 梁(1000, 0, 1000, 500, "PL20*200"), P(1000, 100)));
+            Beam 左 = 梁(0, 0, 1000, 0), 右 = 梁(1000, 0, 2000, 0), 柱 = 梁(1000, 0, 1000, 500, "PL20*200");
+            Assert.False(TS模型.梁组合(左, P(900, 0), 柱, P(1000, 100)));
+            var 输入 = new ComponentInput();
+            输入.AddInputObject(右);
+            输入.AddInputObject(柱);
+            var 组件 = new Component { Name = "组件" };
+            组件.SetComponentInput(输入);
+            Assert.True(组件.Insert());
             Assert.True(TS模型.梁组合(左, P(900, 0), 右, P(1100, 0)));
             Assert.Equal("0,0,0 2000,0,0", 两端(读<Beam>(左)));
             Assert.Null(读<Beam>(右));
+            // The component is copied once, with both its inputs.
+            Assert.Equal(new[] { 左.Identifier.ID, 柱.Identifier.ID }, Assert.Single(读<Beam>(左).GetComponents().Cast<Component>()).GetComponentInput().Cast<ModelObject>().Select(o => o.Identifier.ID));
             // The polybeam's last leg runs back towards the beam's far end: it must stay.
             Beam 直 = 梁(0, 5000, 2000, 5000);
             PolyBeam 折 = 折梁(2000, 5000, 2000, 6000, 1000, 5500);
             Assert.True(TS模型.梁组合(直, P(1900, 5000), 折, P(2000, 5100)));
             Assert.Equal("0,5000,0 2000,5000,0 2000,6000,0 1000,5500,0", 轮廓(读<PolyBeam>(折)));
             Assert.Null(读<Beam>(直));
+            // Two polybeams in line become one beam in their place.
+            PolyBeam 折1 = 折梁(0, 9000, 500, 9000, 1000, 9000), 折2 = 折梁(1000, 9000, 1500, 9000, 2000, 9000);
+            Assert.True(TS模型.梁组合(折1, P(900, 9000), 折2, P(1100, 9000)));
+            Assert.Null(读<PolyBeam>(折1));
+            Assert.Null(读<PolyBeam>(折2));
+            Assert.Contains("0,9000,0 2000,9000,0", 全部<Beam>().Select(两端));
         }
 
         [Fact]
         public void 梁批量组合相接的两两组合()
         {
             Beam a = 梁(0, 0, 1000, 0), b = 梁(1000, 1000, 1000, 0), c = 梁(0, 3000, 1000, 3000), d = 梁(1000, 3000, 2000, 3000);
-            TS模型.梁批量组合(new ArrayList { a, c, b, d });
+            PolyBeam e = 折梁(0, 6000, 500, 6000, 1000, 6000), f = 折梁(1000, 6000, 1500, 6000, 2000, 6000);
+            e.Class = "3"; e.Material.MaterialString = "Q345B";
+            Assert.True(e.Modify());
+            TS模型.梁批量组合(new ArrayList { a, c, b, d, e, f });
             Assert.Equal("0,0,0 1000,0,0 1000,1000,0", 轮廓(Assert.Single(全部<PolyBeam>())));
-            Assert.Equal(new[] { "0,3000,0 2000,3000,0" }, 全部<Beam>().Select(两端));
+            Assert.Equal(new[] { "0,3000,0 2000,3000,0", "0,6000,0 2000,6000,0" }, 全部<Beam>().Select(两端));
+            // Two polybeams in line become a beam with their profile, material and class.
+            Beam 新 = 全部<Beam>()[1];
+            Assert.Equal("3 Q345B H300*150*6*9", string.Join(" ", 新.Class, 新.Material.MaterialString, 新.Profile.ProfileString));
         }
 
         [Fact]
