@@ -516,6 +516,7 @@ namespace ZENRERIX
             if (ps.Count == 0) { TS模型.置提示("未选择一个面！"); return; }
             UPointList lp = new UPointList(ps);
             UPlane plane = UPlane.Creat(lp);
+            if (plane == null) { TS模型.置提示("创建辅助平面失败。"); return; }
             plane.CreatInTs();
         }
         void toolStripMenuItem_添加顶点_Click(object sender, EventArgs e)

@@ -238,6 +238,14 @@ namespace ZENRERIX.Tests
         }
 
         [Fact]
+        public void 辅助面面点共线时不创建()
+        {
+            选(点(P(0, 0), P(1000, 0), P(2000, 0)));
+            Assert.Empty(点击<ControlPlane>("辅助面面"));
+            Assert.Equal("创建辅助平面失败。", Operation.LastPrompt);
+        }
+
+        [Fact]
         public void 辅助面辅助圆从圆心起_边长为半径()
         {
             选(圆(P(10, 20, 30), 100));
