@@ -273,7 +273,7 @@ namespace ZENRERIX
                     pl.AddConnector(polyBeam);
                     // 生成梁，并删除原多段线
                     Part p = pl.CreatAutoBeamInTs();
-                    polyBeam.Delete();
+                    if (p != null) polyBeam.Delete();
                     return p != null;
                 }
                 else
@@ -341,6 +341,7 @@ namespace ZENRERIX
                     UPart pl = new UPart(b, pointList);
                     pl.AddConnector(b);
                     Part p = pl.CreatAutoBeamInTs();
+                    if (p == null) return b;
                     b.Delete();
                     return p;
                 }
@@ -439,7 +440,7 @@ namespace ZENRERIX
             for (int i = 1; i <= uParts.Length; i++)
             {
                 UPart uPart = uParts[i - 1];
-                uPart.CreatAutoBeamInTs();
+                if (uPart.CreatAutoBeamInTs() == null) continue;
                 for (int i2 = 1; i2 <= uPart.Connector.Count; i2++)
                 {
                     uPart.Connector[i2 - 1].Delete();
@@ -530,6 +531,7 @@ namespace ZENRERIX
                     UPart up = new UPart(pl, pointList);
                     up.AddConnector(pl);
                     Part part = up.CreatAutoBeamInTs();
+                    if (part == null) return 当前对象;
                     pl.Delete();
                     return part;
                 }

@@ -172,6 +172,14 @@ namespace ZENRERIX.Tests
         }
 
         [Fact]
+        public void 顶点删除两点折梁剩一点时保留()
+        {
+            PolyBeam pb = 折梁(P(0, 0, 0), P(1000, 0, 0));
+            点击("顶点删除", null, pb, P(0, 0, 0));
+            有<PolyBeam>("0,0,0;1000,0,0");
+        }
+
+        [Fact]
         public void 顶点逆序()
         {
             Beam b = 梁(P(0, 0, 0), P(1000, 0, 0));
