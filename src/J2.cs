@@ -95,7 +95,7 @@ namespace ZENRERIX
         // a leg of 300 with spacing 100 gives (int)(1.5)*2+1 = 3: one at 150 and one each at 50
         // and 250.
         int 个数 = (int)(肢长 / 2 / 间距) * 2 + 1;
-        if (个数 == 0)
+        if (个数 <= 1)
         {
           错误提示 = "垫块间距过大。";
           return 失败();
@@ -120,7 +120,6 @@ namespace ZENRERIX
 
         if (类型 == "十字型")
         {
-          MessageBox.Show(个数.ToString());
           垫板.Position.Rotation = Position.RotationEnum.TOP;
           // Y is the midpoint of the gap between the angles. Z runs past both outer faces by the
           // protrusion length.
