@@ -45,7 +45,7 @@ namespace ZENRERIX
             listView_节点列表.Clear();
             imageList_节点列表.Images.Clear();
             //先添加图片
-            imageList_节点列表.Images.Add("默认", Image.FromFile(Path.GetFullPath(图片目录 + "\\默认")));
+            using (Image 默认图 = Image.FromFile(Path.GetFullPath(图片目录 + "\\默认"))) imageList_节点列表.Images.Add("默认", new Bitmap(默认图));
 
             List<String> 节名列表 = INI文件.取所有节名(列表路径, "ANSI");
             for (int i = 1; i <= 节名列表.Count; i++)
@@ -54,7 +54,7 @@ namespace ZENRERIX
                 Image img = null;
                 if (File.Exists(图片目录 + "\\" + 节名))
                 {
-                    img = Image.FromFile(Path.GetFullPath(图片目录 + "\\" + 节名));
+                    using (Image 文件图 = Image.FromFile(Path.GetFullPath(图片目录 + "\\" + 节名))) img = new Bitmap(文件图);
                     imageList_节点列表.Images.Add(节名, img);
                 }
 
