@@ -222,8 +222,8 @@ namespace ZENRERIX
             if (投影圆 == null) return new List<UPoint>();
             UPoint 圆心O1 = 圆心;
             double R1 = 半径;
-            UPoint 圆心O2 = 圆.圆心;
-            double R2 = 圆.半径;
+            UPoint 圆心O2 = 投影圆.圆心;
+            double R2 = 投影圆.半径;
             double O1O2 = 圆心O1.取距离(圆心O2);
             // No intersection when the circles are too far apart or one lies inside the other.
             if (O1O2 > R1 + R2 || O1O2 < Math.Abs(R1 - R2)) return new List<UPoint>();
