@@ -203,11 +203,11 @@ namespace ZENRERIX
         /// </summary>
         public void 旋转(ULine uLine, double 角度)
         {
-            _Origin.旋转(uLine, 角度);
             UPoint pX = _Origin + _AxisX;
             pX.旋转(uLine, 角度);
             UPoint pY = _Origin + _AxisY;
             pY.旋转(uLine, 角度);
+            _Origin.旋转(uLine, 角度);
             _AxisX = pX - _Origin;
             _AxisY = pY - _Origin;
         }
