@@ -189,7 +189,7 @@ namespace ZENRERIX
                 Points[0] = temp[0].StartPoint;
                 Points[Points.Count - 1] = temp[temp.Count - 1].EndPoint;
             }
-            return false;
+            return true;
         }
         /// <summary>
         /// Moves only edge 边序号, from vertex 边序号 to 边序号 + 1, using the same side rule as 偏移. The
