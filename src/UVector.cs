@@ -287,11 +287,11 @@ namespace ZENRERIX
         public double 取夹角(UVector vector)
         {
             // Result in degrees, 0 to 180. A zero-length vector makes the quotient NaN.
-            return Math.Acos(Dot(vector) / Length / vector.Length) * 180 / Math.PI;
+            return Math.Acos(Math.Max(-1, Math.Min(1, Dot(vector) / Length / vector.Length))) * 180 / Math.PI;
         }
         public static double GetAngleBetween(UVector UVector1, UVector UVector2)
         {
-            return Math.Acos(UVector1.Dot(UVector2) / UVector1.Length / UVector2.Length) / Math.PI * 180;
+            return Math.Acos(Math.Max(-1, Math.Min(1, UVector1.Dot(UVector2) / UVector1.Length / UVector2.Length))) / Math.PI * 180;
         }
 
 
