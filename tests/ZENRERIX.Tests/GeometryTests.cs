@@ -103,6 +103,36 @@ namespace ZENRERIX.Tests
             Eq(L(200, 0, -5), p);
             p.镜像(new ULine(new UPoint(0, 0, 0), new UPoint(1, 0, 0)));
             Eq(L(200, 0, 5), p);
+
+            // A plane off the axis turns its origin and keeps its axes turned with it.
+            UPlane 面 = new UPlane(new UPoint(1000, 0, 0), new UVector(1000, 0, 0), new UVector(0, 1000, 0));
+            面.旋转(new ULine(new UPoint(0, 0, 0), new UPoint(0, 0, 10)), 90);
+            Eq(L(0, 1000, 0, 0, 1000, 0, -1000, 0, 0), new UPointList(面.Origin, new UPoint(面.AxisX), new UPoint(面.AxisY)));
+        }
+
+        [Fact]
+        public void 平行向量的夹角()
+        {
+            UVector v = new UVector(1, 1, 1);
+            Assert.Equal(0, v.取夹角(new UVector(v)), 6);
+            Assert.Equal(0, UVector.GetAngleBetween(v, new UVector(v)), 6);
+        }
+
+        [Fact]
+        public void 折线偏移成功时返回真()
+        {
+            UPolyLine 折线 = new UPolyLine(L(0, 0, 0, 1000, 0, 0, 1000, 1000, 0, 0, 1000, 0));
+            折线.Points.Closed = true;
+            Assert.True(折线.偏移(10));
+        }
+
+        [Fact]
+        public void 弧与平行面上的圆相交()
+        {
+            // The other circle lies 100 above this one's plane; its projection meets this circle.
+            UArc 圆 = new UArc(new UPoint(0, 0, 0), 5, new UVector(0, 0, 1));
+            List<UPoint> 交点 = 圆.取交点(new UArc(new UPoint(8, 0, 100), 5, new UVector(0, 0, 1)));
+            Eq(L(4, 3, 0, 4, -3, 0), new UPointList(交点.OrderByDescending(q => q.Y).ToArray()));
         }
 
         [Fact]
