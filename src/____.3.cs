@@ -49,7 +49,7 @@ namespace ZENRERIX
 		/// <returns>规范文本形式的数则返回true；否则返回false</returns>
 		public static bool IsDouble标准 (string 文本)
 		{
-			Match 匹配项 = Regex.Match(文本, @"^(-?[1-9]\d*(\.\d+)?)|(-?0(\.\d+)+)|0$"); 
+			Match 匹配项 = Regex.Match(文本, @"^(-?[1-9]\d*(\.\d+)?)|(-?0(\.\d+))|0$"); 
 			
 			return 匹配项.Success && 匹配项.Value == 文本;
 		}
@@ -255,7 +255,7 @@ namespace ZENRERIX
 			MatchCollection 匹配项集;
 			if (支持星号)
 			{
-			匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?(-?[1-9]\d*(\.\d+)?)|(-?0(\.\d+)+)|0");
+			匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?((-?[1-9]\d*(\.\d+)?)|(-?0(\.\d+))|0)");
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 				string 匹配项 = 匹配项集 [i - 1].Value;
@@ -277,7 +277,7 @@ namespace ZENRERIX
 			}
 			else
 			{
-				匹配项集 = Regex.Matches (文本, @"(-?[1-9]\d*(\.\d+)?)|(-?0(\.\d+)+)|0");
+				匹配项集 = Regex.Matches (文本, @"(-?[1-9]\d*(\.\d+)?)|(-?0(\.\d+))|0");
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 					result.Add (double.Parse (匹配项集 [i - 1].Value));
@@ -297,7 +297,7 @@ namespace ZENRERIX
 			MatchCollection 匹配项集;
 			if (支持星号)
 			{
-				匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?([1-9]\d*)(\.\d+)?");
+				匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?([1-9]\d*|0)(\.\d+)?");
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 				string 匹配项 = 匹配项集 [i - 1].Value;
@@ -326,7 +326,7 @@ namespace ZENRERIX
 			}
 			else
 			{
-				匹配项集 = Regex.Matches (文本, @"([1-9]\d*)(\.\d+)?");
+				匹配项集 = Regex.Matches (文本, @"([1-9]\d*|0)(\.\d+)?");
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 					double 值 = double.Parse (匹配项集 [i - 1].Value);
@@ -404,7 +404,7 @@ namespace ZENRERIX
 			MatchCollection 匹配项集;
 			if (支持星号)
 			{
-			匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?([1-9]\d*)");//将所有合法的整型数形文本，或者 重复项*合法的整型数形文本 匹配，如“3 2*5 300 2-3”
+			匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?((?<![-\d])[1-9]\d*)");//将所有合法的正整数形文本，或者 重复项*合法的正整数形文本 匹配，如“3 2*5 300 2-3”
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 				string 匹配项 = 匹配项集 [i - 1].Value;
@@ -426,7 +426,7 @@ namespace ZENRERIX
 			}
 			else
 			{
-				匹配项集 = Regex.Matches (文本, @"([1-9]\d*)");
+				匹配项集 = Regex.Matches (文本, @"((?<![-\d])[1-9]\d*)");
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 					result.Add (int.Parse (匹配项集 [i - 1].Value));
@@ -452,7 +452,7 @@ namespace ZENRERIX
 			MatchCollection 匹配项集;
 			if (支持星号)
 			{
-			匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?(0|([1-9]\d*))");
+			匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?(?<![-\d])(0|([1-9]\d*))");
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 				string 匹配项 = 匹配项集 [i - 1].Value;
@@ -474,7 +474,7 @@ namespace ZENRERIX
 			}
 			else
 			{
-				匹配项集 = Regex.Matches (文本, @"(0|([1-9]\d*))");
+				匹配项集 = Regex.Matches (文本, @"(?<![-\d])(0|([1-9]\d*))");
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 					result.Add (int.Parse (匹配项集 [i - 1].Value));
@@ -500,7 +500,7 @@ namespace ZENRERIX
 			MatchCollection 匹配项集;
 			if (支持星号)
 			{
-			匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?(0|-([1-9]\d*))");
+			匹配项集 = Regex.Matches (文本, @"([1-9]\d*\*)?((?<!\d)0|-([1-9]\d*))");
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 				string 匹配项 = 匹配项集 [i - 1].Value;
@@ -522,7 +522,7 @@ namespace ZENRERIX
 			}
 			else
 			{
-				匹配项集 = Regex.Matches (文本, @"(0|-([1-9]\d*))");
+				匹配项集 = Regex.Matches (文本, @"((?<!\d)0|-([1-9]\d*))");
 				for (int i = 1; i <= 匹配项集.Count; i++)
 				{
 					result.Add (int.Parse (匹配项集 [i - 1].Value));
