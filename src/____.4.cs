@@ -386,10 +386,11 @@ namespace ZENRERIX
 				{
 				
 					//交换位置
-					if(Math.Abs(n1)>Math.Abs(n2))
+					if(Math.Abs(n1)>Math.Abs(n2)||Math.Abs(n1)==Math.Abs(n2)&&n1<0&&T3D.Distance.PointToPoint(多边形点集[-n1-1] as T3D.Point,p1)>T3D.Distance.PointToPoint(多边形点集[-n1-1] as T3D.Point,p2))
 					{
-						// Orders the ends so n1 comes earlier along the boundary. The split line
-						// is reversed in place to match, which also changes the caller's list.
+						// Orders the ends so n1 comes earlier along the boundary, or, inside one
+						// edge, nearer its start. The split line is reversed in place to match,
+						// which also changes the caller's list.
 						int n=n1;
 						n1=n2;
 						n2=n;

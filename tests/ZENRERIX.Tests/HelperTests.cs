@@ -77,6 +77,12 @@ namespace ZENRERIX.Tests
             Assert.Equal(0, 文本操作.ToDouble(""));
             Assert.Equal(new[] { 300, 150, 6.5, 9 }, 文本操作.ToDoubleArray正("H300*150*6.5*9"));
             Assert.Equal(20, 数值转换.取最小值(文本操作.ToDoubleArray正("PL20*200")));
+            Assert.Equal(new[] { 0.5, 60 }, 文本操作.ToDoubleArray正("0.5 60"));
+            Assert.Equal(new[] { 0.5, 3 }, 文本操作.ToDoubleArray("0.5.3"));
+            Assert.Equal(new[] { 0.5, 0.5, 0.5 }, 文本操作.ToDoubleArray("3*0.5", true));
+            Assert.Equal(new[] { 3 }, 文本操作.ToIntArray正("3 -5"));
+            Assert.Equal(new[] { 3 }, 文本操作.ToIntArray非负("3 -5"));
+            Assert.Equal(new[] { -3 }, 文本操作.ToIntArray非正("-3 10"));
             Assert.Equal("", 对象.ToString(null));
             Assert.Equal("3.5", 对象.ToString(3.5));
         }
@@ -152,6 +158,8 @@ namespace ZENRERIX.Tests
             Assert.True(平面图形.取拆分多边形2D(方板, 点集(5, 0, 10, 10), out 一, out 二));
             Assert.Equal("0,0 5,0 10,10 0,10", 坐标(一));
             Assert.Equal("10,0 10,10 5,0", 坐标(二));
+            Assert.True(平面图形.取拆分多边形2D(方板, 点集(7, 0, 5, 5, 3, 0), out 一, out 二));
+            Assert.Equal("0,0 3,0 5,5 7,0 10,0 10,10 0,10", 坐标(一));
             Assert.False(平面图形.取拆分多边形2D(方板, 点集(5, 0), out 一, out 二));
             Assert.False(平面图形.取拆分多边形2D(方板, 点集(5, 0, 5, 5), out 一, out 二));
             Assert.Empty(一);
