@@ -202,11 +202,11 @@ namespace ZENRERIX
 					// An empty value removes the key line together with its LF.
 					if (值=="")
 					{
-						键值数组[i]=键值数组[i].Replace(mac[0].ToString()+"\n","");
+						键值数组[i]=键值数组[i].Remove(mac[0].Index,Math.Min(mac[0].Length+1,键值数组[i].Length-mac[0].Index));
 					}
 					else 
 					{
-						键值数组[i]=键值数组[i].Replace(mac[0].ToString(),键名+"="+值+"\r");
+						键值数组[i]=键值数组[i].Remove(mac[0].Index,mac[0].Length).Insert(mac[0].Index,键名+"="+值+"\r");
 					}
 				}
 				else
@@ -497,11 +497,11 @@ namespace ZENRERIX
 					{
 						if (值=="")
 						{
-							键值数组[i1]=键值数组[i1].Replace(mac[0].ToString()+"\n","");
+							键值数组[i1]=键值数组[i1].Remove(mac[0].Index,Math.Min(mac[0].Length+1,键值数组[i1].Length-mac[0].Index));
 						}
 						else 
 						{
-							键值数组[i1]=键值数组[i1].Replace(mac[0].ToString(),键名+"="+值+"\r");
+							键值数组[i1]=键值数组[i1].Remove(mac[0].Index,mac[0].Length).Insert(mac[0].Index,键名+"="+值+"\r");
 						}
 					}
 					else

@@ -198,6 +198,12 @@ namespace ZENRERIX.Tests
             ini.写("二", "", "");
             Assert.Equal("[一]\r\n甲=5\r\n乙=x#换行符y\r\n丙=a#换行符b\r\n[三]\r\nk=v\r\n", ini.ToString());
             Assert.Equal("", new INI文件("[一]\n甲=1\n").ToString());
+            // Only the key's own line changes, not a longer key that ends with it.
+            var 宽 = new INI文件("[s]\r\n板宽=1\r\n宽=1\r\n");
+            宽.写("s", "宽", "2");
+            Assert.Equal("[s]\r\n板宽=1\r\n宽=2\r\n", 宽.ToString());
+            宽.写("s", "宽", "");
+            Assert.Equal("[s]\r\n板宽=1\r\n", 宽.ToString());
         }
 
         [Fact]
@@ -243,6 +249,11 @@ namespace ZENRERIX.Tests
             Assert.False(INI文件.写配置("丙", "", "x", p));
             Assert.False(INI文件.写配置("", "k", "x", p));
             Assert.Equal("[甲]\r\n[a#左中括号1#右中括号]\r\n式=a#等号b#换行符#左中括号c#右中括号\r\n", File.ReadAllText(p));
+            File.WriteAllText(p, "[s]\r\n板宽=1\r\n宽=1\r\n");
+            Assert.True(INI文件.写配置("s", "宽", "2", p));
+            Assert.Equal("1", INI文件.读配置("s", "板宽", "", p));
+            Assert.True(INI文件.写配置("s", "宽", "", p));
+            Assert.Equal("[s]\r\n板宽=1\r\n", File.ReadAllText(p));
         }
 
         [Fact]
