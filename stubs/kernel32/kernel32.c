@@ -1,5 +1,5 @@
 /* Stand-in for the two Windows profile functions of kernel32 (GetPrivateProfileStringA,
-   WritePrivateProfileStringA) that src/INI__.cs imports: written from how INI文件 calls them.
+   WritePrivateProfileStringA) that src/INI文件.cs imports: written from how INI文件 calls them.
    Under Mono the strings arrive as UTF-8 and the paths Windows-style ('\' becomes '/').
    Section and key names match case-insensitively (ASCII); files are written with CRLF. */
 #include <stdio.h>

@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Stand-in for the sign-in MySQL server: creates the database and user that src/____.cs names
+# Stand-in for the sign-in MySQL server: creates the database and user that src/Program.cs names
 # in a local MariaDB and loads schema.sql. Run as root with the server started.
 set -e
 cd "$(dirname "$0")"

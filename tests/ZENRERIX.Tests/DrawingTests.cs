@@ -262,7 +262,7 @@ namespace ZENRERIX.Tests
             foreach (object o in new object[] { 视图1, 位(视图1, 100, 0), 位(视图1, 10, 10), 位(视图1, 110, 10), 位(视图1, 10 + c, 10 + s) })
                 Picker.Queue.Enqueue(o);
             using (var f = new Form_j17())
-                Ui.Get<ToolStripMenuItem>(f, "toolStripMenuItem5").PerformClick();
+                Ui.Get<ToolStripMenuItem>(f, "toolStripMenuItem_图纸视图旋转").PerformClick();
             Assert.Empty(Picker.Queue);
             CoordinateSystem cs = 视图1.DisplayCoordinateSystem;
             Assert.Equal("1013.397,450", 点(cs.Origin));
@@ -276,7 +276,7 @@ namespace ZENRERIX.Tests
             CoordinateSystem 原 = 视图1.DisplayCoordinateSystem;
             using (var f = new Form_j17())
             {
-                var 菜单 = Ui.Get<ToolStripMenuItem>(f, "toolStripMenuItem5");
+                var 菜单 = Ui.Get<ToolStripMenuItem>(f, "toolStripMenuItem_图纸视图旋转");
                 foreach (object o in new object[] { 视图1, 位(视图1, 100, 0), 位(视图1, 0, 0) })
                     Picker.Queue.Enqueue(o);
                 菜单.PerformClick();
