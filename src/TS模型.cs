@@ -98,23 +98,23 @@ namespace ZENRERIX
         {
             // This builds a fixed filter: part name BEAM1, BEAM2 or BEAM3, and a comment
             // containing "test". It is written into the model's attributes folder.
-            Tekla.Structures.Filtering.Categories.PartFilterExpressions.Name Propertyname = new Tekla.Structures.Filtering.Categories.PartFilterExpressions.Name();
-            StringConstantFilterExpression Stringconstantfilterexpression1 = new StringConstantFilterExpression("BEAM1");
-            StringConstantFilterExpression Stringconstantfilterexpression2 = new StringConstantFilterExpression("BEAM2");
-            StringConstantFilterExpression Stringconstantfilterexpression3 = new StringConstantFilterExpression("BEAM3");
-            Tekla.Structures.Filtering.Categories.PartFilterExpressions.CustomString Customstring = new Tekla.Structures.Filtering.Categories.PartFilterExpressions.CustomString("Comment");
-            StringConstantFilterExpression Stringconstantfilterexpression = new StringConstantFilterExpression("test");
-            BinaryFilterExpression Binaryfilterexpression1 = new BinaryFilterExpression(Propertyname, StringOperatorType.IS_EQUAL, Stringconstantfilterexpression1);
-            BinaryFilterExpression Binaryfilterexpression2 = new BinaryFilterExpression(Propertyname, StringOperatorType.IS_EQUAL, Stringconstantfilterexpression2);
-            BinaryFilterExpression Binaryfilterexpression3 = new BinaryFilterExpression(Propertyname, StringOperatorType.IS_EQUAL, Stringconstantfilterexpression3);
-            BinaryFilterExpression Binaryfilterexpression = new BinaryFilterExpression(Customstring, StringOperatorType.CONTAINS, Stringconstantfilterexpression);
-            BinaryFilterExpressionCollection Binaryfilterexpressioncollection = new BinaryFilterExpressionCollection();
-            Binaryfilterexpressioncollection.Add(new BinaryFilterExpressionItem(Binaryfilterexpression1, BinaryFilterOperatorType.BOOLEAN_OR));
-            Binaryfilterexpressioncollection.Add(new BinaryFilterExpressionItem(Binaryfilterexpression2, BinaryFilterOperatorType.BOOLEAN_OR));
-            Binaryfilterexpressioncollection.Add(new BinaryFilterExpressionItem(Binaryfilterexpression3, BinaryFilterOperatorType.BOOLEAN_OR));
-            Binaryfilterexpressioncollection.Add(new BinaryFilterExpressionItem(Binaryfilterexpression));
+            Tekla.Structures.Filtering.Categories.PartFilterExpressions.Name 名称属性 = new Tekla.Structures.Filtering.Categories.PartFilterExpressions.Name();
+            StringConstantFilterExpression 名称值1 = new StringConstantFilterExpression("BEAM1");
+            StringConstantFilterExpression 名称值2 = new StringConstantFilterExpression("BEAM2");
+            StringConstantFilterExpression 名称值3 = new StringConstantFilterExpression("BEAM3");
+            Tekla.Structures.Filtering.Categories.PartFilterExpressions.CustomString 备注属性 = new Tekla.Structures.Filtering.Categories.PartFilterExpressions.CustomString("Comment");
+            StringConstantFilterExpression 备注值 = new StringConstantFilterExpression("test");
+            BinaryFilterExpression 名称条件1 = new BinaryFilterExpression(名称属性, StringOperatorType.IS_EQUAL, 名称值1);
+            BinaryFilterExpression 名称条件2 = new BinaryFilterExpression(名称属性, StringOperatorType.IS_EQUAL, 名称值2);
+            BinaryFilterExpression 名称条件3 = new BinaryFilterExpression(名称属性, StringOperatorType.IS_EQUAL, 名称值3);
+            BinaryFilterExpression 备注条件 = new BinaryFilterExpression(备注属性, StringOperatorType.CONTAINS, 备注值);
+            BinaryFilterExpressionCollection 条件集 = new BinaryFilterExpressionCollection();
+            条件集.Add(new BinaryFilterExpressionItem(名称条件1, BinaryFilterOperatorType.BOOLEAN_OR));
+            条件集.Add(new BinaryFilterExpressionItem(名称条件2, BinaryFilterOperatorType.BOOLEAN_OR));
+            条件集.Add(new BinaryFilterExpressionItem(名称条件3, BinaryFilterOperatorType.BOOLEAN_OR));
+            条件集.Add(new BinaryFilterExpressionItem(备注条件));
             string destPath = new Model().GetInfo().ModelPath + @"\attributes\ffff";
-            Filter filter = new Filter(Binaryfilterexpressioncollection);
+            Filter filter = new Filter(条件集);
             filter.CreateFile(FilterExpressionFileType.OBJECT_GROUP_SELECTION, destPath);
         }
         #region 选择对象
