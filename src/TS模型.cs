@@ -2054,8 +2054,8 @@ namespace ZENRERIX
         {
             if (移动组件)
             {
-                ModelObjectEnumerator Detail1 = 零件1.GetComponents();
-                foreach (BaseComponent Component in Detail1)
+                ModelObjectEnumerator 组件集 = 零件1.GetComponents();
+                foreach (BaseComponent Component in 组件集)
                 {
                     // Only fittings that are not inside a component are rewired. Those owned by a
                     // component are recreated by that component.
@@ -2063,21 +2063,21 @@ namespace ZENRERIX
                     {
                         if (Component is Detail)
                         {
-                            Detail la2 = Component as Detail;
-                            la2.SetPrimaryObject(零件2);
-                            la2.Modify();
+                            Detail 细部 = Component as Detail;
+                            细部.SetPrimaryObject(零件2);
+                            细部.Modify();
                         }
                         else if (Component is Connection)
                         {
-                            Connection la2 = Component as Connection;
+                            Connection 节点 = Component as Connection;
                             // Primary and secondary inputs are swapped from the old part to the
                             // new one wherever the old part appears. Other inputs are left as they
                             // are.
-                            if (la2.GetPrimaryObject().Equals(零件1))
+                            if (节点.GetPrimaryObject().Equals(零件1))
                             {
-                                la2.SetPrimaryObject(零件2);
+                                节点.SetPrimaryObject(零件2);
                             }
-                            ArrayList secondary = la2.GetSecondaryObjects();
+                            ArrayList secondary = 节点.GetSecondaryObjects();
                             ArrayList secondaryobjects = new ArrayList();
                             foreach (ModelObject modelobject in secondary)
                             {
@@ -2090,38 +2090,38 @@ namespace ZENRERIX
                                     secondaryobjects.Add(modelobject);
                                 }
                             }
-                            la2.SetSecondaryObjects(secondaryobjects);
-                            la2.Modify();
+                            节点.SetSecondaryObjects(secondaryobjects);
+                            节点.Modify();
                         }
                         else if (Component is Tekla.Structures.Model.Component)
                         {
-                            Tekla.Structures.Model.Component la2 = Component as Tekla.Structures.Model.Component;
-                            ComponentInput Componentinput1 = la2.GetComponentInput();
-                            ComponentInput Componentinput2 = new ComponentInput();
-                            IEnumerator componentinput = Componentinput1.GetEnumerator();
-                            while (componentinput.MoveNext())
+                            Tekla.Structures.Model.Component 组件 = Component as Tekla.Structures.Model.Component;
+                            ComponentInput 原输入 = 组件.GetComponentInput();
+                            ComponentInput 新输入 = new ComponentInput();
+                            IEnumerator 输入枚举 = 原输入.GetEnumerator();
+                            while (输入枚举.MoveNext())
                             {
-                                Tekla.Structures.Model.ModelObject la1 = componentinput.Current as Tekla.Structures.Model.ModelObject;
-                                if (la1.Equals(零件1))
+                                Tekla.Structures.Model.ModelObject 输入对象 = 输入枚举.Current as Tekla.Structures.Model.ModelObject;
+                                if (输入对象.Equals(零件1))
                                 {
-                                    Componentinput2.AddInputObject(零件2);
+                                    新输入.AddInputObject(零件2);
                                 }
                                 else
                                 {
-                                    Componentinput2.AddInputObject(la1);
+                                    新输入.AddInputObject(输入对象);
                                 }
                             }
-                            la2.SetComponentInput(Componentinput2);
-                            la2.Modify();
+                            组件.SetComponentInput(新输入);
+                            组件.Modify();
                         }
                         else if (Component is Seam)
                         {
-                            Seam la2 = Component as Seam;
-                            if (la2.GetPrimaryObject().Equals(零件1))
+                            Seam 接缝 = Component as Seam;
+                            if (接缝.GetPrimaryObject().Equals(零件1))
                             {
-                                la2.SetPrimaryObject(零件2);
+                                接缝.SetPrimaryObject(零件2);
                             }
-                            ArrayList secondary = la2.GetSecondaryObjects();
+                            ArrayList secondary = 接缝.GetSecondaryObjects();
                             ArrayList secondaryobjects = new ArrayList();
                             foreach (ModelObject modelobject in secondary)
                             {
@@ -2134,16 +2134,16 @@ namespace ZENRERIX
                                     secondaryobjects.Add(modelobject);
                                 }
                             }
-                            la2.SetSecondaryObjects(secondaryobjects);
-                            la2.Modify();
+                            接缝.SetSecondaryObjects(secondaryobjects);
+                            接缝.Modify();
                         }
                     }
                 }
             }
             if (移动螺栓)
             {
-                ModelObjectEnumerator Bolt1 = 零件1.GetBolts();
-                foreach (BoltGroup boltgroup in Bolt1)
+                ModelObjectEnumerator 螺栓组集 = 零件1.GetBolts();
+                foreach (BoltGroup boltgroup in 螺栓组集)
                 {
                     if (boltgroup.GetFatherComponent() == null)
                     {
@@ -2171,8 +2171,8 @@ namespace ZENRERIX
             }
             if (移动焊缝)
             {
-                ModelObjectEnumerator Weld1 = 零件1.GetWelds();
-                foreach (Weld weld in Weld1)
+                ModelObjectEnumerator 焊缝集 = 零件1.GetWelds();
+                foreach (Weld weld in 焊缝集)
                 {
                     if (weld.GetFatherComponent() == null)
                     {
@@ -2191,14 +2191,14 @@ namespace ZENRERIX
             }
             if (移动切割)
             {
-                ModelObjectEnumerator Boolean1 = 零件1.GetBooleans();
-                foreach (Tekla.Structures.Model.Boolean boolean1 in Boolean1)
+                ModelObjectEnumerator 切割集 = 零件1.GetBooleans();
+                foreach (Tekla.Structures.Model.Boolean 切割 in 切割集)
                 {
-                    if (boolean1.GetFatherComponent() == null)
+                    if (切割.GetFatherComponent() == null)
                     {
                         // A cut follows its father. Re-parenting it moves the cut to the new part.
-                        boolean1.Father = 零件2;
-                        boolean1.Modify();
+                        切割.Father = 零件2;
+                        切割.Modify();
                     }
                 }
             }
@@ -2212,25 +2212,25 @@ namespace ZENRERIX
             // fitting is made on the target and the original stays on the source.
             if (复制组件)
             {
-                ModelObjectEnumerator detail1 = 零件1.GetComponents();
-                foreach (BaseComponent component in detail1)
+                ModelObjectEnumerator 组件集 = 零件1.GetComponents();
+                foreach (BaseComponent component in 组件集)
                 {
                     if (component.GetFatherComponent() == null)
                     {
                         if (component is Detail)
                         {
-                            Detail la2 = component as Detail;
-                            la2.SetPrimaryObject(零件2);
-                            la2.Insert();
+                            Detail 细部 = component as Detail;
+                            细部.SetPrimaryObject(零件2);
+                            细部.Insert();
                         }
                         else if (component is Connection)
                         {
-                            Connection la2 = component as Connection;
-                            if (la2.GetPrimaryObject().Equals(零件1))
+                            Connection 节点 = component as Connection;
+                            if (节点.GetPrimaryObject().Equals(零件1))
                             {
-                                la2.SetPrimaryObject(零件2);
+                                节点.SetPrimaryObject(零件2);
                             }
-                            ArrayList secondary = la2.GetSecondaryObjects();
+                            ArrayList secondary = 节点.GetSecondaryObjects();
                             ArrayList secondaryobjects = new ArrayList();
                             foreach (ModelObject modelobject in secondary)
                             {
@@ -2243,38 +2243,38 @@ namespace ZENRERIX
                                     secondaryobjects.Add(modelobject);
                                 }
                             }
-                            la2.SetSecondaryObjects(secondaryobjects);
-                            la2.Insert();
+                            节点.SetSecondaryObjects(secondaryobjects);
+                            节点.Insert();
                         }
                         else if (component is Tekla.Structures.Model.Component)
                         {
-                            Tekla.Structures.Model.Component la2 = component as Tekla.Structures.Model.Component;
-                            ComponentInput Componentinput1 = la2.GetComponentInput();
-                            ComponentInput Componentinput2 = new ComponentInput();
-                            IEnumerator componentinput = Componentinput1.GetEnumerator();
-                            while (componentinput.MoveNext())
+                            Tekla.Structures.Model.Component 组件 = component as Tekla.Structures.Model.Component;
+                            ComponentInput 原输入 = 组件.GetComponentInput();
+                            ComponentInput 新输入 = new ComponentInput();
+                            IEnumerator 输入枚举 = 原输入.GetEnumerator();
+                            while (输入枚举.MoveNext())
                             {
-                                Tekla.Structures.Model.ModelObject la1 = componentinput.Current as Tekla.Structures.Model.ModelObject;
-                                if (la1.Equals(零件1))
+                                Tekla.Structures.Model.ModelObject 输入对象 = 输入枚举.Current as Tekla.Structures.Model.ModelObject;
+                                if (输入对象.Equals(零件1))
                                 {
-                                    Componentinput2.AddInputObject(零件2);
+                                    新输入.AddInputObject(零件2);
                                 }
                                 else
                                 {
-                                    Componentinput2.AddInputObject(la1);
+                                    新输入.AddInputObject(输入对象);
                                 }
                             }
-                            la2.SetComponentInput(Componentinput2);
-                            la2.Insert();
+                            组件.SetComponentInput(新输入);
+                            组件.Insert();
                         }
                         else if (component is Seam)
                         {
-                            Seam la2 = component as Seam;
-                            if (la2.GetPrimaryObject().Equals(零件1))
+                            Seam 接缝 = component as Seam;
+                            if (接缝.GetPrimaryObject().Equals(零件1))
                             {
-                                la2.SetPrimaryObject(零件2);
+                                接缝.SetPrimaryObject(零件2);
                             }
-                            ArrayList secondary = la2.GetSecondaryObjects();
+                            ArrayList secondary = 接缝.GetSecondaryObjects();
                             ArrayList secondaryobjects = new ArrayList();
                             foreach (ModelObject modelobject in secondary)
                             {
@@ -2287,16 +2287,16 @@ namespace ZENRERIX
                                     secondaryobjects.Add(modelobject);
                                 }
                             }
-                            la2.SetSecondaryObjects(secondaryobjects);
-                            la2.Insert();
+                            接缝.SetSecondaryObjects(secondaryobjects);
+                            接缝.Insert();
                         }
                     }
                 }
             }
             if (复制螺栓)
             {
-                ModelObjectEnumerator bolt1 = 零件1.GetBolts();
-                foreach (BoltGroup boltgroup in bolt1)
+                ModelObjectEnumerator 螺栓组集 = 零件1.GetBolts();
+                foreach (BoltGroup boltgroup in 螺栓组集)
                 {
                     if (boltgroup.GetFatherComponent() == null)
                     {
@@ -2322,8 +2322,8 @@ namespace ZENRERIX
             }
             if (复制焊缝)
             {
-                ModelObjectEnumerator weld1 = 零件1.GetWelds();
-                foreach (Weld weld in weld1)
+                ModelObjectEnumerator 焊缝集 = 零件1.GetWelds();
+                foreach (Weld weld in 焊缝集)
                 {
                     if (weld.GetFatherComponent() == null)
                     {
@@ -2341,13 +2341,13 @@ namespace ZENRERIX
             }
             if (复制切割)
             {
-                ModelObjectEnumerator boolean1 = 零件1.GetBooleans();
-                foreach (Tekla.Structures.Model.Boolean boolean2 in boolean1)
+                ModelObjectEnumerator 切割集 = 零件1.GetBooleans();
+                foreach (Tekla.Structures.Model.Boolean 切割 in 切割集)
                 {
-                    if (boolean2.GetFatherComponent() == null)
+                    if (切割.GetFatherComponent() == null)
                     {
-                        boolean2.Father = 零件2;
-                        boolean2.Insert();
+                        切割.Father = 零件2;
+                        切割.Insert();
                     }
                 }
             }
