@@ -2863,27 +2863,27 @@ namespace ZENRERIX
         {
             // A null system stands for the current work plane. The point goes first to global
             // coordinates, then into the new system's local ones.
-            TransformationPlane 原坐标系ytp;
+            TransformationPlane 原平面;
             if (原坐标系 == null)
             {
-                原坐标系ytp = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane();
+                原平面 = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane();
             }
             else
             {
-                原坐标系ytp = new TransformationPlane(原坐标系);
+                原平面 = new TransformationPlane(原坐标系);
             }
-            TransformationPlane 新坐标系ytp;
+            TransformationPlane 新平面;
             if (新坐标系 == null)
             {
-                新坐标系ytp = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane();
+                新平面 = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane();
             }
             else
             {
-                新坐标系ytp = new TransformationPlane(新坐标系);
+                新平面 = new TransformationPlane(新坐标系);
             }
             Point 点 = new Point(轮廓点.X, 轮廓点.Y, 轮廓点.Z);
-            点 = 原坐标系ytp.TransformationMatrixToGlobal.Transform(点);
-            点 = 新坐标系ytp.TransformationMatrixToLocal.Transform(点);
+            点 = 原平面.TransformationMatrixToGlobal.Transform(点);
+            点 = 新平面.TransformationMatrixToLocal.Transform(点);
             // The chamfer object is carried over unchanged, so a converted contour keeps its
             // corner shapes.
             ContourPoint 新轮廓点 = new ContourPoint(点, 轮廓点.Chamfer);
@@ -2912,27 +2912,27 @@ namespace ZENRERIX
             {
                 return null;
             }
-            TransformationPlane 原坐标系ytp;
+            TransformationPlane 原平面;
             if (原坐标系 == null)
             {
-                原坐标系ytp = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane();
+                原平面 = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane();
             }
             else
             {
-                原坐标系ytp = new TransformationPlane(原坐标系);
+                原平面 = new TransformationPlane(原坐标系);
             }
-            TransformationPlane 新坐标系ytp;
+            TransformationPlane 新平面;
             if (新坐标系 == null)
             {
-                新坐标系ytp = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane();
+                新平面 = new Model().GetWorkPlaneHandler().GetCurrentTransformationPlane();
             }
             else
             {
-                新坐标系ytp = new TransformationPlane(新坐标系);
+                新平面 = new TransformationPlane(新坐标系);
             }
             Point 新点 = new Point(点.X, 点.Y, 点.Z);
-            新点 = 原坐标系ytp.TransformationMatrixToGlobal.Transform(新点);
-            新点 = 新坐标系ytp.TransformationMatrixToLocal.Transform(新点);
+            新点 = 原平面.TransformationMatrixToGlobal.Transform(新点);
+            新点 = 新平面.TransformationMatrixToLocal.Transform(新点);
             return 新点;
         }
         /// <summary>
@@ -3576,21 +3576,21 @@ namespace ZENRERIX
         /// </summary>
         public static string[] 取属性文件名称列表(string 匹配文本)
         {
-            List<string> List = new List<string>();
-            List<string> Folder = Tekla.Structures.Dialog.UIControls.EnvironmentFiles.GetStandardPropertyFileDirectories();
+            List<string> 文件列表 = new List<string>();
+            List<string> 目录列表 = Tekla.Structures.Dialog.UIControls.EnvironmentFiles.GetStandardPropertyFileDirectories();
             List<string> 名称列表;
-            foreach (string 目录 in Folder)
+            foreach (string 目录 in 目录列表)
             {
                 try
                 {
                     // Directories that cannot be read are skipped. Names are returned without
                     // extension, and the same name in several directories appears more than once.
-                    List.AddRange(new List<string>(Directory.GetFiles(目录, 匹配文本)));
+                    文件列表.AddRange(new List<string>(Directory.GetFiles(目录, 匹配文本)));
                 }
                 catch { }
             }
             名称列表 = new List<string>();
-            foreach (string 文件 in List)
+            foreach (string 文件 in 文件列表)
             {
                 名称列表.Add(Path.GetFileNameWithoutExtension(文件));
             }
