@@ -126,8 +126,7 @@ namespace ZENRERIX
         {
             try
             {
-                Point 选择点 = new Picker().PickPoint(提示);
-                return new UPoint(选择点);
+                return new UPoint(new Picker().PickPoint(提示));
             }
             catch
             {
@@ -372,8 +371,7 @@ namespace ZENRERIX
             }
             try
             {
-                ModelObject 选择对象 = new Picker().PickObject(操作, 提示);
-                return 选择对象;
+                return new Picker().PickObject(操作, 提示);
             }
             catch
             {
@@ -533,8 +531,7 @@ namespace ZENRERIX
         /// <returns>应打开Tekla后才能使用</returns>
         public static void 选中对象(Identifier ID)
         {
-            ModelObject 选择对象 = new Model().SelectModelObject(ID);
-            选中对象(选择对象);
+            选中对象(new Model().SelectModelObject(ID));
         }
         /// <summary>
         /// 模型中选中对象
@@ -2886,8 +2883,7 @@ namespace ZENRERIX
             点 = 新平面.TransformationMatrixToLocal.Transform(点);
             // The chamfer object is carried over unchanged, so a converted contour keeps its
             // corner shapes.
-            ContourPoint 新轮廓点 = new ContourPoint(点, 轮廓点.Chamfer);
-            return 新轮廓点;
+            return new ContourPoint(点, 轮廓点.Chamfer);
         }
         /// <summary>
         /// 轮廓点集坐标转换，坐标系为指定坐标系(仅仅只是旋转坐标系)
@@ -3511,8 +3507,7 @@ namespace ZENRERIX
             ArrayList 轮廓点集 = new ArrayList();
             foreach (Point 点 in 点集)
             {
-                ContourPoint 轮廓点 = new ContourPoint(new Point(点.X, 点.Y, 点.Z), new Chamfer());
-                轮廓点集.Add(轮廓点);
+                轮廓点集.Add(new ContourPoint(new Point(点.X, 点.Y, 点.Z), new Chamfer()));
             }
             return 轮廓点集;
         }
