@@ -131,15 +131,15 @@ namespace ZENRERIX
         /// </summary>
         public static ModelObject 模型对象到图纸模型对象(Tekla.Structures.Drawing.Drawing 图纸, Tekla.Structures.Model.ModelObject 模型对象)
         {
-            DrawingObjectEnumerator No = 图纸.GetSheet().GetAllObjects();
-            while (No.MoveNext())
+            DrawingObjectEnumerator 图形对象集合 = 图纸.GetSheet().GetAllObjects();
+            while (图形对象集合.MoveNext())
             {
-                if (No.Current is ModelObject)
+                if (图形对象集合.Current is ModelObject)
                 {
-                    ModelObject My = No.Current as ModelObject;
-                    if (My.ModelIdentifier.ID == 模型对象.Identifier.ID)
+                    ModelObject 图形对象 = 图形对象集合.Current as ModelObject;
+                    if (图形对象.ModelIdentifier.ID == 模型对象.Identifier.ID)
                     {
-                        return My;
+                        return 图形对象;
                     }
                 }
             }
@@ -183,7 +183,7 @@ namespace ZENRERIX
             {
                 return 标记属性;
             }
-            FontAttributes Font1 = new FontAttributes(DrawingColors.Color7, 2.5, "仿宋", false, true);
+            FontAttributes 字体 = new FontAttributes(DrawingColors.Color7, 2.5, "仿宋", false, true);
             foreach (string 名称 in 零件标记名称集合)
             {
                 PropertyElement 属性项 = null;
@@ -213,12 +213,12 @@ namespace ZENRERIX
                 }
                 if (属性项 != null)
                 {
-                    属性项.Font = Font1;
+                    属性项.Font = 字体;
                     标记属性.Content.Add(属性项);
                 }
                 else
                 {
-                    标记属性.Content.Add(new TextElement(名称.Replace("#",""), Font1));
+                    标记属性.Content.Add(new TextElement(名称.Replace("#",""), 字体));
                 }
             }
             return 标记属性;
@@ -250,7 +250,7 @@ namespace ZENRERIX
             {
                 return 标记属性;
             }
-            FontAttributes Font1 = new FontAttributes(DrawingColors.Color5, 2.5, "仿宋", false, true);
+            FontAttributes 字体 = new FontAttributes(DrawingColors.Color5, 2.5, "仿宋", false, true);
             foreach (string 名称 in 螺栓标记名称集合)
             {
                 PropertyElement 属性项 = null;
@@ -272,12 +272,12 @@ namespace ZENRERIX
                 }
                 if (属性项 != null)
                 {
-                    属性项.Font = Font1;
+                    属性项.Font = 字体;
                     标记属性.Content.Add(属性项);
                 }
                 else
                 {
-                    标记属性.Content.Add(new TextElement(名称.Replace("#", ""), Font1));
+                    标记属性.Content.Add(new TextElement(名称.Replace("#", ""), 字体));
                 }
             }
             return 标记属性;
@@ -471,7 +471,7 @@ namespace ZENRERIX
             视图标记属性.TagAlignment = TextAlignment.Center;
             视图标记属性.Location = 位置;
             视图标记属性.TagContent.Clear();
-            FontAttributes Font1 = new FontAttributes(DrawingColors.Color7, 2.5, "仿宋", false, true);
+            FontAttributes 字体 = new FontAttributes(DrawingColors.Color7, 2.5, "仿宋", false, true);
             if (标记名称集合 == null)
             {
                 return 视图标记属性;
@@ -501,12 +501,12 @@ namespace ZENRERIX
                 }
                 if (属性项 != null)
                 {
-                    属性项.Font = Font1;
+                    属性项.Font = 字体;
                     视图标记属性.TagContent.Add(属性项);
                 }
                 else
                 {
-                    视图标记属性.TagContent.Add(new TextElement(名称.Replace("#", ""), Font1));
+                    视图标记属性.TagContent.Add(new TextElement(名称.Replace("#", ""), 字体));
                 }
             }
             return 视图标记属性;
@@ -698,8 +698,7 @@ namespace ZENRERIX
             // (0,-100000,0), so the dimension is drawn below. Only the first and last points
             // decide the direction. If they coincide, the vector is zero.
             Vector 方向 = new Vector(终点.X - 起点.X,终点.Y - 起点.Y, 0).Cross(new Vector(0, 0, 1000));
-            StraightDimensionSet 尺寸组 = 创建尺寸(视图, 尺寸点集, 方向, 距离, 相对点);
-            return 尺寸组;
+            return 创建尺寸(视图, 尺寸点集, 方向, 距离, 相对点);
         }
 
         public static StraightDimensionSet 创建两点尺寸(ViewBase 视图,Point 起点,Point 终点,Vector 方向,double 距离,Point 相对点 = null)
@@ -707,8 +706,7 @@ namespace ZENRERIX
             PointList 点集 = new PointList();
             点集.Add(起点);
             点集.Add(终点);
-            StraightDimensionSet 尺寸组 = 创建尺寸(视图, 点集, 方向, 距离, 相对点);
-            return 尺寸组;
+            return 创建尺寸(视图, 点集, 方向, 距离, 相对点);
         }
 
         public static StraightDimensionSet 创建两点自由尺寸(ViewBase 视图, Point 起点, Point 终点, double 距离, Point 相对点 = null)
@@ -719,8 +717,7 @@ namespace ZENRERIX
             // This uses the same clockwise perpendicular as 创建自由尺寸. Swapping 起点 and 终点 moves the
             // dimension to the other side.
             Vector 方向 = new Vector(终点.X - 起点.X, 终点.Y - 起点.Y, 0).Cross(new Vector(0, 0, 1000));
-            StraightDimensionSet 尺寸组 = 创建尺寸(视图, 点集, 方向, 距离, 相对点);
-            return 尺寸组;
+            return 创建尺寸(视图, 点集, 方向, 距离, 相对点);
         }
 
         /// <summary>
