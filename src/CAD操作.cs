@@ -149,13 +149,13 @@ namespace ZENRERIX
         // 置提示
         public static void 置提示(string 提示)
         {
-            AcadUtility acad = 取实用工具();
-            if (acad == null)
+            AcadUtility acadUtility = 取实用工具();
+            if (acadUtility == null)
                 return;
 
             try
             {
-                acad.Prompt(提示);
+                acadUtility.Prompt(提示);
             }
             catch { }
         }
@@ -171,8 +171,8 @@ namespace ZENRERIX
         {
             // Mode 1 keeps picking until the user ends the pick. Any other value returns after the
             // first pass, with at most one point.
-            AcadUtility acad = 取实用工具();
-            if (acad == null)
+            AcadUtility acadUtility = 取实用工具();
+            if (acadUtility == null)
                 return null;
             if (提示 == null)
             {
@@ -195,12 +195,12 @@ namespace ZENRERIX
                     // the base point, so AutoCAD rubber-bands from it.
                     if (参考点 != null)
                         点 = new UPoint((double[])
-                            acad.GetPoint(点坐标转换(参考点,
+                            acadUtility.GetPoint(点坐标转换(参考点,
                                 AcCoordinateSystem.acUCS,
                                 AcCoordinateSystem.acWorld).To3dDouble(), 提示));
                     else
                         点 = new UPoint((double[])
-                            acad.GetPoint(Type.Missing, 提示));
+                            acadUtility.GetPoint(Type.Missing, 提示));
                 }
                 catch
                 {
@@ -261,8 +261,8 @@ namespace ZENRERIX
 
             ArrayList 选择对象集 = new ArrayList();
 
-            AcadSelectionSets 选择集 = 取选择集集();
-            if (选择集 == null)
+            AcadSelectionSets 选择集集 = 取选择集集();
+            if (选择集集 == null)
                 return 选择对象集;
 
             //循环次数少，就会重复使用选择集，不会在图形中生成大量无用的选择集
@@ -275,14 +275,14 @@ namespace ZENRERIX
             {
                 // Deletes any leftover set with this name first, because Add fails on a name that
                 // already exists. The catch covers the normal case where no such set exists.
-                AcadSelectionSet s = (AcadSelectionSet)选择集.Item(
+                AcadSelectionSet s = 选择集集.Item(
                     "选择集" + 选择集命名序号.ToString());
                 s.Delete();
             }
             catch { }
 
             AcadSelectionSet 记忆选择集
-                 = 选择集.Add("选择集" + 选择集命名序号.ToString());
+                 = 选择集集.Add("选择集" + 选择集命名序号.ToString());
 
             // Both filter arrays must be given, or the selection is unfiltered. The arrays must be
             // the same length and pair up position by position.
@@ -334,24 +334,24 @@ namespace ZENRERIX
         // 拾取一个文本
         public static string 拾取一个文本()
         {
-            ArrayList 选线结果 = 选择文本();
-            if (选线结果.Count == 0)
+            ArrayList 选择结果 = 选择文本();
+            if (选择结果.Count == 0)
                 return "";
 
             try
             {
                 // Only the last selected object is read. Types other than MText or Text give an
                 // empty string.
-                if (选线结果[选线结果.Count - 1] is AcadMText)
+                if (选择结果[选择结果.Count - 1] is AcadMText)
                 {
                     AcadMText acadObject
-                        = (AcadMText)选线结果[选线结果.Count - 1];
+                        = (AcadMText)选择结果[选择结果.Count - 1];
                     return acadObject.TextString;
                 }
-                else if (选线结果[选线结果.Count - 1] is AcadText)
+                else if (选择结果[选择结果.Count - 1] is AcadText)
                 {
                     AcadText acadObject
-                        = (AcadText)选线结果[选线结果.Count - 1];
+                        = (AcadText)选择结果[选择结果.Count - 1];
                     return acadObject.TextString;
                 }
                 else
@@ -389,21 +389,21 @@ namespace ZENRERIX
         // 取文本
         public static List<string> 取文本(ArrayList 选择集)
         {
-            List<string> 字符串 = new List<string>();
+            List<string> 文本列表 = new List<string>();
             // Objects that are neither MText nor Text are skipped, so the result can be shorter
             // than the selection.
             for (int i = 1; i <= 选择集.Count; i++)
             {
                 if (选择集[i - 1] is AcadMText)
                 {
-                    字符串.Add(((AcadMText)选择集[i - 1]).TextString);
+                    文本列表.Add(((AcadMText)选择集[i - 1]).TextString);
                 }
                 else if (选择集[i - 1] is AcadText)
                 {
-                    字符串.Add(((AcadText)选择集[i - 1]).TextString);
+                    文本列表.Add(((AcadText)选择集[i - 1]).TextString);
                 }
             }
-            return 字符串;
+            return 文本列表;
         }
 
         // 创建直线
