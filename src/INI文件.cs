@@ -265,45 +265,45 @@ namespace ZENRERIX
 		public static bool 写配置项(string 节名,string 配置项名,string 值,string 文件路径)
 		{
 			
-			string a="";
+			string 转义节名="";
 			if (节名==null)
 			{
 				return false;
 			}
 			else 
 			{
-				a=节名.Replace("\r\n","#换行符");
-				a=a.Replace("[","#左中括号");
-				a=a.Replace("]","#右中括号");
+				转义节名=节名.Replace("\r\n","#换行符");
+				转义节名=转义节名.Replace("[","#左中括号");
+				转义节名=转义节名.Replace("]","#右中括号");
 			}
-			string b="";
+			string 转义配置项名="";
 			if (配置项名==null)
 			{
-				b=null;
+				转义配置项名=null;
 			}
 			else 
 			{
-				b=配置项名.Replace("\r\n","#换行符");
-				b=b.Replace("[","#左中括号");
-				b=b.Replace("]","#右中括号");
+				转义配置项名=配置项名.Replace("\r\n","#换行符");
+				转义配置项名=转义配置项名.Replace("[","#左中括号");
+				转义配置项名=转义配置项名.Replace("]","#右中括号");
 			}
 			
-			string c="";
+			string 转义值="";
 			if (值==null)
 			{
-				c=null;
+				转义值=null;
 			}
 			else 
 			{
-				c=值.Replace("\r\n","#换行符");
-				c=c.Replace("[","#左中括号");
-				c=c.Replace("]","#右中括号");
+				转义值=值.Replace("\r\n","#换行符");
+				转义值=转义值.Replace("[","#左中括号");
+				转义值=转义值.Replace("]","#右中括号");
 			}
 			
 			
 			// WritePrivateProfileString returns nonzero on success. A null key deletes the
 			// section, and a null value deletes the key.
-			return WritePrivateProfileString(a,b,c,文件路径)!=0;
+			return WritePrivateProfileString(转义节名,转义配置项名,转义值,文件路径)!=0;
 		}
 		
 		/// <summary>
@@ -319,32 +319,32 @@ namespace ZENRERIX
 			// Returns null, not the default value, whenever Program.allow is false.
 			if (!Program.allow)
             return null;
-		string a="";
+		string 转义节名="";
 		if (节名==null)
 		{
 			return 默认值;
 		}
 		else 
 		{
-			a=节名.Replace("\r\n","#换行符");
-			a=a.Replace("[","#左中括号");
-			a=a.Replace("]","#右中括号");
+			转义节名=节名.Replace("\r\n","#换行符");
+			转义节名=转义节名.Replace("[","#左中括号");
+			转义节名=转义节名.Replace("]","#右中括号");
 		}
-		string b="";
+		string 转义配置项名="";
 		if (配置项名==null)
 		{
 			return 默认值;
 		}
 		else 
 		{
-			b=配置项名.Replace("\r\n","#换行符");
-			b=b.Replace("[","#左中括号");
-			b=b.Replace("]","#右中括号");
+			转义配置项名=配置项名.Replace("\r\n","#换行符");
+			转义配置项名=转义配置项名.Replace("[","#左中括号");
+			转义配置项名=转义配置项名.Replace("]","#右中括号");
 		}
 		
 		
 		StringBuilder sb=new StringBuilder(256);
-		GetPrivateProfileString(a,b,默认值,sb,256,文件路径);
+		GetPrivateProfileString(转义节名,转义配置项名,默认值,sb,256,文件路径);
 		string str=sb.ToString().Replace("#换行符","\r\n");
 		str=str.Replace("#左中括号","[");
 		str=str.Replace("#右中括号","]");
