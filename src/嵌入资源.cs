@@ -19,8 +19,7 @@ namespace ZENRERIX
 			Assembly exe文件=Assembly.GetExecutingAssembly();
 		    // The resource name is this assembly's name plus the given dotted path. The result is
 		    // null when no such resource exists.
-		    Stream 资源文件 = exe文件.GetManifestResourceStream(exe文件.GetName().Name+"."+资源路径); 
-		    return 资源文件;
+		    return exe文件.GetManifestResourceStream(exe文件.GetName().Name+"."+资源路径); 
 		}
 		
 	}
