@@ -76,27 +76,27 @@ namespace ZENRERIX
         {
             CoordinateSystem 新坐标系 = 坐标系工作平面到全局(坐标系);
             Vector 垂直向量 = new Vector(0, 0, 1000);
-            CoordinateSystem 前视图坐标系 = new CoordinateSystem();
+            CoordinateSystem 顶视图坐标系 = new CoordinateSystem();
             if (新坐标系.AxisX.X == 0 && 新坐标系.AxisX.Y == 0 && 新坐标系.AxisX.Z > 0)//后视
             {
-                前视图坐标系.AxisX = 新坐标系.AxisX.Cross(新坐标系.AxisY) * -1;
-                前视图坐标系.AxisY = 新坐标系.AxisX;
+                顶视图坐标系.AxisX = 新坐标系.AxisX.Cross(新坐标系.AxisY) * -1;
+                顶视图坐标系.AxisY = 新坐标系.AxisX;
             }
             else if (新坐标系.AxisX.X == 0 && 新坐标系.AxisX.Y == 0 && 新坐标系.AxisX.Z < 0)//前视
             {
-                前视图坐标系.AxisX = 新坐标系.AxisX.Cross(新坐标系.AxisY);
-                前视图坐标系.AxisY = 新坐标系.AxisX * -1;
+                顶视图坐标系.AxisX = 新坐标系.AxisX.Cross(新坐标系.AxisY);
+                顶视图坐标系.AxisY = 新坐标系.AxisX * -1;
             }
             else if (新坐标系.AxisX.X != 0 && 新坐标系.AxisX.Y != 0 && 新坐标系.AxisX.Z != 0)//自定义视图方向
             {
-                前视图坐标系.AxisX = 新坐标系.AxisX.Cross(垂直向量).Cross(垂直向量) * -1;
-                前视图坐标系.AxisY = 新坐标系.AxisX.Cross(垂直向量);
+                顶视图坐标系.AxisX = 新坐标系.AxisX.Cross(垂直向量).Cross(垂直向量) * -1;
+                顶视图坐标系.AxisY = 新坐标系.AxisX.Cross(垂直向量);
             }
             else
             {
                 return 坐标系;
             }
-            return 前视图坐标系;
+            return 顶视图坐标系;
         }
         /// <summary>
         /// 右视图须在前视图以外的所有情况
@@ -105,32 +105,31 @@ namespace ZENRERIX
         {
             CoordinateSystem 新坐标系 = 坐标系工作平面到全局(坐标系);
             Vector 垂直向量 = new Vector(0, 0, 1000);
-            CoordinateSystem 前视图坐标系 = new CoordinateSystem();
+            CoordinateSystem 右视图坐标系 = new CoordinateSystem();
             if (新坐标系.AxisX.X == 0 && 新坐标系.AxisX.Y == 0 && 新坐标系.AxisX.Z > 0)//左视
             {
-                前视图坐标系.AxisX = 新坐标系.AxisY * -1;
-                前视图坐标系.AxisY = 新坐标系.AxisX.Cross(新坐标系.AxisY) * -1;
+                右视图坐标系.AxisX = 新坐标系.AxisY * -1;
+                右视图坐标系.AxisY = 新坐标系.AxisX.Cross(新坐标系.AxisY) * -1;
             }
             else if (新坐标系.AxisX.X == 0 && 新坐标系.AxisX.Y == 0 && 新坐标系.AxisX.Z < 0)//右视
             {
-                前视图坐标系.AxisX = 新坐标系.AxisY * -1;
-                前视图坐标系.AxisY = 新坐标系.AxisX.Cross(新坐标系.AxisY);
+                右视图坐标系.AxisX = 新坐标系.AxisY * -1;
+                右视图坐标系.AxisY = 新坐标系.AxisX.Cross(新坐标系.AxisY);
             }
             else if (新坐标系.AxisX.X != 0 && 新坐标系.AxisX.Y != 0 && 新坐标系.AxisX.Z != 0)//自定义视图方向
             {
-                前视图坐标系.AxisX = 新坐标系.AxisX.Cross(垂直向量);
-                前视图坐标系.AxisY = 垂直向量;
+                右视图坐标系.AxisX = 新坐标系.AxisX.Cross(垂直向量);
+                右视图坐标系.AxisY = 垂直向量;
             }
             else
             {
                 return 坐标系;
             }
-            return 前视图坐标系;
+            return 右视图坐标系;
         }
         public static CoordinateSystem 取局部前视图坐标系(CoordinateSystem 坐标系)
         {
-            CoordinateSystem 新坐标系 = 坐标系工作平面到全局(坐标系);
-            return 新坐标系;
+            return 坐标系工作平面到全局(坐标系);
         }
 
         public static CoordinateSystem 取局部顶视图坐标系(CoordinateSystem 坐标系)
