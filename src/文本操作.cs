@@ -635,7 +635,7 @@ namespace ZENRERIX
 		/// <returns>文本渲染后的尺寸（宽度和高度）</returns>
 		public static System.Drawing.SizeF 取尺寸 (System.Windows.Forms.Control 控件,string 文本)
 		{
-			return (System.Drawing.SizeF)System.Windows.Forms.TextRenderer.MeasureText (文本, 控件.Font);
+			return System.Windows.Forms.TextRenderer.MeasureText (文本, 控件.Font);
 		}
 
         /// <summary>
@@ -657,22 +657,22 @@ namespace ZENRERIX
             }
             else
             {
-                int charsPerLine2 = charsPerLine;
-                string str = 文本.Substring(0, charsPerLine);
+                int 已折字数 = charsPerLine;
+                string 结果 = 文本.Substring(0, charsPerLine);
                 while (true)
                 {
-                    if (charsPerLine >= (文本.Length - charsPerLine2))
+                    if (charsPerLine >= (文本.Length - 已折字数))
                     {
-                        str += "\r\n" + 文本.Substring(charsPerLine2, 文本.Length - charsPerLine2);
+                        结果 += "\r\n" + 文本.Substring(已折字数, 文本.Length - 已折字数);
                         break;
                     }
                     else
                     {
-                        str += "\r\n" + 文本.Substring(charsPerLine2, charsPerLine);
-                        charsPerLine2 += charsPerLine;
+                        结果 += "\r\n" + 文本.Substring(已折字数, charsPerLine);
+                        已折字数 += charsPerLine;
                     }
                 }
-                return str;
+                return 结果;
             }
         }
 
