@@ -76,11 +76,11 @@ namespace ZENRERIX
 				else
 				{
 					// Slope-intercept form. For example, (0,0)-(4,2) gives k=0.5 and b=0, so for
-					// the point (2,3) yy = 1-3 = -2.
+					// the point (2,3) y差 = 1-3 = -2.
 					double k=(y2-y1)/(x2-x1);
 					double b=y1-k*x1;
 					double y=k*x3+b;
-					double yy=y-y3;
+					double y差=y-y3;
 					
 
 					if(Math.Round(new ULine(new UPoint(线起点),new UPoint(线终点)).取距离(new UPoint(判断点)))<=精度)
@@ -94,9 +94,9 @@ namespace ZENRERIX
 							return -2;
 						}
 					}
-					else if(yy*(x2-x1)<0)
+					else if(y差*(x2-x1)<0)
 					{
-						// Reached when yy*(x2-x1) is negative. The factor (x2-x1) ties the side to
+						// Reached when y差*(x2-x1) is negative. The factor (x2-x1) ties the side to
 						// the direction of travel: (0,0)→(4,2) puts (2,3) on side 3, and
 						// (4,2)→(0,0) puts it on side 4.
 						return 3;
@@ -263,16 +263,16 @@ namespace ZENRERIX
             	// Returns the 1-based index i when the point is the start vertex of edge i, i+1
             	// when it is the end vertex, -i when it lies inside edge i, and 0 when it is on no
             	// edge. The first matching edge wins.
-            	int iLVL=取点在线段的位置(p1,p2,判断点,精度);
-            	if(iLVL==1)
+            	int 位置=取点在线段的位置(p1,p2,判断点,精度);
+            	if(位置==1)
             	{
             		return i;
             	}
-            	if(iLVL==2)
+            	if(位置==2)
             	{
             		return i+1;
             	}
-            	if(iLVL==-1)
+            	if(位置==-1)
             	{
             		return -i;
             	}
