@@ -23,9 +23,9 @@ namespace ZENRERIX
             else
             {
                 System.Collections.Generic.List<String> result = new System.Collections.Generic.List<string>();
-                foreach (double i in 数值数组)
+                foreach (double 值 in 数值数组)
                 {
-                    result.Add(i.ToString());
+                    result.Add(值.ToString());
                 }
                 return result.ToArray();
             }
@@ -46,9 +46,9 @@ namespace ZENRERIX
             else
             {
                 string txt = "";
-                foreach (double i in 数值数组)
+                foreach (double 值 in 数值数组)
                 {
-                    txt = txt + " " + i.ToString();
+                    txt = txt + " " + 值.ToString();
                 }
                 //去掉开头的空格
                 if (txt.Length > 0)
@@ -68,9 +68,9 @@ namespace ZENRERIX
 		public static string 数组到文本 (int[] 数值数组)
 		{
 			string txt = "";
-			foreach (int i in 数值数组)
+			foreach (int 值 in 数值数组)
 			{
-				txt = txt + " " + i.ToString();
+				txt = txt + " " + 值.ToString();
 			}
 			//去掉开头的空格
 			if (txt.Length > 0)
@@ -88,9 +88,9 @@ namespace ZENRERIX
 		public static double 取数组和 (double[] 数值数组)
 		{
 			double result = 0;
-			foreach(double i in 数值数组)
+			foreach(double 值 in 数值数组)
 			{
-				result += i;
+				result += 值;
 			}
 			return result;
 		}
