@@ -149,12 +149,11 @@ namespace ZENRERIX
             // The final flag differs from the point conversions so that the normal is converted as
             // a direction.
             UPoint 法线坐标_Local = CAD操作.点坐标转换(new UPoint((double[])弧对象.Normal), Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acWorld, Autodesk.AutoCAD.Interop.Common.AcCoordinateSystem.acUCS, true, null);
-            // Despite the name, dDia holds the radius: the diameter halved.
-            double dDia = 弧对象.Diameter / 2;
+            double 半径 = 弧对象.Diameter / 2;
             UCSystem 新局部坐标系 = new UCSystem(中点坐标_Local, new UVector(法线坐标_Local));
-            UPoint 弧上点1 = 新局部坐标系.TransformToGlobal(new UPoint(dDia, 0, 0));
-            UPoint 弧上点2 = 新局部坐标系.TransformToGlobal(new UPoint(0, dDia, 0));
-            UPoint 弧上点3 = 新局部坐标系.TransformToGlobal(new UPoint(-dDia, 0, 0));
+            UPoint 弧上点1 = 新局部坐标系.TransformToGlobal(new UPoint(半径, 0, 0));
+            UPoint 弧上点2 = 新局部坐标系.TransformToGlobal(new UPoint(0, 半径, 0));
+            UPoint 弧上点3 = 新局部坐标系.TransformToGlobal(new UPoint(-半径, 0, 0));
             _Points = new UPointList(new UPoint[] { 弧上点1, 弧上点2, 弧上点3 });
         }
         public UArc(Tekla.Structures.Model.ControlCircle 弧对象) : this(new UPoint(弧对象.Point1), new UPoint(弧对象.Point2), new UPoint(弧对象.Point3)) { }
@@ -202,19 +201,19 @@ namespace ZENRERIX
             if (最短距离 > r) return new List<UPoint>();
             double 半边交点间距 = Math.Sqrt(r * r - 最短距离 * 最短距离);
             UVector v = 投影线.Direction; v.Length = 半边交点间距;
-            List<UPoint> temp = new List<UPoint>();
+            List<UPoint> 交点 = new List<UPoint>();
             // A half chord truncated to 0 means under one unit, so a near-tangent gives a single
             // point.
             if ((int)半边交点间距 == 0)
             {
-                temp.Add(线上距离最近的点);
+                交点.Add(线上距离最近的点);
             }
             else
             {
-                temp.Add(线上距离最近的点 + v);
-                temp.Add(线上距离最近的点 - v);
+                交点.Add(线上距离最近的点 + v);
+                交点.Add(线上距离最近的点 - v);
             }
-            return temp;
+            return 交点;
         }
         public List<UPoint> 取交点(UArc 圆)
         {
@@ -236,17 +235,17 @@ namespace ZENRERIX
             double 半边交点距离 = Math.Sqrt(R1 * R1 - 半边交点连线 * 半边交点连线);
             UVector v2 = Normal.Cross(v);
             v2.Length = 半边交点距离;
-            List<UPoint> temp = new List<UPoint>();
+            List<UPoint> 交点 = new List<UPoint>();
             if ((int)半边交点距离 == 0)
             {
-                temp.Add(交点连线中心);
+                交点.Add(交点连线中心);
             }
             else
             {
-                temp.Add(交点连线中心 + v2);
-                temp.Add(交点连线中心 - v2);
+                交点.Add(交点连线中心 + v2);
+                交点.Add(交点连线中心 - v2);
             }
-            return temp;
+            return 交点;
         }
         public void 移动(UVector uVector)
         {
@@ -286,17 +285,17 @@ namespace ZENRERIX
             else if (差值 < -UVector.长度差) return -1;
             else return 1;
         }
-        public static UArc[] CreatList(System.Collections.ArrayList A)
+        public static UArc[] CreatList(System.Collections.ArrayList 对象集合)
         {
             List<UArc> result = new List<UArc>();
-            for (int i = 1; i <= A.Count; ++i)
+            for (int i = 1; i <= 对象集合.Count; ++i)
             {
-                object obj = A[i - 1];
-                UArc temp = null;
-                if (obj is Autodesk.AutoCAD.Interop.Common.AcadArc || obj.GetType().IsSubclassOf(typeof(Autodesk.AutoCAD.Interop.Common.AcadArc))) temp = new UArc(obj as Autodesk.AutoCAD.Interop.Common.AcadArc);
-                else if (obj is Autodesk.AutoCAD.Interop.Common.AcadCircle || obj.GetType().IsSubclassOf(typeof(Autodesk.AutoCAD.Interop.Common.AcadCircle))) temp = new UArc(obj as Autodesk.AutoCAD.Interop.Common.AcadCircle);
-                else if (obj is Tekla.Structures.Model.ControlCircle || obj.GetType().IsSubclassOf(typeof(Tekla.Structures.Model.ControlCircle))) temp = new UArc(obj as Tekla.Structures.Model.ControlCircle);
-                if (temp != null) result.Add(temp);
+                object obj = 对象集合[i - 1];
+                UArc 弧 = null;
+                if (obj is Autodesk.AutoCAD.Interop.Common.AcadArc || obj.GetType().IsSubclassOf(typeof(Autodesk.AutoCAD.Interop.Common.AcadArc))) 弧 = new UArc(obj as Autodesk.AutoCAD.Interop.Common.AcadArc);
+                else if (obj is Autodesk.AutoCAD.Interop.Common.AcadCircle || obj.GetType().IsSubclassOf(typeof(Autodesk.AutoCAD.Interop.Common.AcadCircle))) 弧 = new UArc(obj as Autodesk.AutoCAD.Interop.Common.AcadCircle);
+                else if (obj is Tekla.Structures.Model.ControlCircle || obj.GetType().IsSubclassOf(typeof(Tekla.Structures.Model.ControlCircle))) 弧 = new UArc(obj as Tekla.Structures.Model.ControlCircle);
+                if (弧 != null) result.Add(弧);
             }
             return result.ToArray();
         }
