@@ -128,9 +128,9 @@ namespace ZENRERIX
         /// </summary>
         public UPoint 取直线交点(ULine line)
         {
-            ULine uLine = 取最短路径(line);
-            if (uLine == null) return null;
-            if (uLine.Direction.IsZero) return uLine.StartPoint;
+            ULine 公垂线 = 取最短路径(line);
+            if (公垂线 == null) return null;
+            if (公垂线.Direction.IsZero) return 公垂线.StartPoint;
             else return null;
         }
         public ULine 取最短路径(ULine line)
@@ -263,20 +263,20 @@ namespace ZENRERIX
         }
         public static ULine[] CreatList(params UPointList[] list)
         {
-            List<ULine> list2 = new List<ULine>();
+            List<ULine> result = new List<ULine>();
             for (int i = 1; i <= list.Length; ++i)
             {
                 ULine uLine = list[i - 1].ToULine();
-                if (uLine != null) list2.Add(uLine);
+                if (uLine != null) result.Add(uLine);
             }
-            return list2.ToArray();
+            return result.ToArray();
         }
-        public static ULine 组合(params ULine[] array)
+        public static ULine 组合(params ULine[] 线段组)
         {
-            ULine result = new ULine(array[0]);
-            for (int i = 2; i <= array.Length; ++i)
+            ULine result = new ULine(线段组[0]);
+            for (int i = 2; i <= 线段组.Length; ++i)
             {
-                ULine uLine = array[i - 1];
+                ULine uLine = 线段组[i - 1];
                 if (result.是否共线(uLine))
                 {
                     // Merged collinear segments span the two extreme points along the running
