@@ -6,7 +6,7 @@ namespace ZENRERIX
 {
     public class UPolygon : UPolyLine
     {
-        public UPolygon(UPolygon uLine2d) : base(uLine2d) { }
+        public UPolygon(UPolygon uPolygon) : base(uPolygon) { }
         public UPolygon(UPointList Points) : base(Points) { }
         public UPolygon(params UPoint[] Points) : base(Points) { }
         public UPolygon() { }
@@ -34,13 +34,13 @@ namespace ZENRERIX
         /// </summary>
         public static UPolygon[] CreatList(params UPointList[] list)
         {
-            List<UPolygon> list2 = new List<UPolygon>();
+            List<UPolygon> result = new List<UPolygon>();
             for (int i = 1; i <= list.Length; ++i)
             {
                 UPolygon uPolygon = list[i - 1].ToUPolygon();
-                if (uPolygon != null) list2.Add(uPolygon);
+                if (uPolygon != null) result.Add(uPolygon);
             }
-            return list2.ToArray();
+            return result.ToArray();
         }
     }
 
