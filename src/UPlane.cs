@@ -221,10 +221,10 @@ namespace ZENRERIX
         {
             // Moves the point along the normal by -N·(P-O)/|N|². Default plane, P = (5,5,7): N =
             // (0,0,1e6), K = -7e6/1e12 = -7e-6, K·N = (0,0,-7), result (5,5,0).
-            UVector ContainUVector = Normal;
-            double D = -1 * ContainUVector.Dot(uPoint - _Origin);
-            double K = D / ContainUVector.Length / ContainUVector.Length;
-            return uPoint + K * ContainUVector;
+            UVector 法线 = Normal;
+            double D = -1 * 法线.Dot(uPoint - _Origin);
+            double K = D / 法线.Length / 法线.Length;
+            return uPoint + K * 法线;
         }
 
         /// <summary>
@@ -253,10 +253,10 @@ namespace ZENRERIX
             {
                 return null;
             }
-            UPoint 点 = 取投影(弧.Point1);
-            UPoint 点1 = 取投影(弧.Point2);
-            UPoint 点2 = 取投影(弧.Point3);
-            return new UArc(点, 点1, 点2);
+            UPoint 点1 = 取投影(弧.Point1);
+            UPoint 点2 = 取投影(弧.Point2);
+            UPoint 点3 = 取投影(弧.Point3);
+            return new UArc(点1, 点2, 点3);
         }
         /// <summary>
         /// 获得多个点的投影点列
@@ -275,11 +275,11 @@ namespace ZENRERIX
         /// <summary>
         /// 获得一个多线段的的投影线段
         /// </summary>
-        /// <param name="uLine2d">多线段</param>
+        /// <param name="uPolyLine">多线段</param>
         /// <returns>投影多线段</returns>
-        public UPolyLine 取投影(UPolyLine uLine2d)
+        public UPolyLine 取投影(UPolyLine uPolyLine)
         {
-            return new UPolyLine(取投影(uLine2d.Points));
+            return new UPolyLine(取投影(uPolyLine.Points));
         }
         /// <summary>
         /// 获得平面与(无限长)直线的交点
@@ -324,12 +324,12 @@ namespace ZENRERIX
             // as a point on it.
             ULine Line2 = new ULine(plane.Origin, plane.Origin + lineUVector.Cross(plane.Normal));
             //求出两条直线最短连线的起点
-            UPoint Point = Line1.取最短路径(Line2).StartPoint;
+            UPoint 起点 = Line1.取最短路径(Line2).StartPoint;
             //生成结果
             lineUVector.Length = 10000;
             // The returned segment is a 10000-long piece starting at that point, not a bounded
             // intersection.
-            Line_New = new ULine(Point, Point + lineUVector);
+            Line_New = new ULine(起点, 起点 + lineUVector);
             return Line_New;
         }
         /// <summary>
@@ -373,8 +373,7 @@ namespace ZENRERIX
             UVector v = ((-1) * (_AxisX.Cross(Normal)));
             v.Length = (this._AxisY.Length);
             plane.AxisY = v.ToTVector();
-            Tekla.Structures.Model.ControlPlane SPlane = new Tekla.Structures.Model.ControlPlane(plane, false);
-            return SPlane;
+            return new Tekla.Structures.Model.ControlPlane(plane, false);
         }
         /// <summary>
         /// 在指定的长宽中创建
@@ -467,7 +466,7 @@ namespace ZENRERIX
             if (UPoints.Count < 3) return null; //点数量不够
             UPoint point1 = UPoints[0];
             UPoint point2 = null;
-            int ccc = 0;
+            int 第二点序号 = 0;
             // The second point is the first one at index 1..Count-2 that differs from the first
             // within tolerance; the last point stays available as a third candidate.
             for (int i = 2; i < UPoints.Count; i++)
@@ -475,17 +474,17 @@ namespace ZENRERIX
                 if (!(UPoints[i - 1].是否相等(point1)))
                 {
                     point2 = UPoints[i - 1];
-                    ccc = i;
+                    第二点序号 = i;
                     break;
                 }
             }
             if (point2 == null) return null; //只有一个点
             // Third candidates start right after the second point. The first non-collinear triple
             // wins, with the first point as origin.
-            for (int i = ccc + 1; i <= UPoints.Count; i++)
+            for (int i = 第二点序号 + 1; i <= UPoints.Count; i++)
             {
-                UPlane d = Creat(point1, point2, UPoints[i - 1]);
-                if (!(d is null)) return d;
+                UPlane 平面 = Creat(point1, point2, UPoints[i - 1]);
+                if (!(平面 is null)) return 平面;
             }
 
             return null;
