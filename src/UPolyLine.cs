@@ -33,10 +33,10 @@ namespace ZENRERIX
                 for (int i = 1; i <= _Points.Count; ++i)
                 {
                     UPoint point = _Points[i - 1];
-                    double uDouble = (point - uPlane.Origin).Length;
-                    if (uDouble > MaxLength)
+                    double 距离 = (point - uPlane.Origin).Length;
+                    if (距离 > MaxLength)
                     {
-                        MaxLength = uDouble;
+                        MaxLength = 距离;
                         MaxPoint = point;
                         index = i;
                     }
@@ -79,7 +79,7 @@ namespace ZENRERIX
                 return UCSystem.Creat(_Points);
             }
         }
-        public UPolyLine(UPolyLine uLine2d) : this(uLine2d.Points) { }
+        public UPolyLine(UPolyLine uPolyLine) : this(uPolyLine.Points) { }
         public UPolyLine(UPointList Points)
         {
             _Points = new UPointList(Points); ;
