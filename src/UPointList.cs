@@ -381,10 +381,10 @@ namespace ZENRERIX
             List<UPointList> result = new List<UPointList>();
             foreach (object obj in 对象集合)
             {
-                UPointList temp = null;
-                if (obj is Part) temp = new UPointList(obj as Part);
-                else if (obj is ControlLine) temp = new UPointList(obj as ControlLine);
-                if (temp != null && temp.Count > 0) result.Add(temp);
+                UPointList 点列 = null;
+                if (obj is Part) 点列 = new UPointList(obj as Part);
+                else if (obj is ControlLine) 点列 = new UPointList(obj as ControlLine);
+                if (点列 != null && 点列.Count > 0) result.Add(点列);
             }
             return result.ToArray();
         }
