@@ -319,17 +319,17 @@ namespace ZENRERIX
         /// <summary>
         /// 取负值
         /// </summary>
-        public static UVector operator -(UVector UVector)
+        public static UVector operator -(UVector uVector)
         {
-            return -1 * new UVector(UVector);
+            return -1 * new UVector(uVector);
         }
 
         /// <summary>
         /// 乘一个数字
         /// </summary>
-        public static UVector operator *(double Multiplier, UVector UVector)
+        public static UVector operator *(double Multiplier, UVector uVector)
         {
-            return new UVector(UVector.X * Multiplier, UVector.Y * Multiplier, UVector.Z * Multiplier);
+            return new UVector(uVector.X * Multiplier, uVector.Y * Multiplier, uVector.Z * Multiplier);
         }/// <summary>
          /// 乘一个数字
          /// </summary>
@@ -354,10 +354,7 @@ namespace ZENRERIX
         }
         public static UPoint operator -(UPoint uPoint1, UVector uVector)
         {
-            double D1 = uPoint1.X - uVector.X;
-            double D2 = uPoint1.Y - uVector.Y;
-            double D3 = uPoint1.Z - uVector.Z;
-            return new UPoint(D1, D2, D3, uPoint1.轮廓);
+            return new UPoint(uPoint1.X - uVector.X, uPoint1.Y - uVector.Y, uPoint1.Z - uVector.Z, uPoint1.轮廓);
         }
         /// <summary>
         /// 向量相加
