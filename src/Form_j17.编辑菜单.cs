@@ -98,14 +98,14 @@ namespace ZENRERIX
 
 
             bool b删除源 = toolStripComboBox_镜像一点2D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (镜像一点2D(temp, p, b删除源)) { iTemp += 1; }
+                if (镜像一点2D(temp, p, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
 
@@ -122,14 +122,14 @@ namespace ZENRERIX
 
 
             bool b删除源 = toolStripComboBox_镜像一点3D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (镜像一点3D(temp, p, b删除源)) { iTemp += 1; }
+                if (镜像一点3D(temp, p, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
 
@@ -149,14 +149,14 @@ namespace ZENRERIX
             if (plane == null) { TS模型.置提示("指定的镜像线的起终点无效。"); return; }
 
             bool b删除源 = toolStripComboBox_镜像两点2D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (镜像三点(temp, plane, b删除源)) { iTemp += 1; }
+                if (镜像三点(temp, plane, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
         void toolStripMenuItem_镜像直线2D_Click(object sender, EventArgs e)
@@ -175,14 +175,14 @@ namespace ZENRERIX
             if (plane == null) { TS模型.置提示("指定的镜像线无效。"); return; }
 
             bool b删除源 = toolStripComboBox_镜像辅助线2D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (镜像三点(temp, plane, b删除源)) { iTemp += 1; }
+                if (镜像三点(temp, plane, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
 
@@ -202,14 +202,14 @@ namespace ZENRERIX
             if (line == null) { TS模型.置提示("指定的镜像线的起终点无效。"); return; }
 
             bool b删除源 = toolStripComboBox_镜像两点3D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (镜像两点3D(temp, line, b删除源)) { iTemp += 1; }
+                if (镜像两点3D(temp, line, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
 
@@ -229,14 +229,14 @@ namespace ZENRERIX
             if (plane == null) { TS模型.置提示("指定的镜像面上的三个点无效。"); return; }
 
             bool b删除源 = toolStripComboBox_镜像三点3D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (镜像三点(temp, plane, b删除源)) { iTemp += 1; }
+                if (镜像三点(temp, plane, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
 
@@ -253,14 +253,14 @@ namespace ZENRERIX
 
 
             bool b删除源 = toolStripComboBox_镜像辅助面3D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (镜像三点(temp, plane, b删除源)) { iTemp += 1; }
+                if (镜像三点(temp, plane, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
 
         }
@@ -279,14 +279,14 @@ namespace ZENRERIX
             if (line == null) { TS模型.置提示("指定的镜像线无效。"); return; }
 
             bool b删除源 = toolStripComboBox_镜像辅助线3D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (镜像两点3D(temp, line, b删除源)) { iTemp += 1; }
+                if (镜像两点3D(temp, line, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功镜像{1}个对象。{2}个对象镜像失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
         #endregion
@@ -325,13 +325,13 @@ namespace ZENRERIX
 
             while (true)
             {
-                ModelObject model类型 = TS模型.选择一个对象(new[] { typeof(PolyBeam), typeof(Beam), typeof(ControlLine) }, false, "选择一个对象 对象类型可为：梁、辅助直线。");
-                if (model类型 == null) { TS模型.置提示("未选择对象。"); return; }
+                ModelObject model = TS模型.选择一个对象(new[] { typeof(PolyBeam), typeof(Beam), typeof(ControlLine) }, false, "选择一个对象 对象类型可为：梁、辅助直线。");
+                if (model == null) { TS模型.置提示("未选择对象。"); return; }
 
                 UPoint p端 = TS模型.选择一个点("指定修剪端");
                 if (p端 == null) { TS模型.置提示("未指定修剪端。"); return; }
 
-                if (修剪三点3D(model类型, plane, p端)) { new Model().CommitChanges(); TS模型.置提示("修剪成功。"); }
+                if (修剪三点3D(model, plane, p端)) { new Model().CommitChanges(); TS模型.置提示("修剪成功。"); }
                 else { TS模型.置提示("修剪失败。"); return; }
 
             }
@@ -348,13 +348,13 @@ namespace ZENRERIX
 
             while (true)
             {
-                ModelObject model类型 = TS模型.选择一个对象(new[] { typeof(PolyBeam), typeof(Beam), typeof(ControlLine) }, false, "选择一个对象 对象类型可为：梁、辅助直线。");
-                if (model类型 == null) { TS模型.置提示("未选择对象。"); return; }
+                ModelObject model = TS模型.选择一个对象(new[] { typeof(PolyBeam), typeof(Beam), typeof(ControlLine) }, false, "选择一个对象 对象类型可为：梁、辅助直线。");
+                if (model == null) { TS模型.置提示("未选择对象。"); return; }
 
                 UPoint p端 = TS模型.选择一个点("指定修剪端");
                 if (p端 == null) { TS模型.置提示("未指定修剪端。"); return; }
 
-                if (修剪三点3D(model类型, plane, p端)) { new Model().CommitChanges(); TS模型.置提示("修剪成功。"); }
+                if (修剪三点3D(model, plane, p端)) { new Model().CommitChanges(); TS模型.置提示("修剪成功。"); }
                 else { TS模型.置提示("修剪失败。"); return; }
 
             }
@@ -368,13 +368,13 @@ namespace ZENRERIX
 
             while (true)
             {
-                ModelObject model类型 = TS模型.选择一个对象(new[] { typeof(PolyBeam), typeof(Beam), typeof(ControlLine) }, false, "选择一个对象 对象类型可为：梁、辅助直线。");
-                if (model类型 == null) { TS模型.置提示("未选择对象。"); return; }
+                ModelObject model = TS模型.选择一个对象(new[] { typeof(PolyBeam), typeof(Beam), typeof(ControlLine) }, false, "选择一个对象 对象类型可为：梁、辅助直线。");
+                if (model == null) { TS模型.置提示("未选择对象。"); return; }
 
                 UPoint p端 = TS模型.选择一个点("指定修剪端");
                 if (p端 == null) { TS模型.置提示("未指定修剪端。"); return; }
 
-                if (修剪三点3D(model类型, plane, p端)) { new Model().CommitChanges(); TS模型.置提示("修剪成功。"); }
+                if (修剪三点3D(model, plane, p端)) { new Model().CommitChanges(); TS模型.置提示("修剪成功。"); }
                 else { TS模型.置提示("修剪失败。"); return; }
 
             }
@@ -382,28 +382,28 @@ namespace ZENRERIX
         void toolStripMenuItem_打断一点_Click(object sender, EventArgs e)
         {
             TS模型.置提示("\n【打断】 选择对象 对象类型可为：梁、辅助直线。");
-            ModelObject modle = TS模型.选择一个对象(new[] { typeof(PolyBeam), typeof(Beam), typeof(ControlLine) }, false, "选择对象");
+            ModelObject model = TS模型.选择一个对象(new[] { typeof(PolyBeam), typeof(Beam), typeof(ControlLine) }, false, "选择对象");
             TS模型.置提示("选择了1个对象");
 
-            if (modle == null) { return; }
+            if (model == null) { return; }
 
             TS模型.置提示("指定打断点");
             UPoint p打断 = TS模型.选择一个点("指定打断点");
             if (p打断 == null) { TS模型.置提示("未指定打断点"); return; }
 
-            int iTemp = 0;
-            if (打断一点(modle, p打断)) { iTemp += 1; }
+            int 成功数 = 0;
+            if (打断一点(model, p打断)) { 成功数 += 1; }
 
-            TS模型.置提示(string.Format("共选择{0}个对象。成功打断{1}个对象。{2}个对象打断失败。", 1, iTemp, 1 - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功打断{1}个对象。{2}个对象打断失败。", 1, 成功数, 1 - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
         }
         #endregion
 
         #region   偏移
         void toolStripMenuItem_偏移_Click(object sender, EventArgs e)
         {
-            double dTemp = 文本操作.ToDouble(toolStripTextBox_偏移距离.Text);
-            if (dTemp == 0) { TS模型.置提示("偏移距离输入错误，请重新输入！"); return; }
+            double 偏移距离 = 文本操作.ToDouble(toolStripTextBox_偏移距离.Text);
+            if (偏移距离 == 0) { TS模型.置提示("偏移距离输入错误，请重新输入！"); return; }
             bool b删除原对象 = toolStripComboBox_偏移删除.Text.Replace(" ", "") == "是";
             while (true)
             {
@@ -412,7 +412,7 @@ namespace ZENRERIX
                 ModelObject model = TS模型.选择一个对象(types, false, "【偏移】 选择一个对象 对象类型可为：板、梁、辅助直线、辅助圆。");
                 if (model == null) { return; }
 
-                if (偏移(model, dTemp, b删除原对象)) { new Model().CommitChanges(); }
+                if (偏移(model, 偏移距离, b删除原对象)) { new Model().CommitChanges(); }
             }
         }
         #endregion
@@ -431,14 +431,14 @@ namespace ZENRERIX
             double d角度 = 文本操作.ToDouble(toolStripTextBox_旋转一点2D角度.Text);
             if (d角度 == 0) { TS模型.置提示("旋转角度输入错误，请重新输入！"); return; }
             bool b删除源 = toolStripComboBox_旋转一点2D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (旋转一点2D(temp, p, d角度, b删除源)) { iTemp += 1; }
+                if (旋转一点2D(temp, p, d角度, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功旋转{1}个对象。{2}个对象旋转失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功旋转{1}个对象。{2}个对象旋转失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
         }
 
         void toolStripMenuItem_旋转两点3D_Click(object sender, EventArgs e)
@@ -454,14 +454,14 @@ namespace ZENRERIX
             double d角度 = 文本操作.ToDouble(toolStripTextBox_旋转两点3D角度.Text);
             if (d角度 == 0) { TS模型.置提示("旋转角度输入错误，请重新输入！"); return; }
             bool b删除源 = toolStripComboBox_旋转两点3D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (旋转辅助线3D(temp, line, d角度, b删除源)) { iTemp += 1; }
+                if (旋转辅助线3D(temp, line, d角度, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功旋转{1}个对象。{2}个对象旋转失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功旋转{1}个对象。{2}个对象旋转失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
 
@@ -478,14 +478,14 @@ namespace ZENRERIX
             double d角度 = 文本操作.ToDouble(toolStripTextBox_旋转直线3D角度.Text);
             if (d角度 == 0) { TS模型.置提示("旋转角度输入错误，请重新输入！"); return; }
             bool b删除源 = toolStripComboBox_旋转直线3D删除.Text.Replace(" ", "") == "是";
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (旋转辅助线3D(temp, line, d角度, b删除源)) { iTemp += 1; }
+                if (旋转辅助线3D(temp, line, d角度, b删除源)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功旋转{1}个对象。{2}个对象旋转失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功旋转{1}个对象。{2}个对象旋转失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
         #endregion
@@ -498,14 +498,14 @@ namespace ZENRERIX
             ArrayList al = TS模型.选择多个对象(types, false, "【顶点清理】 选择多个对象 对象类型可为：板、折梁。");
             if (al.Count == 0) { TS模型.置提示("未选择对象。"); return; }
 
-            int iTemp = 0;
+            int 成功数 = 0;
             for (int i = 1; i <= al.Count; i++)
             {
                 object temp = al[i - 1];
-                if (清理顶点(temp)) { iTemp += 1; }
+                if (清理顶点(temp)) { 成功数 += 1; }
             }
-            TS模型.置提示(string.Format("共选择{0}个对象。成功清理{1}个对象。{2}个对象清理失败。", al.Count, iTemp, al.Count - iTemp));
-            if (iTemp != 0) { new Model().CommitChanges(); }
+            TS模型.置提示(string.Format("共选择{0}个对象。成功清理{1}个对象。{2}个对象清理失败。", al.Count, 成功数, al.Count - 成功数));
+            if (成功数 != 0) { new Model().CommitChanges(); }
 
         }
 
