@@ -135,7 +135,7 @@ namespace ZENRERIX
             {
                 // 将当前对象转换为控制平面，并获取其原点、X轴端点和Y轴端点
                 ControlPlane controlPlane = 当前对象 as ControlPlane;
-                UPointList pointList = new UPointList(controlPlane.Plane.Origin, controlPlane.Plane.Origin + (Point)controlPlane.Plane.AxisX, controlPlane.Plane.Origin + (Point)controlPlane.Plane.AxisY);
+                UPointList pointList = new UPointList(controlPlane.Plane.Origin, controlPlane.Plane.Origin + controlPlane.Plane.AxisX, controlPlane.Plane.Origin + controlPlane.Plane.AxisY);
                 // 对控制平面的原点、X轴端点和Y轴端点执行旋转操作
                 pointList.旋转(旋转线, 角度);
                 // 更新控制平面的原点和轴向为旋转后的位置
@@ -554,7 +554,7 @@ namespace ZENRERIX
             {
                 ContourPlate cp = 当前对象 as ContourPlate;
                 UPointList pl = new UPointList(cp.Contour.ContourPoints);
-                pl = 面.取投影((List<UPoint>)pl);
+                pl = 面.取投影(pl);
                 cp.Contour.ContourPoints = pl.ToContourPointArrayList();
                 // 根据删除源对象的标志，执行相应操作
                 if (删除源对象) return cp.Modify();
@@ -565,7 +565,7 @@ namespace ZENRERIX
             {
                 PolyBeam pl = 当前对象 as PolyBeam;
                 UPointList pl2 = new UPointList(pl.Contour.ContourPoints);
-                pl2 = 面.取投影((List<UPoint>)pl2);
+                pl2 = 面.取投影(pl2);
                 pl.Contour.ContourPoints = pl2.ToContourPointArrayList();
                 // 根据删除源对象的标志，执行相应操作
                 if (删除源对象) return pl.Modify();
@@ -576,7 +576,7 @@ namespace ZENRERIX
             {
                 Beam b = 当前对象 as Beam;
                 UPointList pl = new UPointList(b);
-                pl = 面.取投影((List<UPoint>)pl);
+                pl = 面.取投影(pl);
                 if (pl[0].是否相等(pl[1])) return false;
                 b.StartPoint = pl[0].ToTPoint();
                 b.EndPoint = pl[1].ToTPoint();
@@ -588,7 +588,7 @@ namespace ZENRERIX
             {
                 ControlLine cl = 当前对象 as ControlLine;
                 UPointList pl = new UPointList(cl.Line.Point1, cl.Line.Point2);
-                pl = 面.取投影((List<UPoint>)pl);
+                pl = 面.取投影(pl);
                 cl.Line.Point1 = pl[0].ToTPoint();
                 cl.Line.Point2 = pl[1].ToTPoint();
                 if (删除源对象) return cl.Modify();
@@ -598,8 +598,8 @@ namespace ZENRERIX
             else if (当前对象 is ControlPlane)
             {
                 ControlPlane cp = 当前对象 as ControlPlane;
-                UPointList pl = new UPointList(cp.Plane.Origin, cp.Plane.Origin + (Point)cp.Plane.AxisX, cp.Plane.Origin + (Point)cp.Plane.AxisY);
-                pl = 面.取投影((List<UPoint>)pl);
+                UPointList pl = new UPointList(cp.Plane.Origin, cp.Plane.Origin + cp.Plane.AxisX, cp.Plane.Origin + cp.Plane.AxisY);
+                pl = 面.取投影(pl);
                 cp.Plane.Origin = pl[0].ToTPoint();
                 cp.Plane.AxisX = (pl[1] - pl[0]).ToTVector();
                 cp.Plane.AxisY = (pl[2] - pl[0]).ToTVector();
