@@ -416,9 +416,9 @@ namespace ZENRERIX
             Part b = p.CreatAutoBeamInTs();
             if (b == null) return null;
             // 删除原始的梁构件，避免重复模型
-            for (int i2 = 1; i2 <= 对象集合.Count; i2++)
+            for (int i = 1; i <= 对象集合.Count; i++)
             {
-                (对象集合[i2 - 1] as Part).Delete();
+                (对象集合[i - 1] as Part).Delete();
             }
 
             return b;
@@ -465,9 +465,9 @@ namespace ZENRERIX
             // 在TS中创建辅助线
             uLine.Points.CreatInTs();
             // 删除集合中的控制线对象
-            for (int i2 = 1; i2 <= 对象集合.Count; i2++)
+            for (int i = 1; i <= 对象集合.Count; i++)
             {
-                (对象集合[i2 - 1] as ControlLine).Delete();
+                (对象集合[i - 1] as ControlLine).Delete();
             }
 
             return true;
@@ -563,13 +563,13 @@ namespace ZENRERIX
             // 处理当前对象是多段线的情况
             else if (当前对象 is PolyBeam)
             {
-                PolyBeam pl = 当前对象 as PolyBeam;
-                UPointList pl2 = new UPointList(pl.Contour.ContourPoints);
-                pl2 = 面.取投影(pl2);
-                pl.Contour.ContourPoints = pl2.ToContourPointArrayList();
+                PolyBeam pb = 当前对象 as PolyBeam;
+                UPointList pl = new UPointList(pb.Contour.ContourPoints);
+                pl = 面.取投影(pl);
+                pb.Contour.ContourPoints = pl.ToContourPointArrayList();
                 // 根据删除源对象的标志，执行相应操作
-                if (删除源对象) return pl.Modify();
-                else return pl.Insert();
+                if (删除源对象) return pb.Modify();
+                else return pb.Insert();
             }
             // 处理当前对象是梁的情况
             else if (当前对象 is Beam)
@@ -853,8 +853,8 @@ namespace ZENRERIX
         }
         private void toolStripMenuItem_圆相切相切半径_Click(object sender, EventArgs e)
         {
-            double radiusMin = toolStripTextBox_圆相切相切半径半径.Text.ToDouble();
-            if (radiusMin <= 0)
+            double radius = toolStripTextBox_圆相切相切半径半径.Text.ToDouble();
+            if (radius <= 0)
             {
                 TS模型.置提示("输入的半径无效");
                 return;
@@ -884,19 +884,19 @@ namespace ZENRERIX
             bool createResult = false;
             if (ob1 is ControlLine && ob2 is ControlLine)
             {
-                createResult = 创建圆相切相切半径(ob1 as ControlLine, ob2 as ControlLine, radiusMin);
+                createResult = 创建圆相切相切半径(ob1 as ControlLine, ob2 as ControlLine, radius);
             }
             if (ob1 is ControlCircle && ob2 is ControlCircle)
             {
-                createResult = 创建圆相切相切半径(ob1 as ControlCircle, ob2 as ControlCircle, radiusMin);
+                createResult = 创建圆相切相切半径(ob1 as ControlCircle, ob2 as ControlCircle, radius);
             }
             else if (ob1 is ControlLine && ob2 is ControlCircle)
             {
-                createResult = 创建圆相切相切半径(ob2 as ControlCircle, ob1 as ControlLine, radiusMin);
+                createResult = 创建圆相切相切半径(ob2 as ControlCircle, ob1 as ControlLine, radius);
             }
             else if (ob1 is ControlCircle && ob2 is ControlLine)
             {
-                createResult = 创建圆相切相切半径(ob1 as ControlCircle, ob2 as ControlLine, radiusMin);
+                createResult = 创建圆相切相切半径(ob1 as ControlCircle, ob2 as ControlLine, radius);
             }
             if (createResult)
             {
