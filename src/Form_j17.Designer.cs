@@ -603,7 +603,7 @@ namespace ZENRERIX
             // 
             this.toolStripMenuItem_图纸视图旋转.Name = "toolStripMenuItem_图纸视图旋转";
             this.toolStripMenuItem_图纸视图旋转.Text = "图纸视图旋转";
-            this.toolStripMenuItem_图纸视图旋转.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+            this.toolStripMenuItem_图纸视图旋转.Click += new System.EventHandler(this.toolStripMenuItem_图纸视图旋转_Click);
             // 
             // toolStripDropDownButton_偏移
             // 

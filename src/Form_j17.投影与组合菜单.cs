@@ -352,7 +352,7 @@ namespace ZENRERIX
         /// Rotates the picked drawing view about a picked centre by the angle between two picked
         /// reference directions.
         /// </summary>
-        private void toolStripMenuItem5_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_图纸视图旋转_Click(object sender, EventArgs e)
         {
             Tekla.Structures.Drawing.DrawingHandler 图纸处理器 = new Tekla.Structures.Drawing.DrawingHandler();
 
