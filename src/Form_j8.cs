@@ -134,9 +134,9 @@ public partial class Form_j8 : Form
 
     private void 取提示信息(object sender, EventArgs e)
     {
-        var 变量11_提示信息 = 取提示信息((sender as Control).Name);
-        变量11_提示信息 = 文本操作.自动换行(statusStrip_状态栏, 变量11_提示信息, statusStrip_状态栏.Size.Width);
-        statusStrip_状态栏.Items[0].Text = 变量11_提示信息;
+        var 提示信息 = 取提示信息((sender as Control).Name);
+        提示信息 = 文本操作.自动换行(statusStrip_状态栏, 提示信息, statusStrip_状态栏.Size.Width);
+        statusStrip_状态栏.Items[0].Text = 提示信息;
     }
 
     private void button_检查碰撞_Click(object sender, EventArgs e)
