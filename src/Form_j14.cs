@@ -61,7 +61,7 @@ namespace ZENRERIX
                     return;
                 }
 
-                bool 标志 = true;
+                bool 主件相同 = true;
 
                 //先判断主件的材料是否相同
                 Part 构件1主件 = 构件1.GetMainPart() as Part;
@@ -72,7 +72,7 @@ namespace ZENRERIX
                 构件2主件.GetReportProperty("PART_POS", ref 构件2主件编号);
                 if (构件1主件编号 != 构件2主件编号)
                 {
-                    标志 = false;
+                    主件相同 = false;
 
                     int index = dataGridView_差异列表.Rows.Add();
                     dataGridView_差异列表.Rows[index].Cells[0].Value = 构件1主件编号;
@@ -180,7 +180,7 @@ namespace ZENRERIX
                     dataGridView_差异列表.Rows[index].Cells[1].Value = "构件2独有";
                 }
 
-                if (!标志)
+                if (!主件相同)
                 {
                     Operation.DisplayPrompt((dataGridView_差异列表.Rows.Count > 0) ? "构件不同" : "未发现构件不同之处");
                     return;
@@ -234,7 +234,7 @@ namespace ZENRERIX
                 {
                     for (int i = 1; i <= 构件2次要构件距离.Count; i++)
                     {
-                        if (Math.Abs((double)构件1次要构件距离[n - 1] - (double)构件2次要构件距离[i - 1]) < 1.0001)
+                        if (Math.Abs(构件1次要构件距离[n - 1] - 构件2次要构件距离[i - 1]) < 1.0001)
                         {
                             try
                             {
@@ -312,9 +312,9 @@ namespace ZENRERIX
             {
                 if (!(次要材料[i - 1] is Part)) { continue; }
                 Part 零件 = 次要材料[i - 1] as Part;
-                String a = "";
-                零件.GetReportProperty("PART_POS", ref a);
-                if (a == 零件编号)
+                String 编号 = "";
+                零件.GetReportProperty("PART_POS", ref 编号);
+                if (编号 == 零件编号)
                 {
                     选中项目.Add(零件);
                 }
@@ -377,7 +377,7 @@ namespace ZENRERIX
                 return;
             }
 
-            DataGridViewCell cell = (rows[0] as DataGridViewRow).Cells[0];
+            DataGridViewCell cell = rows[0].Cells[0];
             if (cell.Tag.ToString() == "编号")
             {
                 选中对象(cell.Value.ToString());
