@@ -104,9 +104,9 @@ namespace ZENRERIX
                 {
                     ModelObject obj = TS模型.选择一个对象(new Type[] { typeof(ContourPlate) }, false, "选择欲拆分的板。");
                     if (obj == null) break;
-                    ArrayList pys = TS模型.选择点(2, "").ToTPointArrayList();   // 转换
-                    if (pys.Count == 0) break;
-                    TS模型.板拆分(obj as ContourPlate, pys);
+                    ArrayList 点集 = TS模型.选择点(2, "").ToTPointArrayList();   // 转换
+                    if (点集.Count == 0) break;
+                    TS模型.板拆分(obj as ContourPlate, 点集);
                 }
                 return true;
             }
@@ -154,10 +154,10 @@ namespace ZENRERIX
                     CoordinateSystem 局部坐标系 = TS模型.创建点集坐标系(板.Contour.ContourPoints);
 
                     UPolyLine UPL = new UPolyLine(new UPointList(板.Contour.ContourPoints));
-                    int i = UPL.取投影内外位置(new UPoint(辅助点));
-                    if (i == 0) break;
+                    int 方向 = UPL.取投影内外位置(new UPoint(辅助点));
+                    if (方向 == 0) break;
 
-                    TS模型.板边定长偏移(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), i * offset);
+                    TS模型.板边定长偏移(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), 方向 * offset);
                 }
             }
             //    板边凹凸偏移
@@ -179,10 +179,10 @@ namespace ZENRERIX
                     CoordinateSystem 局部坐标系 = TS模型.创建点集坐标系(板.Contour.ContourPoints);
 
                     UPolyLine UPL = new UPolyLine(new UPointList(板.Contour.ContourPoints));
-                    int i = UPL.取投影内外位置(new UPoint(辅助点));
-                    if (i == 0) break;
+                    int 方向 = UPL.取投影内外位置(new UPoint(辅助点));
+                    if (方向 == 0) break;
 
-                    TS模型.板边凹凸偏移(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), i * offset);
+                    TS模型.板边凹凸偏移(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), 方向 * offset);
                 }
             }
             //    板边变长偏移
@@ -204,10 +204,10 @@ namespace ZENRERIX
                     CoordinateSystem 局部坐标系 = TS模型.创建点集坐标系(板.Contour.ContourPoints);
 
                     UPolyLine UPL = new UPolyLine(new UPointList(板.Contour.ContourPoints));
-                    int i = UPL.取投影内外位置(new UPoint(辅助点));
-                    if (i == 0) break;
+                    int 方向 = UPL.取投影内外位置(new UPoint(辅助点));
+                    if (方向 == 0) break;
 
-                    TS模型.板边变长偏移(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), i * offset);
+                    TS模型.板边变长偏移(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), 方向 * offset);
                 }
                 return true;
             }
@@ -227,9 +227,9 @@ namespace ZENRERIX
                     if (点集.Count == 0) break;
                     Point 辅助点 = 点集[0] as Point;
 
-                    ArrayList pys = TS模型.轮廓点集取边端点(板.Contour.ContourPoints, 边号);
-                    if (pys == null) break;
-                    ULine l = new ULine(new UPoint(pys[0] as Point), new UPoint(pys[1] as Point));
+                    ArrayList 边端点 = TS模型.轮廓点集取边端点(板.Contour.ContourPoints, 边号);
+                    if (边端点 == null) break;
+                    ULine l = new ULine(new UPoint(边端点[0] as Point), new UPoint(边端点[1] as Point));
                     UPoint p = l.取投影(new UPoint(辅助点));
 
                     if (l.StartPoint.取距离(p) < l.EndPoint.取距离(p))
@@ -267,10 +267,10 @@ namespace ZENRERIX
                     if (pm板.Count == 0) break;       // 没有选择就取消循环
 
                     // 线
-                    ArrayList pys = TS模型.选择点(1, "").ToTPointArrayList();
-                    if (pys.Count == 0) break;
+                    ArrayList 点集 = TS模型.选择点(1, "").ToTPointArrayList();
+                    if (点集.Count == 0) break;
                     // 执行命令
-                    TS模型.板边投影到线上(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), pys[0] as Point, pys[1] as Point);
+                    TS模型.板边投影到线上(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), 点集[0] as Point, 点集[1] as Point);
                 }
             }
             //    板边移动到线段
@@ -283,10 +283,10 @@ namespace ZENRERIX
                     if (pm板.Count == 0) break;       // 没有选择就取消循环
 
                     // 线
-                    ArrayList pys = TS模型.选择点(1, "").ToTPointArrayList();
-                    if (pys.Count == 0) break;
+                    ArrayList 点集 = TS模型.选择点(1, "").ToTPointArrayList();
+                    if (点集.Count == 0) break;
                     // 执行命令
-                    TS模型.板边移动到线段(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), pys[0] as Point, pys[1] as Point);
+                    TS模型.板边移动到线段(pm板[0] as ContourPlate, 文本操作.ToInt((pm板[1]).ToString()), 点集[0] as Point, 点集[1] as Point);
                 }
                 return true;
             }
@@ -315,10 +315,10 @@ namespace ZENRERIX
                 double 旋转角度 = 文本操作.ToDouble(Interaction.InputBox("输入一个数值。", "输入旋转角度", "", -1, -1));
                 while (true)
                 {
-                    ArrayList pys = TS模型.选择点(4, "").ToTPointArrayList();
-                    if (pys.Count == 0) return true;
+                    ArrayList 点集 = TS模型.选择点(4, "").ToTPointArrayList();
+                    if (点集.Count == 0) return true;
 
-                    CoordinateSystem 局部坐标系 = TS模型.创建点集坐标系(pys);
+                    CoordinateSystem 局部坐标系 = TS模型.创建点集坐标系(点集);
                     ModelObject obj = TS模型.选择一个对象(new Type[] { typeof(Beam), typeof(PolyBeam) }, false, "选择一个梁。");
                     if (obj == null) break;
                     TS模型.梁置旋转角度(obj as Part, 局部坐标系, 旋转角度);
