@@ -147,8 +147,7 @@ namespace ZENRERIX
 
             // The commit runs after the connection and the optional plate and weld, so they are
             // all committed together.
-            Model model = new Model();
-            model.CommitChanges();
+            new Model().CommitChanges();
             Operation.DisplayPrompt("成功执行命令！");
             return true;
         }

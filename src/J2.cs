@@ -35,20 +35,20 @@ namespace ZENRERIX
       {
         //  算法  //
 
-        Model _Model = new Model();
-        WorkPlaneHandler _WorkPlaneHandler = _Model.GetWorkPlaneHandler();
-        TransformationPlane _TransformationPlane = _WorkPlaneHandler.GetCurrentTransformationPlane();
+        Model 模型 = new Model();
+        WorkPlaneHandler 工作平面 = 模型.GetWorkPlaneHandler();
+        TransformationPlane 原平面 = 工作平面.GetCurrentTransformationPlane();
         // Solid extents are read in angle 1's local system from here on, so the Min/Max
         // comparisons below depend on this plane being set first.
-        _WorkPlaneHandler.SetCurrentTransformationPlane(new TransformationPlane(角钢1.GetCoordinateSystem()));
+        工作平面.SetCurrentTransformationPlane(new TransformationPlane(角钢1.GetCoordinateSystem()));
 
         bool 失败()
         {
           Operation.DisplayPrompt(错误提示);
           // The user's plane is restored before committing on every exit path after it was
           // changed.
-          _WorkPlaneHandler.SetCurrentTransformationPlane(_TransformationPlane);
-          _Model.CommitChanges();
+          工作平面.SetCurrentTransformationPlane(原平面);
+          模型.CommitChanges();
           return false;
         }
 
@@ -220,8 +220,8 @@ namespace ZENRERIX
         }
 
         Operation.DisplayPrompt("成功执行命令！");
-        _WorkPlaneHandler.SetCurrentTransformationPlane(_TransformationPlane);
-        _Model.CommitChanges();
+        工作平面.SetCurrentTransformationPlane(原平面);
+        模型.CommitChanges();
         return true;
       }
 

@@ -46,12 +46,12 @@ namespace ZENRERIX
             else
             {
                 //修改坐标系
-                Model m = new Model();
-                WorkPlaneHandler wph = m.GetWorkPlaneHandler();
-                TransformationPlane old = wph.GetCurrentTransformationPlane();
+                Model 模型 = new Model();
+                WorkPlaneHandler 工作平面 = 模型.GetWorkPlaneHandler();
+                TransformationPlane 原平面 = 工作平面.GetCurrentTransformationPlane();
                 // Plate and hole coordinates below are local to the bolt group, so the work plane
                 // must be switched before any point is built or read.
-                wph.SetCurrentTransformationPlane(new TransformationPlane(螺栓组.GetCoordinateSystem()));
+                工作平面.SetCurrentTransformationPlane(new TransformationPlane(螺栓组.GetCoordinateSystem()));
                 // Re-selecting the group makes its solid and bolt positions come back in the new
                 // local plane.
                 螺栓组 = new Model().SelectModelObject(螺栓组.Identifier) as BoltGroup;
@@ -79,12 +79,12 @@ namespace ZENRERIX
                 板件.PartNumber.StartNumber = 文本操作.ToInt(起始编号);
                 板件.Position.Depth = Position.DepthEnum.MIDDLE;
                 板件.Position.Rotation = Position.RotationEnum.FRONT;
-                Solid solid = 螺栓组.GetSolid();
+                Solid 螺栓组实体 = 螺栓组.GetSolid();
                 // The template plate is centred on the local origin and sits half a thickness
                 // above the top of the bolt solid. For example, thickness 10 and a top Z of 50 put
                 // the axis at Z 55.
-                板件.StartPoint = new Point(-宽度 / 2, 0, solid.MaximumPoint.Z + double.Parse(厚度) / 2);
-                板件.EndPoint = new Point(宽度 / 2, 0, solid.MaximumPoint.Z + double.Parse(厚度) / 2);
+                板件.StartPoint = new Point(-宽度 / 2, 0, 螺栓组实体.MaximumPoint.Z + double.Parse(厚度) / 2);
+                板件.EndPoint = new Point(宽度 / 2, 0, 螺栓组实体.MaximumPoint.Z + double.Parse(厚度) / 2);
                 板件.Insert();
                 BoltArray boltArray = new BoltArray();
                 // The bolt size is fixed at 20, so every tolerance below is the wanted hole
@@ -137,15 +137,14 @@ namespace ZENRERIX
                 // the copy offset.
                 foreach (Point p in 螺栓组.BoltPositions)
                 {
-                    double offsetX = p.X;
-                    Operation.CopyObject(板件, new Vector(offsetX, p.Y, 0));
+                    Operation.CopyObject(板件, new Vector(p.X, p.Y, 0));
                 }
                 // Only the copies stay; the template itself is removed.
                 板件.Delete();
                 Operation.DisplayPrompt("成功执行命令！");
                 // The original plane is restored before commit. The failure paths never change it.
-                wph.SetCurrentTransformationPlane(old);
-                m.CommitChanges();
+                工作平面.SetCurrentTransformationPlane(原平面);
+                模型.CommitChanges();
                 return true;
             }
             Operation.DisplayPrompt(提示);
