@@ -98,7 +98,7 @@ namespace ZENRERIX
             this.label_描述.Size = new System.Drawing.Size(67, 15);
             this.label_描述.TabIndex = 38;
             this.label_描述.Text = "隐藏描述";
-            this.label_描述.Click += new System.EventHandler(this.label3_Click);
+            this.label_描述.Click += new System.EventHandler(this.label_描述_Click);
             // 
             // textBox_描述
             // 

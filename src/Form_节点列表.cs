@@ -294,7 +294,7 @@ namespace ZENRERIX
             else if (命令 == "板边倒边")
             {
                 Form_倒边 f = new Form_倒边();
-                f.Owner = Program.ZCK;
+                f.Owner = Program.主窗口;
                 f.Show();
                 return true;
             }
@@ -509,7 +509,7 @@ namespace ZENRERIX
             }
         }
 
-        private void label3_Click(object sender, EventArgs e)
+        private void label_描述_Click(object sender, EventArgs e)
         {
             描述(label_描述.Text == "显示描述");
             Form_节点列表_SizeChanged(null, null);

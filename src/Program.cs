@@ -10,7 +10,7 @@ namespace ZENRERIX
 {
     static class Program
     {
-        public static Form_节点列表 ZCK;
+        public static Form_节点列表 主窗口;
         public static Image 头像;
         /// <summary>
         /// 账号
@@ -102,9 +102,9 @@ namespace ZENRERIX
             YZ();
 
 
-            ZCK = new Form_节点列表();
+            主窗口 = new Form_节点列表();
 
-            Application.Run(ZCK);
+            Application.Run(主窗口);
         }
         public static void YZ()
         {

@@ -402,12 +402,12 @@ namespace ZENRERIX
             ArrayList 对象集 = new ArrayList();
             if (使用已选中的)
             {
-                ModelObjectEnumerator 对象集Enumator = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
-                while (对象集Enumator.MoveNext())
+                ModelObjectEnumerator 对象集Enumerator = new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
+                while (对象集Enumerator.MoveNext())
                 {
-                    if (是否指定数据类型(对象类型数组, 对象集Enumator.Current))
+                    if (是否指定数据类型(对象类型数组, 对象集Enumerator.Current))
                     {
-                        对象集.Add(对象集Enumator.Current);
+                        对象集.Add(对象集Enumerator.Current);
                     }
                 }
                 // A selection with at least one matching object is returned as it is. Nothing

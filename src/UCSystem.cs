@@ -127,18 +127,18 @@ namespace ZENRERIX
         /// </summary>
         public UPoint TransformToGlobal(UPoint uPoint)
         {
-            UVector xDevideUVector = new UVector(_AxisX);
+            UVector x分量 = new UVector(_AxisX);
             // (X×Y)×X is Y with its component along X removed, pointing to Y's side of X.
-            UVector yDevideUVector = _AxisX.Cross(_AxisY).Cross(_AxisX);
-            UVector zDevideUVector = _AxisX.Cross(_AxisY);
+            UVector y分量 = _AxisX.Cross(_AxisY).Cross(_AxisX);
+            UVector z分量 = _AxisX.Cross(_AxisY);
             // Negative coordinates work because the Length setter reverses direction for a
             // negative value. Origin (100,0,0), default axes, local (5,-3,2) gives (105,-3,2). If
             // X and Y are collinear, the derived Y and Z are zero and stay zero, so those
             // coordinates are dropped.
-            xDevideUVector.Length = uPoint.X; 
-            yDevideUVector.Length = uPoint.Y; 
-            zDevideUVector.Length = uPoint.Z;
-            UPoint resultPoint = _Origin + xDevideUVector + yDevideUVector + zDevideUVector;
+            x分量.Length = uPoint.X; 
+            y分量.Length = uPoint.Y; 
+            z分量.Length = uPoint.Z;
+            UPoint resultPoint = _Origin + x分量 + y分量 + z分量;
             resultPoint.轮廓 = uPoint.轮廓;//线有这个
             return resultPoint;
         }
@@ -159,16 +159,16 @@ namespace ZENRERIX
         /// </summary>
         public UPoint TransformToLocal(UPoint uPoint)
         {            
-            UVector xDevideUVector = _AxisX;//decompose按照坐标系的X轴方向的分量
-            UVector yDevideUVector = _AxisX.Cross(_AxisY).Cross(_AxisX);
-            UVector zDevideUVector = _AxisX.Cross(_AxisY);
+            UVector x分量 = _AxisX;//decompose按照坐标系的X轴方向的分量
+            UVector y分量 = _AxisX.Cross(_AxisY).Cross(_AxisX);
+            UVector z分量 = _AxisX.Cross(_AxisY);
             UVector vector = uPoint - _Origin;
             // Dividing by each length projects onto unit axes, making this the inverse of
             // TransformToGlobal. X and Y must not be collinear, otherwise the divisions by zero
             // give NaN.
-            double x = vector.Dot(xDevideUVector) / xDevideUVector.Length;
-            double y = vector.Dot(yDevideUVector) / yDevideUVector.Length;
-            double z = vector.Dot(zDevideUVector) / zDevideUVector.Length;
+            double x = vector.Dot(x分量) / x分量.Length;
+            double y = vector.Dot(y分量) / y分量.Length;
+            double z = vector.Dot(z分量) / z分量.Length;
             return new UPoint(x, y, z, uPoint.轮廓);
         }
         /// <summary>

@@ -150,7 +150,7 @@ namespace ZENRERIX
             if (Count == 2 && !this[0].是否相等(this[1])) return new ULine(this);
             return null;
         }
-        public UPolyLine ToUPolyUline2d()
+        public UPolyLine ToUPolyLine()
         {
             return IsUPolyLine ? new UPolyLine(this) : null;
         }

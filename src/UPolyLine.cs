@@ -343,7 +343,7 @@ namespace ZENRERIX
             List<UPolyLine> result = new List<UPolyLine>();
             for (int i = 1; i <= list.Count; ++i)
             {
-                UPolyLine uPolyLine = list[i - 1].ToUPolyUline2d();
+                UPolyLine uPolyLine = list[i - 1].ToUPolyLine();
                 if (uPolyLine == null) return null;
                 else result.Add(uPolyLine);
             }

@@ -48,7 +48,7 @@ namespace ZENRERIX
                 if ("0123456789()".IndexOf(text[i - 1]) == -1)
                 {
                     // A string with no digits or parentheses gets an empty suffix, so everything
-                    // stays in the prefix. The check at 687 then returns just the prefix.
+                    // stays in the prefix. The length check below then returns just the prefix.
                     if (i == 1)
                         后缀 = "";
                     else

@@ -36,7 +36,7 @@ namespace ZENRERIX.Tests
 
                 var label = Ui.Get<Label>(f, "label_描述");
                 string before = label.Text;
-                Ui.Call(f, "label3_Click");
+                Ui.Call(f, "label_描述_Click");
                 Assert.NotEqual(before, label.Text);
                 Assert.Equal(label.Text == "隐藏描述" ? "显示描述" : "隐藏描述", INI文件.读配置项("描述", "描述", "", 配置));
 
